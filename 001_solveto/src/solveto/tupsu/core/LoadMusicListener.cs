@@ -1,0 +1,51 @@
+using System;
+using playn.core.util;
+using IKVM.Attributes;
+using Object = System.Object;
+
+namespace solveto.tupsu.core
+{
+	/// <summary>
+	/// Listener created inside loadMusicNativeNew. It must implement done and error, because
+	/// Listener gives a default body only to progress.
+	/// </summary>
+	[SourceFile("GameMusic.java"), Modifiers(Modifiers.Super), EnclosingMethod("solveto.tupsu.core.GameMusic", "loadMusicNativeNew", "(Ljava.lang.String;)V")]
+	internal sealed class LoadMusicListener : playn.core.AssetWatcher.Listener
+	{
+		[LineNumberTable(new byte[]
+		{
+			159,
+			101,
+			162,
+			231,
+			159,
+			90
+		})]
+		internal LoadMusicListener()
+		{
+		}
+
+		[LineNumberTable(new byte[]
+		{
+			159,
+			100,
+			130,
+			178,
+			134
+		})]
+		public override void done()
+		{
+		}
+
+		[LineNumberTable(new byte[]
+		{
+			159,
+			98,
+			130,
+			113
+		})]
+		public override void error(Exception e)
+		{
+		}
+	}
+}

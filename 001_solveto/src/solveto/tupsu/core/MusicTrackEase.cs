@@ -1,0 +1,18 @@
+using System.Runtime.CompilerServices;
+
+namespace solveto.tupsu.core
+{
+    /// <summary>
+    /// Easing callback that carries the music file name given when it is constructed.
+    /// </summary>
+    internal sealed class MusicTrackEase : java.lang.Object, EasingUtils.EasingFunction
+    {
+        private string musicFile;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal MusicTrackEase(string str)
+        {
+            this.musicFile = str;
+        }
+    }
+}
