@@ -4,13 +4,14 @@ using MonoTouch.UIKit;
 namespace solveto.tupsu.ios
 {
     /// <summary>
-    /// Main has an empty body here, so nothing starts the UIKit run loop.
+    /// Starts UIKit with the application delegate registered as "AppDelegate".
     /// </summary>
     public class Application
     {
 	// This is the main entry point of the application.
 	static void Main (string[] args)
 	{
+		UIApplication.Main (args, null, "AppDelegate");
 	}
     }
 }

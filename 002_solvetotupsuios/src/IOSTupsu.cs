@@ -17,18 +17,27 @@ namespace solveto.tupsu.ios
         }
 
         /// <summary>
-        /// These overrides have empty bodies, so the calls return without acting.
+        /// These overrides hand the work to the device: its browser, and a tweet sheet presented
+        /// from vc.
         /// </summary>
         public override void openUrl(string str)
         {
+            UIApplication.SharedApplication.OpenUrl(new MonoTouch.Foundation.NSUrl(str));
         }
 
         public override void openTwitterUrl(string levelname)
         {
+            TWTweetComposeViewController tweet = new TWTweetComposeViewController();
+            tweet.SetInitialText("I solved level " + levelname + "!");
+            vc.PresentViewController(tweet, true, null);
         }
 
+        /// <summary>
+        /// The like page's address is the "likeUrl" setting.
+        /// </summary>
         public override void openLikeUrl()
         {
+            openUrl(settings().value("likeUrl", ""));
         }
     }
 }

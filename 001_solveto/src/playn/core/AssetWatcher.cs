@@ -42,6 +42,11 @@ namespace playn.core
 		}), Modifiers(Modifiers.Private)]
 		private void update()
 		{
+			if (this.listener == null)
+				return;
+			this.listener.progress(this.loaded, this.errors, this.total);
+			if (this.started && this.loaded + this.errors == this.total)
+				this.listener.done();
 		}
 
 		[LineNumberTable(new byte[]
@@ -58,6 +63,7 @@ namespace playn.core
 		public AssetWatcher(AssetWatcher.Listener listener)
 		{
 			this.listener = listener;
+			this.callback = new AssetWatcherCallback(this);
 		}
 
 		[LineNumberTable(new byte[]
@@ -86,6 +92,7 @@ namespace playn.core
 		})]
 		public AssetWatcher()
 		{
+			this.callback = new AssetWatcherCallback(this);
 		}
 
 		[LineNumberTable(new byte[]
@@ -99,6 +106,8 @@ namespace playn.core
 		})]
 		public virtual void add(Image image)
 		{
+			this.total++;
+			image.addCallback(this.callback);
 		}
 
 		[LineNumberTable(new byte[]
@@ -112,11 +121,32 @@ namespace playn.core
 		})]
 		public virtual void add(Sound sound)
 		{
+			this.total++;
+			sound.addCallback(this.callback);
 		}
 
 		[LineNumberTable(24), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
 		internal static void CheckComplete(AssetWatcher x0)
 		{
+			x0.update();
+		}
+
+		/// <summary>
+		/// Counts one loaded asset; AssetWatcherCallback cannot reach the private counter itself.
+		/// </summary>
+		internal static void CountLoaded(AssetWatcher x0)
+		{
+			x0.loaded++;
+		}
+
+		/// <summary>
+		/// Counts one failed asset and hands its cause to the listener.
+		/// </summary>
+		internal static void CountError(AssetWatcher x0, Exception e)
+		{
+			x0.errors++;
+			if (x0.listener != null)
+				x0.listener.error(e);
 		}
 
 		[InnerClass(null, Modifiers.Public | Modifiers.Static | Modifiers.Abstract), SourceFile("AssetWatcher.java")]

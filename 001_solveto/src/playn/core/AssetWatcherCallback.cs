@@ -21,6 +21,7 @@ namespace playn.core
 		[LineNumberTable(53)]
 		internal AssetWatcherCallback(AssetWatcher aw)
 		{
+			this.watcher = aw;
 		}
 
 		[LineNumberTable(new byte[]
@@ -33,6 +34,8 @@ namespace playn.core
 		})]
 		public void onSuccess(object resource)
 		{
+			AssetWatcher.CountLoaded(this.watcher);
+			AssetWatcher.CheckComplete(this.watcher);
 		}
 
 		[LineNumberTable(new byte[]
@@ -47,6 +50,8 @@ namespace playn.core
 		})]
 		public void onFailure(Exception e)
 		{
+			AssetWatcher.CountError(this.watcher, e);
+			AssetWatcher.CheckComplete(this.watcher);
 		}
 	}
 }

@@ -42,6 +42,32 @@ namespace playn.core
             PlayN.platform = platform;
         }
 
+        /// <summary>The platform given to setPlatform.</summary>
+        public static Platform getPlatform()
+        {
+            return PlayN.platform;
+        }
+
+        public static Graphics graphics()
+        {
+            return PlayN.platform.graphics();
+        }
+
+        public static Assets assets()
+        {
+            return PlayN.platform.assets;
+        }
+
+        public static Json json()
+        {
+            return PlayN.platform.json();
+        }
+
+        public static Log log()
+        {
+            return PlayN.platform.log();
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private PlayN()
         {

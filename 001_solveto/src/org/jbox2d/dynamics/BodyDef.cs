@@ -12,6 +12,13 @@ namespace org.jbox2d.dynamics
 	/// </summary>
 	public class BodyDef : java.lang.Object
 	{
+		public BodyType type;
+
+		/// <summary>
+		/// Multiplier of the world's gravity for this body.
+		/// </summary>
+		public float gravityScale;
+
 		public Vec2 position;
 
 		public Vec2 linearVelocity;
@@ -51,6 +58,21 @@ namespace org.jbox2d.dynamics
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public BodyDef()
 		{
+			this.userData = null;
+			this.position = new Vec2();
+			this.angle = 0f;
+			this.linearVelocity = new Vec2();
+			this.angularVelocity = 0f;
+			this.linearDamping = 0f;
+			this.angularDamping = 0f;
+			this.allowSleep = true;
+			this.awake = true;
+			this.fixedRotation = false;
+			this.bullet = false;
+			this.type = BodyType.STATIC;
+			this.active = true;
+			this.inertiaScale = 1f;
+			this.gravityScale = 1f;
 		}
 	}
 }

@@ -36,6 +36,13 @@ namespace org.jbox2d.dynamics
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public FixtureDef()
 		{
+			this.shape = null;
+			this.userData = null;
+			this.friction = 0.2f;
+			this.restitution = 0f;
+			this.density = 0f;
+			this.filter = new Filter();
+			this.isSensor = false;
 		}
 	}
 }

@@ -15,7 +15,26 @@ namespace playn.core.json
 		/// </summary>
 		[LineNumberTable(new byte[] { 159, 136, 130, 107, 104, 105, 105 })]
 		public JsonParserException(java.lang.Exception exception, string message, int linePos, int charPos, int charOffset)
+			: base(message, exception)
 		{
+			this.linePos = linePos;
+			this.charPos = charPos;
+			this.charOffset = charOffset;
+		}
+
+		public int getLinePosition()
+		{
+			return this.linePos;
+		}
+
+		public int getCharPosition()
+		{
+			return this.charPos;
+		}
+
+		public int getCharOffset()
+		{
+			return this.charOffset;
 		}
 
 		[Modifiers(Modifiers.Final | Modifiers.Private)]

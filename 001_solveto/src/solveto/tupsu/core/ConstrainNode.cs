@@ -62,6 +62,22 @@ namespace solveto.tupsu.core
             Vec2.absToOut(Vec2.subToOut(this.origin, this.pos, new Vec2()), this.offset);
         }
 
+        /// <summary>
+        /// Turns angle by a DRAG-th of the way from this node's direction (seen from origin) to the
+        /// direction of pos, the other node's position; the next iterate swings pos by that much.
+        /// A fixed node does not move.
+        /// </summary>
+        public virtual void correct(Vec2 pos, ConstrainNode other)
+        {
+            if (this.@fixed)
+                return;
+            this.posPrev.set(this.pos);
+            double current = System.Math.Atan2((double)(this.pos.y - this.origin.y), (double)(this.pos.x - this.origin.x));
+            double wanted = System.Math.Atan2((double)(pos.y - this.origin.y), (double)(pos.x - this.origin.x));
+            double delta = System.Math.IEEERemainder(wanted - current, 2.0 * System.Math.PI);
+            this.angle += (float)(delta / (double)this.DRAG);
+        }
+
         public virtual void setFixed(bool @fixed)
         {
             // Fixing a node resets its angle to zero. Unfixing leaves the angle as it was.

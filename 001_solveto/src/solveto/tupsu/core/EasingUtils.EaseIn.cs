@@ -10,6 +10,17 @@ namespace solveto.tupsu.core
         internal sealed class EaseIn : EasingUtils.EaseTimeout
         {
             internal EasingUtils inEasing;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public EaseIn(EasingUtils eu, float start, float timeout, EasingUtils.EasingFunction tf) : base(eu, start, timeout, tf)
+            {
+                this.inEasing = eu;
+            }
+
+            public override float ease(float f)
+            {
+                return f * f;
+            }
         }
     }
 }

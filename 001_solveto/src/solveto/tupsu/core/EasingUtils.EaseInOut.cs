@@ -10,6 +10,20 @@ namespace solveto.tupsu.core
         internal sealed class EaseInOut : EasingUtils.EaseTimeout
         {
             internal EasingUtils inOutEasing;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public EaseInOut(EasingUtils eu, float start, float timeout, EasingUtils.EasingFunction tf) : base(eu, start, timeout, tf)
+            {
+                this.inOutEasing = eu;
+            }
+
+            public override float ease(float f)
+            {
+                // Quadratic in for the first half, quadratic out for the second; 0.5 maps to 0.5.
+                if ((double)f < 0.5)
+                    return 2f * f * f;
+                return (float)(1.0 - 2.0 * (1.0 - (double)f) * (1.0 - (double)f));
+            }
         }
     }
 }

@@ -10,6 +10,17 @@ namespace solveto.tupsu.core
         internal sealed class EaseLinear : EasingUtils.EaseTimeout
         {
             internal EasingUtils linearEasing;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public EaseLinear(EasingUtils eu, float start, float timeout, EasingUtils.EasingFunction tf) : base(eu, start, timeout, tf)
+            {
+                this.linearEasing = eu;
+            }
+
+            public override float ease(float f)
+            {
+                return f;
+            }
         }
     }
 }

@@ -10,6 +10,17 @@ namespace solveto.tupsu.core
         internal sealed class EaseOut : EasingUtils.EaseTimeout
         {
             internal EasingUtils outEasing;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public EaseOut(EasingUtils eu, float start, float timeout, EasingUtils.EasingFunction tf) : base(eu, start, timeout, tf)
+            {
+                this.outEasing = eu;
+            }
+
+            public override float ease(float f)
+            {
+                return (float)(1.0 - (1.0 - (double)f) * (1.0 - (double)f));
+            }
         }
     }
 }

@@ -21,17 +21,19 @@ namespace solveto.tupsu.core
             public virtual void update(float time)
             {
                 // Progress is (time - start) / timeout. Example: start 1, timeout 2 and time 2
-                // give 0.5.
-                float num = this.ease((float)((double)time - (double)this.start) / this.timeout);
-                if ((double)time > (double)this.timeout)
+                // give 0.5. Before start nothing happens.
+                float elapsed = (float)((double)time - (double)this.start);
+                if ((double)elapsed < 0.0)
+                    return;
+                if ((double)elapsed >= (double)this.timeout)
                 {
-                    // Once past the timeout, function() is called instead of update, and the entry
-                    // then leaves the shared list.
+                    // Once the elapsed time reaches the timeout, function() is called instead of
+                    // update, and the entry then leaves the shared list.
                     this.tf.function();
                     EasingUtils.timeouts.remove(this);
                 }
                 else
-                    this.tf.update(num);
+                    this.tf.update(this.ease(elapsed / this.timeout));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

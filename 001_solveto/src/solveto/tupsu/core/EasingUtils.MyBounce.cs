@@ -10,6 +10,20 @@ namespace solveto.tupsu.core
         internal sealed class MyBounce : EasingUtils.EaseTimeout
         {
             internal EasingUtils bounceOwner;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public MyBounce(EasingUtils eu, float start, float timeout, EasingUtils.EasingFunction tf) : base(eu, start, timeout, tf)
+            {
+                this.bounceOwner = eu;
+            }
+
+            public override float ease(float f)
+            {
+                // Rises to 1 at f = 0.2 and touches it again at 0.6 and 1, with dips that shrink as
+                // (1 - f) squared.
+                double t = (double)f;
+                return (float)(1.0 - System.Math.Abs(System.Math.Cos(t * 2.5 * System.Math.PI)) * (1.0 - t) * (1.0 - t));
+            }
         }
     }
 }

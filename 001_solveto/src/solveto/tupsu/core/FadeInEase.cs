@@ -37,6 +37,8 @@ namespace solveto.tupsu.core
 		})]
 		public void function()
 		{
+			if (GameMusic.tone != null)
+				GameMusic.tone.setVolume(GameMusic.musicGain);
 		}
 
 		[LineNumberTable(new byte[]
@@ -49,6 +51,8 @@ namespace solveto.tupsu.core
 		})]
 		public void update(float ease)
 		{
+			if (GameMusic.tone != null)
+				GameMusic.tone.setVolume(ease * GameMusic.musicGain);
 		}
 	}
 }

@@ -23,9 +23,15 @@ namespace solveto.tupsu.core
 			159,
 			47
 		})]
-		internal FadeOutEase()
+		internal FadeOutEase(playn.core.Sound sound)
 		{
+			this.sound = sound;
 		}
+
+		/// <summary>
+		/// The track being faded; it is no longer the current one.
+		/// </summary>
+		private playn.core.Sound sound;
 
 		[LineNumberTable(new byte[]
 		{
@@ -36,6 +42,8 @@ namespace solveto.tupsu.core
 		})]
 		public void function()
 		{
+			if (this.sound != GameMusic.tone)
+				this.sound.stop();
 		}
 
 		[LineNumberTable(new byte[]
@@ -48,6 +56,9 @@ namespace solveto.tupsu.core
 		})]
 		public void update(float ease)
 		{
+			// A track that became the current one again is left alone.
+			if (this.sound != GameMusic.tone)
+				this.sound.setVolume((1f - ease) * GameMusic.musicGain);
 		}
 	}
 }

@@ -13,28 +13,28 @@ public class GameMusic : Object
 {
 	internal static bool blockAndroidSound;
 
-	private static float musicGain;
+	internal static float musicGain;
 
-	private static string music;
+	internal static string music;
 
-	private static playn.core.Sound tone;
+	internal static playn.core.Sound tone;
 
-	private static bool loading;
+	internal static bool loading;
 
 	/// <summary>
 	/// Maps a sound key to its loaded playn Sound, as the generic signature above declares.
 	/// </summary>
 	[Signature("Ljava/util/HashMap<Ljava/lang/String;Lplayn/core/Sound;>;")]
-	private static java.util.HashMap soundMap;
+	internal static java.util.HashMap soundMap;
 
-	private static bool paused;
+	internal static bool paused;
 
 	/// <summary>
 	/// Maps a sound key to an AudioBuffer instead of a Sound, because the html* methods below take
 	/// AudioBuffer.
 	/// </summary>
 	[Signature("Ljava/util/HashMap<Ljava/lang/String;Lsolveto/tupsu/core/GameMusic$AudioBuffer;>;")]
-	private static java.util.HashMap soundHtmlMap;
+	internal static java.util.HashMap soundHtmlMap;
 
 	private static object context;
 
@@ -43,26 +43,35 @@ public class GameMusic : Object
 	[LineNumberTable(19), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
 	internal static void LogMessage(string str)
 	{
+		playn.core.PlayN.log().info(str);
 	}
 
 	[LineNumberTable(187), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
 	internal static void ResetPlayback()
 	{
+		// After a failed load: forget the track so that a later start loads it again.
+		if (GameMusic.music != null)
+			GameMusic.soundMap.remove(GameMusic.music);
+		GameMusic.music = null;
+		GameMusic.loading = false;
 	}
 
 	[LineNumberTable(166), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
 	internal static void DebugLog(string str)
 	{
+		playn.core.PlayN.log().debug(str);
 	}
 
 	[LineNumberTable(488), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
 	internal static void ReleaseBuffer(AudioBuffer gmab)
 	{
+		GameMusic.htmlStopSound(gmab);
 	}
 
 	[LineNumberTable(492), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
 	internal static void SetBufferVolume(AudioBuffer gmab, float f)
 	{
+		GameMusic.htmlsetSoundVolume(gmab, f);
 	}
 
 	[LineNumberTable(new byte[]
@@ -82,6 +91,7 @@ public class GameMusic : Object
 	[LineNumberTable(316), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
 	internal static void ReportError(string str)
 	{
+		playn.core.PlayN.log().error(str);
 	}
 
 	[LineNumberTable(new byte[]
@@ -95,6 +105,13 @@ public class GameMusic : Object
 	})]
 	public static void musicStop()
 	{
+		// context (a browser's audio context) is set only on an HTML platform, so the native path
+		// runs here. A stopped track is forgotten: muting and unmuting does not bring it back.
+		if (GameMusic.context != null)
+			GameMusic.musicStopHtml();
+		else
+			GameMusic.musicStopNative();
+		GameMusic.music = null;
 	}
 
 	[LineNumberTable(new byte[]
@@ -110,6 +127,10 @@ public class GameMusic : Object
 	})]
 	public static void musicStart(string key, bool force)
 	{
+		if (GameMusic.context != null)
+			GameMusic.musicStartHtml(key, force);
+		else
+			GameMusic.musicStartNative(key, force);
 	}
 
 	[LineNumberTable(new byte[]
@@ -121,8 +142,11 @@ public class GameMusic : Object
 		14,
 		154
 	})]
-	private static void musicStopNative()
+	internal static void musicStopNative()
 	{
+		if (GameMusic.tone != null)
+			GameMusic.tone.stop();
+		GameMusic.tone = null;
 	}
 
 	[LineNumberTable(new byte[]
@@ -137,6 +161,9 @@ public class GameMusic : Object
 	})]
 	private static void musicStopHtml()
 	{
+		AudioBuffer buffer = GameMusic.music == null ? null : (AudioBuffer)GameMusic.soundHtmlMap.get(GameMusic.music);
+		if (buffer != null)
+			GameMusic.htmlStopSound(buffer);
 	}
 
 	[LineNumberTable(new byte[]
@@ -155,8 +182,20 @@ public class GameMusic : Object
 		108,
 		103
 	})]
-	private static void musicPlayNative(string key)
+	internal static void musicPlayNative(string key)
 	{
+		// Starts key at once at full gain, looping; a track not loaded yet starts once it is in.
+		GameMusic.musicStopNative();
+		playn.core.Sound sound = (playn.core.Sound)GameMusic.soundMap.get(key);
+		if (sound == null)
+		{
+			GameMusic.loadSound(key, new MusicPlayNativeListener(key));
+			return;
+		}
+		GameMusic.tone = sound;
+		sound.setLooping(true);
+		sound.setVolume(GameMusic.musicGain);
+		sound.play();
 	}
 
 	[LineNumberTable(new byte[]
@@ -180,6 +219,17 @@ public class GameMusic : Object
 	})]
 	private static void musicStartHtml(string key, bool force)
 	{
+		if (key.Equals(GameMusic.music) && !force)
+			return;
+		GameMusic.musicStopHtml();
+		GameMusic.music = key;
+		if (GameMusic.paused)
+			return;
+		AudioBuffer buffer = (AudioBuffer)GameMusic.soundHtmlMap.get(key);
+		if (buffer != null)
+			GameMusic.htmlPlaySound(GameMusic.context, buffer, null, true, false);
+		else
+			GameMusic.loadHtmlSound(GameMusic.context, new GameMusic(), key, GameMusic.pathOf(key), true);
 	}
 
 	[LineNumberTable(new byte[]
@@ -196,6 +246,8 @@ public class GameMusic : Object
 	})]
 	private static void musicFadeoutHtml()
 	{
+		if (GameMusic.music != null && GameMusic.soundHtmlMap.get(GameMusic.music) != null)
+			EasingUtils.ease(new HtmlFadeOutEase(), 1000f);
 	}
 
 	[LineNumberTable(new byte[]
@@ -230,6 +282,23 @@ public class GameMusic : Object
 	})]
 	private static void playNative(string key, bool force)
 	{
+		// Nothing plays while muted. An effect still playing is left alone unless forced, which
+		// starts it again; one not loaded yet plays once it is in.
+		if (GameMusic.paused)
+			return;
+		playn.core.Sound sound = (playn.core.Sound)GameMusic.soundMap.get(key);
+		if (sound == null)
+		{
+			GameMusic.loadSound(key, new PlayNativeLoadListener(key));
+			return;
+		}
+		if (sound.isPlaying())
+		{
+			if (!force)
+				return;
+			sound.stop();
+		}
+		sound.play();
 	}
 
 	[LineNumberTable(new byte[]
@@ -248,6 +317,13 @@ public class GameMusic : Object
 	})]
 	private static void playHtml(string key, bool force)
 	{
+		if (GameMusic.paused)
+			return;
+		AudioBuffer buffer = (AudioBuffer)GameMusic.soundHtmlMap.get(key);
+		if (buffer != null)
+			GameMusic.htmlPlaySound(GameMusic.context, buffer, null, false, force);
+		else
+			GameMusic.loadHtmlSound(GameMusic.context, new GameMusic(), key, GameMusic.pathOf(key), false);
 	}
 
 	[LineNumberTable(new byte[]
@@ -264,6 +340,9 @@ public class GameMusic : Object
 	})]
 	private static void loadMusicNativeNew(string key)
 	{
+		// LoadMusicListener fades in the current track (music) once this one is in.
+		GameMusic.loading = true;
+		GameMusic.loadSound(key, new LoadMusicListener());
 	}
 
 	[LineNumberTable(new byte[]
@@ -290,6 +369,10 @@ public class GameMusic : Object
 	})]
 	public static void musicFadeout()
 	{
+		if (GameMusic.context != null)
+			GameMusic.musicFadeoutHtml();
+		else
+			GameMusic.musicFadeoutNative();
 	}
 
 	[LineNumberTable(new byte[]
@@ -305,6 +388,10 @@ public class GameMusic : Object
 	})]
 	public static void play(string key, bool force)
 	{
+		if (GameMusic.context != null)
+			GameMusic.playHtml(key, force);
+		else
+			GameMusic.playNative(key, force);
 	}
 
 	[LineNumberTable(new byte[]
@@ -344,6 +431,25 @@ public class GameMusic : Object
 	})]
 	private static void musicStartNative(string key, bool force)
 	{
+		// The current track is left alone unless forced, also while it loads or waits for the
+		// sound to come back on.
+		if (key.Equals(GameMusic.music) && !force && (GameMusic.tone != null || GameMusic.loading || GameMusic.paused))
+			return;
+		if (GameMusic.paused)
+			GameMusic.music = key;
+		else if (GameMusic.soundMap.get(key) == null)
+		{
+			GameMusic.musicStopNative();
+			GameMusic.music = key;
+			GameMusic.loadMusicNativeNew(key);
+		}
+		else if (GameMusic.tone != null && !key.Equals(GameMusic.music))
+			GameMusic.crossFadeNative(key);
+		else
+		{
+			GameMusic.music = key;
+			GameMusic.musicPlayNative(key);
+		}
 	}
 
 	[LineNumberTable(new byte[]
@@ -360,6 +466,14 @@ public class GameMusic : Object
 	})]
 	private static void musicFadeoutNative()
 	{
+		// The fading track stops being the current one at once, so a track started meanwhile is
+		// not faded with it.
+		if (GameMusic.tone == null)
+			return;
+		playn.core.Sound sound = GameMusic.tone;
+		GameMusic.tone = null;
+		GameMusic.music = null;
+		EasingUtils.ease(new FadeOutEase(sound), 1000f);
 	}
 
 	[LineNumberTable(new byte[]
@@ -380,8 +494,20 @@ public class GameMusic : Object
 		252,
 		76
 	})]
-	private static void crossFadeNative(string key)
+	internal static void crossFadeNative(string key)
 	{
+		// The current track (music) fades out while key, starting silent, fades in and becomes
+		// the current track at once.
+		playn.core.Sound sound = (playn.core.Sound)GameMusic.soundMap.get(key);
+		if (sound == null || sound == GameMusic.tone)
+			return;
+		sound.setLooping(true);
+		sound.setVolume(0.0f);
+		sound.play();
+		EasingUtils.ease(new CrossFadeOutEasing(GameMusic.music), 1000f);
+		GameMusic.music = key;
+		GameMusic.tone = sound;
+		EasingUtils.ease(new CrossFadeInEasing(key), 1000f);
 	}
 
 	/// <summary>
@@ -398,6 +524,27 @@ public class GameMusic : Object
 	{
 	}
 
+	/// <summary>
+	/// The file of a sound key: its path in the resource list, else the key itself.
+	/// </summary>
+	private static string pathOf(string key)
+	{
+		object path = Resources.soundMap.get(key);
+		return path != null ? (string)path : key;
+	}
+
+	/// <summary>
+	/// Starts loading the sound of key, keeps it in soundMap and tells listener once it is in.
+	/// </summary>
+	private static void loadSound(string key, playn.core.AssetWatcher.Listener listener)
+	{
+		playn.core.Sound sound = playn.core.PlayN.assets().getSound(GameMusic.pathOf(key));
+		GameMusic.soundMap.put(key, sound);
+		playn.core.AssetWatcher watcher = new playn.core.AssetWatcher(listener);
+		watcher.add(sound);
+		watcher.start();
+	}
+
 	[LineNumberTable(17)]
 	public GameMusic()
 	{
@@ -409,8 +556,17 @@ public class GameMusic : Object
 	}
 
 	[LineNumberTable(new byte[] { 159, 95, 66, 127, 0, 123, 123, 103, 251, 75 })]
-	private static void musicFadeinNative()
+	internal static void musicFadeinNative()
 	{
+		// Starts the current track (music) silent and raises it to musicGain.
+		playn.core.Sound sound = GameMusic.music == null ? null : (playn.core.Sound)GameMusic.soundMap.get(GameMusic.music);
+		if (sound == null || (sound == GameMusic.tone && sound.isPlaying()))
+			return;
+		GameMusic.tone = sound;
+		sound.setLooping(true);
+		sound.setVolume(0.0f);
+		sound.play();
+		EasingUtils.ease(new FadeInEase(), 1000f);
 	}
 
 	[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Native)]
@@ -441,11 +597,30 @@ public class GameMusic : Object
 	})]
 	static GameMusic()
 	{
+		GameMusic.soundMap = new java.util.HashMap();
+		GameMusic.soundHtmlMap = new java.util.HashMap();
+		GameMusic.musicGain = 1f;
+		GameMusic.music = null;
+		GameMusic.tone = null;
+		GameMusic.loading = false;
+		GameMusic.paused = false;
+		GameMusic.blockAndroidSound = false;
 	}
 
 	[LineNumberTable(new byte[] { 159, 135, 66, 113, 104, 136, 104, 172 })]
 	public static void toggle()
 	{
+		// Muting stops the music but keeps its key, so unmuting starts it again.
+		GameMusic.paused = !GameMusic.paused;
+		GameMusic.SetMuted(GameMusic.paused);
+		if (GameMusic.paused)
+		{
+			string key = GameMusic.music;
+			GameMusic.musicStop();
+			GameMusic.music = key;
+		}
+		else if (GameMusic.music != null)
+			GameMusic.musicStart(GameMusic.music, true);
 	}
 
 	/// <summary>
@@ -455,6 +630,11 @@ public class GameMusic : Object
 	[LineNumberTable(new byte[] { 159, 29, 129, 68, 116, 114, 100, 150, 104, 154, 103, 148 })]
 	public virtual void htmlSoundLoaded(object buffer, string key, bool tone)
 	{
+		GameMusic.soundHtmlMap.put(key, new AudioBuffer(this, buffer));
+		if (tone)
+			GameMusic.musicStartHtml(key, true);
+		else
+			GameMusic.playHtml(key, false);
 	}
 
 	/// <summary>
@@ -472,6 +652,8 @@ public class GameMusic : Object
 		[LineNumberTable(new byte[] { 159, 53, 130, 48, 136, 104 })]
 		public AudioBuffer(GameMusic gm, object buffer)
 		{
+			this.Owner = gm;
+			this.buffer = buffer;
 		}
 	}
 }

@@ -22,6 +22,10 @@ namespace solveto.tupsu.core
 		[LineNumberTable(new byte[] { 159, 140, 98, 105, 105, 105, 105, 106 })]
 		public GridLayout(float rows, float cols, float width, float height)
 		{
+			this.rows = rows;
+			this.cols = cols;
+			this.width = width;
+			this.height = height;
 		}
 
 		/// <summary>
@@ -30,11 +34,15 @@ namespace solveto.tupsu.core
 		[LineNumberTable(new byte[] { 159, 138, 98, 105, 105 })]
 		public virtual void setGrid(int rows, int cols)
 		{
+			this.rows = (float)rows;
+			this.cols = (float)cols;
 		}
 
 		[LineNumberTable(new byte[] { 159, 137, 130, 105, 105 })]
 		public virtual void setSize(float width, float height)
 		{
+			this.width = width;
+			this.height = height;
 		}
 	}
 }

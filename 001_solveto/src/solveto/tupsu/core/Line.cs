@@ -26,6 +26,13 @@ namespace solveto.tupsu.core
 		[LineNumberTable(new byte[] { 159, 139, 98, 105, 105, 105, 105, 106, 124, 121 })]
 		public Line(float x1, float y1, float x2, float y2)
 		{
+			this._x1 = x1;
+			this._y1 = y1;
+			this._x2 = x2;
+			this._y2 = y2;
+			this._angle = (float)Math.Atan2((double)(y2 - y1), (double)(x2 - x1));
+			// The unit vector from the first endpoint towards the second.
+			this._lineVector = new Vec2((float)Math.Cos((double)this._angle), (float)Math.Sin((double)this._angle));
 		}
 	}
 }

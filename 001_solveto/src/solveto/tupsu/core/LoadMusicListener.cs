@@ -35,6 +35,10 @@ namespace solveto.tupsu.core
 		})]
 		public override void done()
 		{
+			// Also reached after a failure, which has already forgotten the track.
+			GameMusic.loading = false;
+			if (!GameMusic.paused)
+				GameMusic.musicFadeinNative();
 		}
 
 		[LineNumberTable(new byte[]
@@ -46,6 +50,8 @@ namespace solveto.tupsu.core
 		})]
 		public override void error(Exception e)
 		{
+			GameMusic.ReportError("Music failed to load: " + e.Message);
+			GameMusic.ResetPlayback();
 		}
 	}
 }

@@ -14,5 +14,17 @@ namespace solveto.tupsu.core
         {
             this.musicFile = str;
         }
+
+        /// <summary>
+        /// Starts its track once the easing ends (after a fade, for instance).
+        /// </summary>
+        public void function()
+        {
+            GameMusic.musicStart(this.musicFile);
+        }
+
+        public void update(float ease)
+        {
+        }
     }
 }

@@ -39,11 +39,26 @@ namespace solveto.tupsu.core
 		[LineNumberTable(new byte[] { 159, 139, 130, 103, 107, 139, 120, 120, 222, 107, 114, 242, 51 })]
 		static PhysWorld()
 		{
+			// Defaults for a 1024 by 768 screen until reinit reads the real one; the fonts match
+			// the defaults of the fontGFX settings.
+			PhysWorld.canUseHd = false;
+			PhysWorld.pxInPhysUnit = 32f;
+			PhysWorld.lowGraphics = false;
+			PhysWorld.width = 1024f;
+			PhysWorld.height = 768f;
+			PhysWorld.fontFamily = "Berlin Sans FB";
+			PhysWorld.fontBig = 32f;
+			PhysWorld.fontMiddle = 20f;
+			PhysWorld.fontMiddleSmall = 15f;
 		}
 
 		[LineNumberTable(new byte[] { 159, 135, 98, 107, 107, 120, 120 })]
 		public static void reinit()
 		{
+			// Needs the platform, so it runs from the game's init, not from the static
+			// constructor. Only the screen size depends on it.
+			PhysWorld.width = (float)PlayN.graphics().width();
+			PhysWorld.height = (float)PlayN.graphics().height();
 		}
 
 		[LineNumberTable(13)]

@@ -34,21 +34,27 @@ namespace solveto.tupsu.core
 		[LineNumberTable(104), Modifiers(Modifiers.Synthetic | Modifiers.Static)]
 		internal static void LoadImages(Resources r, string path, string key, AssetWatcher assetWatcher)
 		{
+			r.loadImageAssets(path, key, assetWatcher);
 		}
 
 		[LineNumberTable(114), Modifiers(Modifiers.Synthetic | Modifiers.Static)]
 		internal static void LoadSounds(Resources r, string path, string key, AssetWatcher assetWatcher)
 		{
+			r.loadSoundAssets(path, key, assetWatcher);
 		}
 
 		[LineNumberTable(new byte[] { 159, 136, 98, 107, 11 })]
 		static Resources()
 		{
+			Resources.imageMap = new HashMap();
+			Resources.soundMap = new HashMap();
 		}
 
 		[LineNumberTable(new byte[] { 159, 109, 98, 107 })]
 		public static void clearData()
 		{
+			Resources.imageMap.clear();
+			Resources.soundMap.clear();
 		}
 
 		/// <summary>
@@ -57,6 +63,38 @@ namespace solveto.tupsu.core
 		[LineNumberTable(new byte[] { 159, 133, 162, 105, 237, 74, 243, 115 })]
 		public Resources(string resourceFile)
 		{
+			// The text arrives later; ResourceCallback queues its assets on the watcher, and the
+			// listener calls loaded once they are all in.
+			AssetWatcher assetWatcher = new AssetWatcher(new ResourcesLoadListener(this));
+			playn.core.PlayN.assets().getText(resourceFile, new ResourceCallback(this, assetWatcher));
+		}
+
+		/// <summary>
+		/// For subclasses that load nothing of their own; the shared tables stay as they are.
+		/// </summary>
+		protected Resources()
+		{
+		}
+
+		/// <summary>
+		/// The image stored under key, or null if the list named none.
+		/// </summary>
+		public virtual playn.core.Image getImage(string key)
+		{
+			return (playn.core.Image)Resources.imageMap.get(key);
+		}
+
+		/// <summary>
+		/// Sounds are handed on by key: GameMusic.play looks the path up in soundMap.
+		/// </summary>
+		public virtual string getSound(string key)
+		{
+			return key;
+		}
+
+		public virtual string getImmutableSound(string key)
+		{
+			return key;
 		}
 
 		[LineNumberTable(120)]
@@ -67,11 +105,16 @@ namespace solveto.tupsu.core
 		[LineNumberTable(new byte[] { 159, 116, 98, 110, 118, 141, 109, 104, 110 })]
 		private void loadImageAssets(string path, string key, AssetWatcher assetWatcher)
 		{
+			playn.core.Image image = playn.core.PlayN.assets().getImage(path);
+			Resources.imageMap.put(key, image);
+			assetWatcher.add(image);
 		}
 
 		[LineNumberTable(new byte[] { 159, 114, 162, 110, 142 })]
 		private void loadSoundAssets(string path, string key, AssetWatcher assetWatcher)
 		{
+			// Only the path is kept: GameMusic loads a sound the first time its key is played.
+			Resources.soundMap.put(key, path);
 		}
 	}
 }

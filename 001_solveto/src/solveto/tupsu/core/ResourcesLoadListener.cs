@@ -15,16 +15,19 @@ namespace solveto.tupsu.core
 		[LineNumberTable(47)]
 		public override void error(Exception e)
 		{
+			playn.core.PlayN.log().error("Resource failed to load: " + e.Message);
 		}
 
 		[LineNumberTable(new byte[] { 159, 132, 162, 108 })]
 		public override void done()
 		{
+			this.resources.loaded();
 		}
 
 		[LineNumberTable(new byte[] { 159, 142, 98, 232, 103 })]
 		internal ResourcesLoadListener(Resources r)
 		{
+			this.resources = r;
 		}
 
 		[Modifiers(Modifiers.Synthetic | Modifiers.Final)]

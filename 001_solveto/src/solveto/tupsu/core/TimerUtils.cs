@@ -14,6 +14,22 @@ namespace solveto.tupsu.core
 		[LineNumberTable(new byte[] { 159, 137, 130, 108, 235, 47 })]
 		static TimerUtils()
 		{
+			TimerUtils.timeouts = new java.util.ArrayList();
+			TimerUtils.time = 0.0f;
+			TimerUtils.instance = new TimerUtils();
+		}
+
+		/// <summary>
+		/// A shared instance for callers that keep none.
+		/// </summary>
+		public static TimerUtils instance;
+
+		/// <summary>
+		/// The per-frame call: advances the shared clock by deltaSec seconds.
+		/// </summary>
+		public static void updateAll(float deltaSec)
+		{
+			TimerUtils.instance.update(deltaSec);
 		}
 
 		[LineNumberTable(20)]
@@ -24,6 +40,8 @@ namespace solveto.tupsu.core
 		[LineNumberTable(new byte[] { 159, 136, 98, 109, 139, 127, 4 })]
 		public virtual void addTimeoutFunc(float sec, TimerFunction tf)
 		{
+			// The due time is sec seconds from now on the shared clock.
+			TimerUtils.timeouts.add(new TimerUtils.Timeout(this, TimerUtils.time + sec, tf));
 		}
 
 		/// <summary>
@@ -32,16 +50,32 @@ namespace solveto.tupsu.core
 		[LineNumberTable(new byte[] { 159, 134, 66, 111, 101, 157, 123, 227, 60, 242, 71 })]
 		public virtual void update(float delta)
 		{
+			TimerUtils.time += delta;
+			int index = 0;
+			while (index < TimerUtils.timeouts.size())
+			{
+				TimerUtils.Timeout timeout = (TimerUtils.Timeout)TimerUtils.timeouts.get(index);
+				if (TimerUtils.time < timeout._timeout)
+				{
+					++index;
+					continue;
+				}
+				// Removed before it fires, so a function that adds or clears timeouts sees a
+				// consistent list.
+				TimerUtils.timeouts.remove(index);
+				timeout._tf.function();
+			}
 		}
 
 		[LineNumberTable(new byte[] { 159, 132, 162, 107 })]
 		public virtual void clear()
 		{
+			TimerUtils.timeouts.clear();
 		}
 
 		/// <summary>
-		/// Holds one pending callback with its delay. owner ties it to the TimerUtils that created
-		/// it.
+		/// Holds one pending callback with the clock time it is due at. owner ties it to the
+		/// TimerUtils that created it.
 		/// </summary>
 		[InnerClass(null, Modifiers.Private), SourceFile("TimerUtils.java")]
 		internal sealed class Timeout : java.lang.Object
@@ -49,6 +83,9 @@ namespace solveto.tupsu.core
 			[LineNumberTable(new byte[] { 159, 139, 130, 48, 140, 104, 105 })]
 			public Timeout(TimerUtils tu, float timeout, TimerFunction tf)
 			{
+				this.owner = tu;
+				this._timeout = timeout;
+				this._tf = tf;
 			}
 
 			internal float _timeout;

@@ -18,6 +18,8 @@ namespace solveto.tupsu.core
         protected internal bool visible;
         protected internal VertexLayer parent;
         protected internal int xysInd;
+        protected internal int sprite;
+        protected internal pythagoras.f.Transform _transform;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public VertexLayer()
@@ -34,6 +36,8 @@ namespace solveto.tupsu.core
             this.sxys = (float[])this.xys.Clone();
             this.visible = true;
             this.xysInd = 0;
+            this.sprite = 0;
+            this._transform = new pythagoras.f.Transform();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -50,8 +54,9 @@ namespace solveto.tupsu.core
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void paint(playn.core.Surface surface)
         {
-            // A fresh layer draws nothing until setPattern has been called.
-            if (!this.visible || this.fillPattern == null)
+            // A fresh layer draws nothing until setPattern has been called, nor does one whose
+            // sprite is -1.
+            if (!this.visible || this.fillPattern == null || this.sprite < 0)
                 return;
             surface.drawTriangles(this.fillPattern, this.sxys, this.indices, 240);
         }
@@ -75,6 +80,47 @@ namespace solveto.tupsu.core
 
         public virtual void pattern(int ind, float count)
         {
+        }
+
+        /// <summary>
+        /// Selects the frame shown; -1 shows none.
+        /// </summary>
+        public virtual void setSprites(int sprite)
+        {
+            this.sprite = sprite;
+        }
+
+        /// <summary>
+        /// The width and height of the box around the points in xys.
+        /// </summary>
+        public virtual float displayWidth()
+        {
+            return this.extent(0);
+        }
+
+        public virtual float displayHeight()
+        {
+            return this.extent(1);
+        }
+
+        private float extent(int axis)
+        {
+            float min = float.MaxValue;
+            float max = float.MinValue;
+            for (int index = axis; index < this.xys.Length; index += 2)
+            {
+                min = System.Math.Min(min, this.xys[index]);
+                max = System.Math.Max(max, this.xys[index]);
+            }
+            return max - min;
+        }
+
+        /// <summary>
+        /// The layer's rotation, translation and scale, read by the entities that paint it.
+        /// </summary>
+        public virtual pythagoras.f.Transform transform()
+        {
+            return this._transform;
         }
 
         public virtual void setVisible(bool visible)

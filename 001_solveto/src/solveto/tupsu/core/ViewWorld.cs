@@ -1,5 +1,6 @@
 using pythagoras.f;
 using playn.core;
+using solveto.tupsu.core.game;
 using solveto.tupsu.core.game.entities;
 
 namespace solveto.tupsu.core {
@@ -18,6 +19,8 @@ namespace solveto.tupsu.core {
 		public virtual void add (Atom obj) {}
 		public virtual void remove (Atom obj) {}
 		public virtual void registerRoundedBlock (RoundedBlock roundedBlock) {}
+		/// <summary>The loaded level of a game world; other worlds have none.</summary>
+		public virtual LevelDocument levelData () { return null; }
 
 	}
 

@@ -95,6 +95,26 @@ namespace org.jbox2d.dynamics.contacts {
             }
         }
 
+        public Fixture getFixtureA() {
+            return m_fixtureA;
+        }
+
+        public Fixture getFixtureB() {
+            return m_fixtureB;
+        }
+
+        public Manifold getManifold() {
+            return m_manifold;
+        }
+
+        public bool isTouching() {
+            return (m_flags & TOUCHING_FLAG) != 0;
+        }
+
+        public bool isEnabled() {
+            return (m_flags & ENABLED_FLAG) != 0;
+        }
+
         public virtual void getWorldManifold(WorldManifold worldManifold) {
             Body bodyA = m_fixtureA.getBody();
             Body bodyB = m_fixtureB.getBody();

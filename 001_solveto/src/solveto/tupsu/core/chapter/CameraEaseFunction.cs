@@ -32,10 +32,33 @@ namespace solveto.tupsu.core.chapter {
         }
         [LineNumberTable(new byte[]{159, 117, 98, 114})]
         public void function() {
+            Slider.setValue(endValue);
         }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[]{159, 116, 130, 142, 159, 15})]
         public void update(float ease) {
+            Slider.setValue(startValue + (endValue - startValue) * ease);
+        }
+    }
+
+    /// <summary>
+    /// A drag on the level map eases the slider, and so the camera, by the drag's height.
+    /// </summary>
+    internal sealed class MapDragListener : playn.core.Pointer.Adapter {
+        private readonly ViewSlider slider;
+        private float startY;
+
+        internal MapDragListener(ViewSlider slider) {
+            this.slider = slider;
+        }
+
+        public override void onPointerStart(playn.core.Pointer.Event @event) {
+            startY = @event.y();
+        }
+
+        public override void onPointerEnd(playn.core.Pointer.Event @event) {
+            float target = slider.getValue() + (startY - @event.y()) / (LevelDocument.MAX_Y_AXIS - PhysWorld.height);
+            EasingUtils.ease(new CameraEaseFunction(slider, 0, slider.getValue(), System.Math.Max(0f, System.Math.Min(1f, target))), 300f);
         }
     }
 }

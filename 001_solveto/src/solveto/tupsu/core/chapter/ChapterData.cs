@@ -51,6 +51,15 @@ namespace solveto.tupsu.core.chapter
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ChapterData(int chaptersCount)
 		{
+			// Appended in order, so chapter i sits at position i; only the first starts open.
+			chapters = new LinkedList();
+			for (int i = 0; i < chaptersCount; i++)
+			{
+				ChapterInfo chapterInfo = new ChapterInfo(this);
+				chapterInfo.locked = i > 0;
+				chapterInfo.finished = false;
+				chapters.add(chapterInfo);
+			}
 		}
 	}
 }

@@ -53,6 +53,80 @@ namespace solveto.tupsu.core.chapter
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ChapterEgg(World world, float x, float y, ChapterData.ChapterInfo chapterInfo)
 		{
+			this._position = new Vec2(x, y);
+			this._radius = 64;
+			this._locked = chapterInfo.locked;
+			this._image = PlayN.assets().getImage(this._locked ? "images/egg_locked.png" : (chapterInfo.finished ? "images/egg_finished.png" : "images/egg.png"));
+			this._drawUtils = new DrawUtils();
+			this._points = new float[8];
+			this._applyForce = false;
+			this._animate = !this._locked;
+			this._life = 1;
+			this._scaleFactor = 1;
+			this._force = 0.5f;
+			this.x = x;
+			this.y = y;
+			this.w = this.h = this._radius * 2;
+			// The egg hangs from a fixed point above it, so a tap sets it swinging.
+			float px = PhysWorld.pxInPhysUnit;
+			BodyDef def = new BodyDef();
+			def.type = BodyType.DYNAMIC;
+			def.position.set(x / px, y / px);
+			this._body = world.createBody(def);
+			org.jbox2d.collision.shapes.CircleShape shape = new org.jbox2d.collision.shapes.CircleShape();
+			shape.m_radius = this._radius / px;
+			this._body.createFixture(shape, 1);
+			BodyDef pointDef = new BodyDef();
+			pointDef.position.set(x / px, (y - 2 * this._radius) / px);
+			this._point = world.createBody(pointDef);
+			org.jbox2d.dynamics.joints.DistanceJointDef rope = new org.jbox2d.dynamics.joints.DistanceJointDef();
+			rope.initialize(this._point, this._body, this._point.getPosition(), this._body.getPosition());
+			world.createJoint(rope);
+		}
+
+		private ImageLayer layer;
+
+		/// <summary>Puts the egg on the chapter screen; a tap on an open egg selects its chapter.</summary>
+		internal void show(ViewWorld world, int chapter, ChapterView view, int ropes)
+		{
+			this.layer = PlayN.graphics().createImageLayer(this._image);
+			this.layer.setSize(this.w, this.h);
+			this.layer.setOrigin(this._radius, this._radius);
+			this.layer.addListener(new EggListener(this, chapter, view, ropes));
+			world.layer().add(this.layer);
+			this.update(0);
+		}
+
+		/// <summary>The egg's layer follows its swinging body.</summary>
+		public override void update(float delta)
+		{
+			Vec2 p = this._body.getPosition();
+			this.layer.setTranslation(p.x * PhysWorld.pxInPhysUnit, p.y * PhysWorld.pxInPhysUnit);
+			this.layer.setRotation(this._body.getAngle());
+		}
+
+		private sealed class EggListener : Pointer.Adapter
+		{
+			private readonly ChapterEgg egg;
+			private readonly int chapter;
+			private readonly ChapterView view;
+			private readonly int ropes;
+
+			internal EggListener(ChapterEgg egg, int chapter, ChapterView view, int ropes)
+			{
+				this.egg = egg;
+				this.chapter = chapter;
+				this.view = view;
+				this.ropes = ropes;
+			}
+
+			public override void onPointerEnd(Pointer.Event @event)
+			{
+				if (this.egg._locked)
+					return;
+				this.egg._body.applyLinearImpulse(new Vec2(this.egg._force, 0), this.egg._body.getWorldCenter());
+				this.view.userSelects(this.chapter, this.ropes);
+			}
 		}
 	}
 }

@@ -129,7 +129,10 @@ namespace solveto.tupsu.core.chapter {
 		}
 
 		public override void update (float delta) {
-
+			// The chapter world steps once the world file is parsed.
+			if (this._worldLoaded) {
+				this._chapterWorld.update (delta);
+			}
 		}
 
 		public override void shutdown () {

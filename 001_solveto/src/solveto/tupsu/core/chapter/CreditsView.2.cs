@@ -36,8 +36,10 @@ namespace solveto.tupsu.core.chapter {
             View = cv;
         }
         public void function() {
+            View.layer().setAlpha(1f);
         }
         public void update(float ease) {
+            View.layer().setAlpha(ease);
         }
     }
 
@@ -49,8 +51,10 @@ namespace solveto.tupsu.core.chapter {
             View = cv;
         }
         public void function() {
+            View.frame(1).setTx(0f);
         }
         public void update(float ease) {
+            View.frame(1).setTx(PhysWorld.width * (1f - ease));
         }
     }
 
@@ -62,8 +66,11 @@ namespace solveto.tupsu.core.chapter {
             View = cv;
         }
         public void function() {
+            View.showSecondFrame();
         }
         public void update(float ease) {
+            View.frame(0).setAlpha(1f - ease);
+            View.frame(1).setAlpha(ease);
         }
     }
 
@@ -75,8 +82,10 @@ namespace solveto.tupsu.core.chapter {
             View = cv;
         }
         public void function() {
+            View.frame(2).setTx(0f);
         }
         public void update(float ease) {
+            View.frame(2).setTx(PhysWorld.width * (1f - ease));
         }
     }
 
@@ -88,8 +97,11 @@ namespace solveto.tupsu.core.chapter {
             View = cv;
         }
         public void function() {
+            View.showCreditsFrame();
         }
         public void update(float ease) {
+            View.frame(1).setAlpha(1f - ease);
+            View.frame(2).setAlpha(ease);
         }
     }
 }

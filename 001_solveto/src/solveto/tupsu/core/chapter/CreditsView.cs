@@ -25,8 +25,20 @@ namespace solveto.tupsu.core.chapter {
 			
 		}
 
+		/// <summary>
+		/// Once the background is in, the screen fades in, and the way back to the chapter screen
+		/// is queued behind the credits' last wait.
+		/// </summary>
 		protected internal virtual void resourcesLoaded () {
+			EasingUtils.ease (new CreditsResourcesEase (this), 500f);
+			this.tupsu.flow ().play (this.tupsu.TransitionView.transitionTo (Tupsu.Vista.MAIN_MENU));
+		}
 
+		/// <summary>
+		/// The frames in order: end_1, end_2, the credits.
+		/// </summary>
+		internal ImageLayer frame (int index) {
+			return index == 0 ? this.endIconLayer : (index == 1 ? this.end2IconLayer : this.creditsIconLayer);
 		}
 
 		/// <summary>
@@ -138,6 +150,8 @@ namespace solveto.tupsu.core.chapter {
 			public void run () {
 
 				outerInstance.showSecondFrame ();
+				EasingUtils.ease (new SecondFrameFadeEase (outerInstance), 500f);
+				EasingUtils.ease (new SecondFrameSlideEase (outerInstance), 500f);
 
 			}
 
@@ -156,6 +170,8 @@ namespace solveto.tupsu.core.chapter {
 			public void run () {
 
 				outerInstance.showCreditsFrame ();
+				EasingUtils.ease (new CreditsFrameFadeEase (outerInstance), 500f);
+				EasingUtils.ease (new CreditsFrameSlideEase (outerInstance), 500f);
 
 			}
 

@@ -16,7 +16,7 @@ namespace solveto.tupsu.core.chapter {
 		public int chapter;
 
 		private string fontFamily;
-		private int index;
+		internal int index;
 		internal LevelView self;
 
 		private java.util.List icons;
@@ -31,7 +31,7 @@ namespace solveto.tupsu.core.chapter {
 		private Vec2 cameraPrev;
 
 		private Tupsu tupsu;
-		private int userRopesCount;
+		internal int userRopesCount;
 		private Rectangle cameraRect;
 		private Rectangle levelRect;
 
@@ -49,7 +49,7 @@ namespace solveto.tupsu.core.chapter {
 		private playn.core.GroupLayer layer;
 		private ViewSlider slider;
 		private int levelCount;
-		private LevelData levelData;
+		private LevelDocument levelData;
 		private GameButton mainMenuButton;
 		private int chaptersCount;
 		private playn.core.Pattern backgroundPattern;
@@ -109,6 +109,7 @@ namespace solveto.tupsu.core.chapter {
 		private void viewClick (int clickedIndex, float x, float y) {
 
 			this.alreadySelected = true;
+			this.index = clickedIndex;
 
 			// Centres the camera on the icon: grid x times 100 plus 20 plus 10 per description
 			// character, scaled by levelSpace / 400, minus half the view width. E.g. x 2, a 3
@@ -145,13 +146,17 @@ namespace solveto.tupsu.core.chapter {
 		private void levelDocumentLoaded (string levelFile) {
 		
 			this.icons = new java.util.ArrayList ();
-			this.levelData = new LevelData (levelFile, this._orthCamera, this.tupsu, this.chaptersCount);
+			this.levelData = new LevelDocument (levelFile, this._orthCamera, this.tupsu, this.chaptersCount);
+			this.icons = this.levelData.icons;
+			this.levelData.layer.addListener (new MapDragListener (this.slider));
 			base.layer ().add (this.levelData.layer);
 
 		}
 
 		private void userSelects (int level) {
-			
+			this.alreadySelected = true;
+			this.index = level;
+			this.tupsu.flow ().play (this.tupsu.TransitionView.transitionTo (Tupsu.Vista.values () [8 + this.chapter]));
 		}
 
 		public override void init () {
@@ -171,8 +176,8 @@ namespace solveto.tupsu.core.chapter {
 			tupsu.settings ().endGroup ();
 
 			this.slider = new ViewSlider ();
-			// Slider height follows LevelData.MAX_Y_AXIS less 250.
-			this.slider.init (10, 10, 10, LevelData.MAX_Y_AXIS - 250, 370);
+			// Slider height follows LevelDocument.MAX_Y_AXIS less 250.
+			this.slider.init (10, 10, 10, LevelDocument.MAX_Y_AXIS - 250, 370);
 			this.slider.layer ().setDepth (4);
 			base.layer ().add (this.slider.layer ());
 			
@@ -218,7 +223,15 @@ namespace solveto.tupsu.core.chapter {
 		}
 
 		public override void update (float delta) {
-
+			// The camera follows the slider down the map, once the map is there.
+			if (this.levelData == null || this.alreadySelected) {
+				return;
+			}
+			this.cy = this.slider.getValue () * (LevelDocument.MAX_Y_AXIS - this._view.height ());
+			if (this.cx != this.cameraPrev.x || this.cy != this.cameraPrev.y) {
+				this.levelData.setCamera (new Rectangle (this.cx, this.cy, this._view.width (), this._view.height ()));
+				this.cameraPrev.set (this.cx, this.cy);
+			}
 		}
 
 		public virtual void setTransitiion (int level) {

@@ -12,7 +12,7 @@ namespace solveto.tupsu.core.game {
     using org.jbox2d.dynamics.joints;
     using playn.core;
     using playn.core.util;
-    using Rectangle = playn.core.Rectangle;
+    using Rectangle = solveto.tupsu.core.Rectangle;
     /// <summary>
     /// The egg shell class.
     /// </summary>

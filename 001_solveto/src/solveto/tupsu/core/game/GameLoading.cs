@@ -19,7 +19,7 @@ namespace solveto.tupsu.core.game
 			ImageLayer loading = PlayN.graphics().createImageLayer(CoreRes.resources.getImage("world/loading_screen"));
 			loading.setAlpha(0f);
 			this.loadingLayer = loading;
-			base.layer.add(loading);
+			base.layer().add(loading);
 			EasingUtils.easeOnce(Animate.easeOut, loading, 1f, null);
 		}
 

@@ -257,6 +257,11 @@ namespace solveto.tupsu.core.game
 			}
 		}
 
+		internal GroupLayer layer => _layer;
+		internal GameData gameData;
+		public virtual void setEnabled(bool enable)
+		{
+		}
 		public virtual void update(float delta)
 		{
 		}

@@ -62,6 +62,22 @@ namespace solveto.tupsu.core.game.entities {
 			this.isIce = false;
 		}
 
+		/// <summary>
+		/// A sprite atom: the image in its own layer on the view, scaled by sx and sy.
+		/// </summary>
+		public playn.core.ImageLayer layer;
+
+		public Atom (ViewWorld viewWorld, playn.core.Image image, float scale) : this (viewWorld, image, scale, scale) {
+		}
+
+		public Atom (ViewWorld viewWorld, playn.core.Image image, float sx, float sy) : this () {
+			this.image = image;
+			this.layer = PlayN.graphics ().createImageLayer (image);
+			this.layer.setScale (sx, sy);
+			this.initLayer (viewWorld);
+			viewWorld.layer ().add (this.layer);
+		}
+
 		public virtual void initLayer (ViewWorld viewWorld) {
 
 		}

@@ -39,6 +39,9 @@ namespace solveto.tupsu.core.game.entities {
 			this.initBoundingBox ();		
 		}
 
+		public Entity () : base () {
+		}
+
 		static Entity () {
 
 			Entity.TYPE = "ENTITY";

@@ -42,5 +42,61 @@ namespace solveto.tupsu.core.game.entities
 
 		// Physics body backing this block in the world.
 		private Body body;
+
+		private BoxVertexLayer vertexLayer2;
+
+		static StaticBlock()
+		{
+			TYPE = "STATIC";
+		}
+
+		/// <summary>
+		/// Reads the entity and makes its static body, a box of the entity's size; its fixture
+		/// carries the block.
+		/// </summary>
+		public override void initEntityLayer(ViewWorld viewWorld, Json.Object json)
+		{
+			base.initEntityLayer(viewWorld, json);
+			float px = PhysWorld.pxInPhysUnit;
+			BodyDef def = new BodyDef();
+			def.type = BodyType.STATIC;
+			def.position.set(this.x / px, this.y / px);
+			def.angle = this.angle;
+			this.body = viewWorld.levelData().world().createBody(def);
+			PolygonShape shape = new PolygonShape();
+			shape.setAsBox(System.Math.Max(this.ow, 1) / 2 / px, System.Math.Max(this.oh, 1) / 2 / px);
+			FixtureDef fd = new FixtureDef();
+			fd.shape = shape;
+			fd.userData = this;
+			fd.isSensor = json.containsKey("sensor") && json.getBoolean("sensor");
+			this.body.createFixture(fd);
+			this.vertexLayer2 = new BoxVertexLayer(this.x - this.ow / 2, this.y - this.oh / 2, this.ow, this.oh);
+			if (json.containsKey("image"))
+				this.vertexLayer2.setPattern(PlayN.assets().getImage(json.getString("image")));
+		}
+
+		public virtual Body getPBody()
+		{
+			return this.body;
+		}
+
+		public virtual List getAllFixtures()
+		{
+			List list = new ArrayList();
+			for (Fixture f = this.body == null ? null : this.body.getFixtureList(); f != null; f = f.getNext())
+				list.add(f);
+			return list;
+		}
+
+		public virtual VertexLayer getLayer()
+		{
+			return this.vertexLayer2;
+		}
+
+		/// <summary>Draws the block's textured box.</summary>
+		public override void paint(Surface surface, float a)
+		{
+			this.vertexLayer2.paint(surface);
+		}
 	}
 }
