@@ -22,6 +22,11 @@ public class GameMusic : Object
 	internal static bool loading;
 
 	/// <summary>
+	/// The track being loaded to take over from the current one.
+	/// </summary>
+	internal static string next;
+
+	/// <summary>
 	/// Maps a sound key to its loaded playn Sound, as the generic signature above declares.
 	/// </summary>
 	[Signature("Ljava/util/HashMap<Ljava/lang/String;Lplayn/core/Sound;>;")]
@@ -439,8 +444,10 @@ public class GameMusic : Object
 			GameMusic.music = key;
 		else if (GameMusic.soundMap.get(key) == null)
 		{
-			GameMusic.musicStopNative();
-			GameMusic.music = key;
+			// Without a playing track the new one fades in once loaded; with one, it cross-fades.
+			GameMusic.next = key;
+			if (GameMusic.tone == null)
+				GameMusic.music = key;
 			GameMusic.loadMusicNativeNew(key);
 		}
 		else if (GameMusic.tone != null && !key.Equals(GameMusic.music))

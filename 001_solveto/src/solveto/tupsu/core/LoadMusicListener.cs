@@ -37,7 +37,11 @@ namespace solveto.tupsu.core
 		{
 			// Also reached after a failure, which has already forgotten the track.
 			GameMusic.loading = false;
-			if (!GameMusic.paused)
+			if (GameMusic.paused)
+				return;
+			if (GameMusic.tone != null && GameMusic.tone.isPlaying() && !GameMusic.next.Equals(GameMusic.music))
+				GameMusic.crossFadeNative(GameMusic.next);
+			else
 				GameMusic.musicFadeinNative();
 		}
 

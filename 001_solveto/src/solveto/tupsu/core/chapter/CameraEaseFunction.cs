@@ -57,8 +57,7 @@ namespace solveto.tupsu.core.chapter {
         }
 
         public override void onPointerEnd(playn.core.Pointer.Event @event) {
-            float target = slider.getValue() + (startY - @event.y()) / (LevelDocument.MAX_Y_AXIS - PhysWorld.height);
-            EasingUtils.ease(new CameraEaseFunction(slider, 0, slider.getValue(), System.Math.Max(0f, System.Math.Min(1f, target))), 300f);
+            EasingUtils.ease(new CameraEaseFunction(slider, 0, slider.getValue(), slider.getValue() + startY - @event.y()), 300f);
         }
     }
 }

@@ -227,7 +227,7 @@ namespace solveto.tupsu.core.chapter {
 			if (this.levelData == null || this.alreadySelected) {
 				return;
 			}
-			this.cy = this.slider.getValue () * (LevelDocument.MAX_Y_AXIS - this._view.height ());
+			this.cy = System.Math.Min (this.slider.getValue (), LevelDocument.MAX_Y_AXIS - this._view.height ());
 			if (this.cx != this.cameraPrev.x || this.cy != this.cameraPrev.y) {
 				this.levelData.setCamera (new Rectangle (this.cx, this.cy, this._view.width (), this._view.height ()));
 				this.cameraPrev.set (this.cx, this.cy);

@@ -3,14 +3,14 @@ using playn.core;
 namespace solveto.tupsu.core.chapter
 {
     /// <summary>
-    /// A vertical slider on the level map: a track and a knob; dragging the knob gives a value
-    /// from 0 (top) to 1 (bottom) that moves the map's camera.
+    /// A vertical slider on the level map: a track and a knob. The knob travels the track's
+    /// length; its value goes from 0 (top) to the slider's range (bottom), in map pixels.
     /// </summary>
     public class ViewSlider : java.lang.Object
     {
         private GroupLayer _layer;
         private ImageLayer knob;
-        private float top;
+        private float range;
         private float length;
         private float value;
 
@@ -18,18 +18,19 @@ namespace solveto.tupsu.core.chapter
         {
         }
 
-        /// <summary>The track at (x, y), `length` pixels long and `width` wide; `knobSize` is the knob's height.</summary>
-        public virtual void init(float x, float y, float width, float length, float knobSize)
+        /// <summary>The track at (x, y), `width` wide and `length` long, for values up to `range`.</summary>
+        public virtual void init(float x, float y, float width, float range, float length)
         {
             this._layer = PlayN.graphics().createGroupLayer();
             this._layer.setTranslation(x, y);
-            this.top = 0;
+            this.range = range;
             this.length = length;
             ImageLayer track = PlayN.graphics().createImageLayer(PlayN.assets().getImage("images/slider_track.png"));
-            track.setSize(width, length + knobSize);
+            track.setSize(width, length);
             this._layer.add(track);
             this.knob = PlayN.graphics().createImageLayer(PlayN.assets().getImage("images/slider_knob.png"));
-            this.knob.setSize(width * 3, knobSize / 4);
+            this.knob.setSize(width * 3, width * 3);
+            this.knob.setOrigin(width, width * 1.5f);
             this.knob.addListener(new KnobListener(this));
             this._layer.add(this.knob);
         }
@@ -44,11 +45,11 @@ namespace solveto.tupsu.core.chapter
             return this.value;
         }
 
-        /// <summary>Puts the knob at value (0..1).</summary>
+        /// <summary>Puts the knob at value, kept within 0 and the range.</summary>
         public virtual void setValue(float value)
         {
-            this.value = System.Math.Max(0, System.Math.Min(1, value));
-            this.knob.setTy(this.top + this.value * this.length);
+            this.value = System.Math.Max(0, System.Math.Min(this.range, value));
+            this.knob.setTy(this.value / this.range * this.length);
         }
 
         private sealed class KnobListener : Pointer.Adapter
@@ -62,7 +63,7 @@ namespace solveto.tupsu.core.chapter
 
             public override void onPointerDrag(Pointer.Event @event)
             {
-                this.slider.setValue((@event.y() - this.slider._layer.ty()) / this.slider.length);
+                this.slider.setValue((@event.y() - this.slider._layer.ty()) / this.slider.length * this.slider.range);
             }
         }
     }

@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+using org.jbox2d.common;
+using solveto.tupsu.core;
+using Xunit;
+
+namespace solveto.tests
+{
+    public class CoreTests
+    {
+        private sealed class Recorder : EasingUtils.EasingFunction, TimerUtils.TimerFunction
+        {
+            internal readonly List<float> values = new List<float>();
+            internal int ends;
+            public void update(float f) => values.Add(f);
+            public void function() => ends++;
+        }
+
+        [Fact]
+        public void EachCurveRunsFromZeroToOneAndEndsOnceAfterItsDelay()
+        {
+            var curves = new[] { EasingUtils.EasingCurve.LINEAR, EasingUtils.EasingCurve.OUT_BOUNCE, EasingUtils.EasingCurve.IN,
+                EasingUtils.EasingCurve.OUT, EasingUtils.EasingCurve.IN_OUT, EasingUtils.EasingCurve.MY_BOUNCE, EasingUtils.EasingCurve.IN_ELASTIC };
+            var middle = new Dictionary<EasingUtils.EasingCurve, float>();
+            foreach (var curve in curves)
+            {
+                new EasingUtils().clear();
+                var r = new Recorder();
+                EasingUtils.easeOnce(curve, null, 2f, r);
+                EasingUtils.updateAll(0.1f);
+                EasingUtils.updateAll(0.9f);
+                EasingUtils.updateAll(1.1f);
+                EasingUtils.updateAll(1f);
+                Assert.InRange(r.values[0], -0.2f, 0.2f);
+                middle[curve] = r.values[1];
+                Assert.Equal(new[] { 1f }, r.values.GetRange(2, r.values.Count - 2));
+                Assert.Equal(1, r.ends);
+            }
+            Assert.Equal(0.5f, middle[EasingUtils.EasingCurve.LINEAR], 2);
+            Assert.True(middle[EasingUtils.EasingCurve.IN] < 0.5f);
+            Assert.True(middle[EasingUtils.EasingCurve.OUT] > 0.5f);
+            Assert.Equal(0.5f, middle[EasingUtils.EasingCurve.IN_OUT], 2);
+
+            var delayed = new Recorder();
+            new EasingUtils().addTimeoutFunc(1f, 1f, EasingUtils.EasingCurve.LINEAR, delayed);
+            EasingUtils.updateAll(0.5f);
+            Assert.Empty(delayed.values);
+            EasingUtils.updateAll(1f);
+            Assert.Equal(0.5f, delayed.values[0], 2);
+            EasingUtils.updateAll(1f);
+            Assert.Equal(1, delayed.ends);
+        }
+
+        [Fact]
+        public void TimeoutsFireOnceWhenTheirSecondsHavePassed()
+        {
+            TimerUtils.instance.clear();
+            var first = new Recorder();
+            var second = new Recorder();
+            TimerUtils.instance.addTimeoutFunc(1f, first);
+            TimerUtils.instance.addTimeoutFunc(1f, second);
+            TimerUtils.updateAll(0.9f);
+            Assert.Equal(0, first.ends);
+            TimerUtils.updateAll(0.2f);
+            TimerUtils.updateAll(5f);
+            Assert.Equal(1, first.ends);
+            Assert.Equal(1, second.ends);
+        }
+
+        [Fact]
+        public void CameraFollowsWithinTheWorldAndClips()
+        {
+            var world = new Rectangle(0, 0, 2000, 1000);
+            var camera = new Rectangle(0, 0, 400, 300);
+            camera.follow(new Rectangle(990, 490, 20, 20), world);
+            Assert.Equal(800f, camera.x1);
+            Assert.Equal(350f, camera.y1);
+            camera.followLimited(new Rectangle(-50, -50, 20, 20), world);
+            Assert.Equal((0f, 0f, 400f, 300f), (camera.x1, camera.y1, camera.x2, camera.y2));
+            camera.followLimited(new Rectangle(1990, 990, 20, 20), world);
+            Assert.Equal((1600f, 700f, 2000f, 1000f), (camera.x1, camera.y1, camera.x2, camera.y2));
+            camera.clip(1700, 0, 1900, 800);
+            Assert.Equal((1700f, 700f, 200f, 100f), (camera.x1, camera.y1, camera.w, camera.h));
+        }
+    }
+}

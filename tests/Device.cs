@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+using playn.core;
+using playn.ios;
+using solveto.tupsu.core;
+
+namespace solveto.tests
+{
+    /// <summary>A fresh iOS platform on the game's assets, run frame by frame in the test's process.</summary>
+    internal sealed class Device
+    {
+        internal readonly IOSPlatform platform = IOSPlatform.register(null, null);
+
+        /// <summary>Runs frames for the given seconds, advancing the game's easing and timer clocks as Tupsu does.</summary>
+        internal void wait(float seconds)
+        {
+            for (int i = 0; i < (int)Math.Round(seconds * 60); i++)
+            {
+                platform.tick();
+                EasingUtils.updateAll(1 / 60f);
+                TimerUtils.updateAll(1 / 60f);
+            }
+        }
+
+        /// <summary>What `show` prints of the screen.</summary>
+        internal string show()
+        {
+            TextWriter old = Console.Out;
+            var text = new StringWriter();
+            Console.SetOut(text);
+            platform.gameView.Draw(default);
+            Console.SetOut(old);
+            return text.ToString();
+        }
+    }
+}
