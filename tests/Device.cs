@@ -6,10 +6,24 @@ using solveto.tupsu.core;
 
 namespace solveto.tests
 {
-    /// <summary>A fresh iOS platform on the game's assets, run frame by frame in the test's process.</summary>
+    /// <summary>An iOS platform on the game's assets, run frame by frame in the test's process.</summary>
     internal sealed class Device
     {
-        internal readonly IOSPlatform platform = IOSPlatform.register(null, null);
+        internal readonly IOSPlatform platform;
+        private readonly bool game;
+
+        /// <summary>A new platform with no game: the test drives the easing and timer clocks.</summary>
+        internal Device()
+        {
+            this.platform = IOSPlatform.register(null, null);
+        }
+
+        /// <summary>The platform of a started game, whose update drives the clocks.</summary>
+        internal Device(IOSPlatform platform)
+        {
+            this.platform = platform;
+            this.game = true;
+        }
 
         /// <summary>Runs frames for the given seconds, advancing the game's easing and timer clocks as Tupsu does.</summary>
         internal void wait(float seconds)
@@ -17,6 +31,8 @@ namespace solveto.tests
             for (int i = 0; i < (int)Math.Round(seconds * 60); i++)
             {
                 platform.tick();
+                if (game)
+                    continue;
                 EasingUtils.updateAll(1 / 60f);
                 TimerUtils.updateAll(1 / 60f);
             }

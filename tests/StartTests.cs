@@ -7,7 +7,8 @@ namespace solveto.tests
         [Fact]
         public void StartGoesThroughLoadingToTheChapterScreen()
         {
-            string output = AppRun.Play("wait 0.2\nshow\nwait 3\nshow\n");
+            string output = AppRun.Play("wait 0.2\nshow\nhop 3\nwait 3\nshow\n", out string errors);
+            Assert.Contains("hop 3", errors);
             string loading = output.Substring(0, output.LastIndexOf("screen 1024x768"));
             Assert.Contains("images/loading_screen.png", loading);
             string chapters = AppRun.LastScreen(output);
