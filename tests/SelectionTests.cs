@@ -32,5 +32,15 @@ namespace solveto.tests
             Assert.Contains("images/egg.png", screens[3]);
             Assert.DoesNotContain("map_background", screens[3]);
         }
+
+        [Fact]
+        public void AnOpenLevelStartsTheGameScreen()
+        {
+            string output = AppRun.Play(ChapterScreen + OpenEgg + "tap 240 340\nwait 2\nshow\n");
+            string game = AppRun.LastScreen(output);
+            Assert.DoesNotContain("map_background", game);
+            Assert.Contains("images/level/portal.png", game);
+            Assert.Contains("sound sounds/level.mp3", game);
+        }
     }
 }

@@ -76,10 +76,9 @@ namespace solveto.tupsu.core
             }
         }
 
-        /// <summary>The core resources are in: show the loading screen, start the menu music, then the chapters.</summary>
+        /// <summary>The core resources are in: show the loading screen, then the chapters.</summary>
         internal virtual void coreLoaded()
         {
-            GameMusic.musicStart("music/menu");
             this._flow.play(this.TransitionView.transitionTo(Vista.LOADING));
             this._flow.play(this._flow.delay(1500));
             this._flow.play(this.TransitionView.transitionTo(Vista.CHAPTERS));
@@ -123,6 +122,9 @@ namespace solveto.tupsu.core
             }
             this.current = next;
             next._game = this;
+            // The menu screens play the menu track; the game screen starts the level's.
+            if (!(next is GameView))
+                GameMusic.musicStart("music/menu");
             PlayN.graphics().rootLayer().add(next.layer());
             next.init();
         }

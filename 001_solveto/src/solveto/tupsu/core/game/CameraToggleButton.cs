@@ -1,10 +1,21 @@
 namespace solveto.tupsu.core.game
 {
+	/// <summary>
+	/// The camera toggle at the top left, under the drapes: each tap switches between the cover
+	/// view of the whole level and the camera that follows the player.
+	/// </summary>
 	internal sealed class CameraToggleButton : GameButton
 	{
+		internal CameraToggleButton(GameUINew owner)
+			: base(owner.view.tupsu, new RelativePosition(16, 56), 4, 0, 0, null, 0, null, null, null, "images/icon_camera.png", false)
+		{
+			Owner = owner;
+		}
+
 		public override void click()
 		{
-			// camera is never set in this class, so it stays false unless changed elsewhere.
+			// camera tells whether the cover view shows; each tap flips it.
+			camera = !camera;
 			if (camera)
 			{
 				Owner.showCoverView(new ShowUIElementsCallback(Owner));

@@ -5,8 +5,8 @@ using Object = java.lang.Object;
 namespace solveto.tupsu.core.game
 {
 	/// <summary>
-	/// Fires the callback when the easing ends. Each step moves ty and by together between the two
-	/// start values taken when the easing was made.
+	/// Fires the callback when the easing ends. Each step moves ty and by together from the
+	/// drapes' reach when the easing was made (top) to the closed reach (bottom).
 	/// </summary>
 	internal sealed class DrapeCloseEasing : Object, EasingUtils.EasingFunction
 	{
@@ -31,7 +31,7 @@ namespace solveto.tupsu.core.game
 
 		public void update(float ease)
 		{
-			// Both setters get the same pair of values, so ty and by receive the same eased value.
+			// Both drapes move alike, so ty and by receive the same eased value.
 			EasingUtils.evaluate(Owner, startTop, startBottom, ease, typeof(GameUIDrapes), "ApplyTopDrape", 0);
 			EasingUtils.evaluate(Owner, startTop, startBottom, ease, typeof(GameUIDrapes), "ApplyBottomDrape", 0);
 		}

@@ -5,8 +5,8 @@ using Object = java.lang.Object;
 namespace solveto.tupsu.core.game
 {
 	/// <summary>
-	/// Same as the close easing but used when opening. The values are copied at creation, so later
-	/// changes to ty and by are not seen.
+	/// Same as the close easing but used when opening, from the closed reach (top) to the open one
+	/// (bottom). The values are copied at creation, so later changes to ty and by are not seen.
 	/// </summary>
 	internal sealed class DrapeOpenEasing : Object, EasingUtils.EasingFunction
 	{

@@ -1,4 +1,5 @@
 using playn.core;
+using playn.core.util;
 
 namespace solveto.tupsu.core.game
 {
@@ -15,6 +16,21 @@ namespace solveto.tupsu.core.game
 
         public GameData()
         {
+        }
+
+        /// <summary>
+        /// Reads the level's main.json (its extras, inventory and maxInventory), then tells done;
+        /// a file that cannot be read or parsed goes to done's failure.
+        /// </summary>
+        public virtual void load(string path, int levelNum, Callback done)
+        {
+            this.levelNum = levelNum;
+            PlayN.assets().getText(path).onSuccess((Json.Object m) =>
+            {
+                this.main = m;
+                this.level.maxInventorySize = m.getInt("maxInventory");
+                done.onSuccess(null);
+            }).onFailure(e => done.onFailure(e));
         }
 
         /// <summary>What the user chose at the level's start.</summary>

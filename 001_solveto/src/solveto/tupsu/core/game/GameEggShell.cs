@@ -24,7 +24,7 @@ namespace solveto.tupsu.core.game {
         abstract public void hatchPlayerEvent(Vec2 v);
 
         /// <summary>
-        /// Is the egg hatched or not.
+        /// Is the egg in the level (fading in) or hatched (fading out).
         /// </summary>
         private bool isBorn;
 
@@ -119,6 +119,7 @@ namespace solveto.tupsu.core.game {
             // Disables the contact for the current step only, so the touching body is not pushed
             // back by the shell it is breaking.
             c.setEnabled(false);
+            this.isBorn = false;
             // Each field is cleared after its destroy, so a later contact call skips that field.
             if (this.leftShellBody != null) {
                 world.destroyBody(this.leftShellBody);
@@ -161,7 +162,7 @@ namespace solveto.tupsu.core.game {
         /// </summary>
         private void destroyObject() {
             // destroy the layer
-            _viewWorld.levelData().playerLayer().remove(layer());
+            layer().destroy();
             _viewWorld.levelData().entityList().remove(this);
         }
 
@@ -173,6 +174,7 @@ namespace solveto.tupsu.core.game {
         public override void initEntityLayer(ViewWorld viewWorld, Json.Object json) {
             _viewWorld = viewWorld;
             initEntityLayer(viewWorld, json, (int?)EntityLayers.KEY_LAYER);
+            this.isBorn = true;
 
             // A missing image_l or image_r entry leaves that image null.
             this.image_l = json.getObject("image_l") != null ? PlayN.assets().getImage(json.getObject("image_l").getString("file")) : null; // PAPER left
@@ -256,8 +258,8 @@ namespace solveto.tupsu.core.game {
         /// <param name="delta">delta time</param>
         public override void update(float delta) {
             // Alpha moves by a fixed step per call and is not scaled by delta: +0.02 when isBorn,
-            // otherwise -0.01. So 60 calls lower it by 0.6.
-            layer().setAlpha(alpha = isBorn ? (alpha + .02f) : (alpha - .01f));
+            // otherwise -0.01, kept between 0 and 1. So 60 calls lower it by 0.6.
+            layer().setAlpha(alpha = System.Math.Max(0, System.Math.Min(1, isBorn ? (alpha + .02f) : (alpha - .01f))));
         }
 
         /// <summary>

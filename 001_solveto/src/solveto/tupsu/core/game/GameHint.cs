@@ -12,7 +12,8 @@ namespace solveto.tupsu.core.game {
     /// <summary>
     /// used for initializing the necessary images' position and size and visibility.<br></br>
     /// There is a sprite sheet for the hints! <br></br>
-    /// A json for the position and life of the hints!
+    /// A json for the position and life of the hints! ("hint_place": per hint its tile x and y,
+    /// the radius it shows within and the life, the y below which the player hides it)
     /// </summary>
     public class GameHint {
         /// <summary>
@@ -103,7 +104,7 @@ namespace solveto.tupsu.core.game {
                                 playerEntity.level().tileToPixelPos(((Hint)imageList.get(currentId)).pos).y()))) {
                 // Shown once the player's layer is within radiusSquared + xOffset pixels of the
                 // hint's tile position, e.g. 100 + 32 = 132. transition is set at once so the next
-                // update does not start it again.
+                // update does not start it again; the show easing clears it.
                 showbyId(currentId);
                 transition = true;
             }
@@ -141,11 +142,21 @@ namespace solveto.tupsu.core.game {
             this.imageList = new ArrayList();
 
             Json.Array hints = resObj.getArray("hint");
+            Json.Array places = resObj.getArray("hint_place");
             for (int i = 0; i < hints.length(); i++) {
                 string file = hints.getString(i);
 
                 if (file != null) {
                     Hint hint = new Hint(this, null);
+                    // A hint without its place never shows.
+                    Json.Object place = places != null ? places.getObject(i) : null;
+                    if (place != null) {
+                        hint.pos = new Vec2((float)place.getNumber("x"), (float)place.getNumber("y"));
+                        hint.radiusSquared = (float)place.getNumber("radius");
+                        if (place.containsKey("life")) {
+                            Hint.DecayHint(hint, (float)place.getNumber("life"));
+                        }
+                    }
                     // File names are taken relative to the level document path.
                     Image image = PlayN.assets().getImage(playerEntity.level().levelDocument + file);
                     Hint.SetHintImage(hint, image);
@@ -180,10 +191,10 @@ namespace solveto.tupsu.core.game {
         }
 
         /// <summary>
-        /// Ends the transition and starts the animation that moves the current hint away
+        /// Starts the transition that moves the current hint away; HideEasing ends it
         /// </summary>
         private void hide() {
-            transition = false;
+            transition = true;
             EasingUtils.ease(new HideEasing(this), 1333f);
         }
 
@@ -192,6 +203,7 @@ namespace solveto.tupsu.core.game {
         /// </summary>
         /// <param name="id">A hint sprite image id - as it is appears in the main.json</param>
         private void showbyId(int id) {
+            currentId = id + 1;
             // Both easings start together with the same duration.
             EasingUtils.ease(new ShowHintEasing2(this, id), 600f);
             EasingUtils.ease(new ShowHintFadeEasing(this, id), 600f);
@@ -270,7 +282,7 @@ namespace solveto.tupsu.core.game {
             {
                 imageLayer = PlayN.graphics().createImageLayer(hintImage);
                 // Centres the image against a 68 x 62.5 box, so a 100 x 100 image is shifted by
-                // (16, 18.75).
+                // (16, 18.75), at the hint's place in the level.
                 imageLayer.setTranslation((hintImage.width() - 68f) / 2.0f, (hintImage.height() - 62.5f) / 2);
                 // 1.570796 is a quarter turn, and rotate() below adds 5.576 radians on top of it.
                 imageLayer.setRotation((1.570796f));
@@ -278,14 +290,16 @@ namespace solveto.tupsu.core.game {
                 imageLayer.setScale(1.0f, 0f);
                 imageLayer.setSize(30f, 30f);
                 imageLayer.transform().rotate((5.576f));
-                // The image, its group and the main layer all start fully transparent.
+                // The image starts fully transparent; the show easings fade and unfold it.
                 imageLayer.setAlpha(0.0f);
                 GroupLayer grouplayer = PlayN.graphics().createGroupLayer();
-                grouplayer.setAlpha(0.0f);
                 grouplayer.setOrigin(0f, 0f);
+                if (pos != null) {
+                    pythagoras.f.IPoint place = owner.playerEntity.level().tileToPixelPos(pos);
+                    grouplayer.setTranslation(place.x(), place.y());
+                }
                 grouplayer.add(imageLayer);
                 owner.mainLayer.add(grouplayer);
-                owner.mainLayer.setAlpha(0.0f);
             }
 
             public void update(float delta)
@@ -364,13 +378,20 @@ namespace solveto.tupsu.core.game {
             hintOwner = gh;
         }
 
+        /// <summary>
+        /// The hint is gone: it leaves the list, so the next hint takes its index.
+        /// </summary>
         public void function()
         {
+            GameHint.Hint hint = (GameHint.Hint)hintOwner.imageList.remove(hintOwner.currentId - 1);
+            hint.imageLayer.destroy();
+            hintOwner.currentId--;
+            GameHint.SetTransition(hintOwner, false);
         }
 
         public void update(float ease)
         {
-            GameHint.Hint hint = (GameHint.Hint)hintOwner.imageList.get(hintOwner.currentId);
+            GameHint.Hint hint = (GameHint.Hint)hintOwner.imageList.get(hintOwner.currentId - 1);
             float pixelY = hintOwner.playerEntity.level().tileToPixelPos(hint.pos).y();
             // Distance from the player to the point (800, hint pixel y - 200). A distance of 300
             // gives an offset of (200, 12) before dx and dy are added.
@@ -397,9 +418,8 @@ namespace solveto.tupsu.core.game {
 
         public void function()
         {
-            // Clears transition and parks the layer at (800, 200).
+            // The hint is shown: clears transition.
             GameHint.SetTransition(hintOwner, false);
-            ((GameHint.Hint)hintOwner.imageList.get(hintIndex)).imageLayer.transform().setTranslation(800.0f, 200f);
         }
 
         public void update(float ease)
@@ -425,12 +445,14 @@ namespace solveto.tupsu.core.game {
 
         public void function()
         {
-            // This easing only sets transition; its update does nothing.
-            GameHint.SetTransition(hintOwner, true);
         }
 
+        /// <summary>
+        /// This easing unfolds the hint: its y scale follows the ease.
+        /// </summary>
         public void update(float ease)
         {
+            ((GameHint.Hint)hintOwner.imageList.get(hintIndex)).imageLayer.setScale(1f, ease);
         }
     }
 }

@@ -10,14 +10,25 @@ namespace solveto.tupsu.core.game
 	/// </summary>
 	public class GameInventory : global::java.lang.Object
 	{
+		/// <summary>
+		/// The cancel tap: the last placed item goes back out of the world into its box.
+		/// </summary>
 		internal static void UpdateBoxes(GameInventory gi)
 		{
 			gi.destoyCancelLayer();
+			if (gi.placed != null)
+			{
+				gi.view.world.removeItem(gi.placed);
+				gi.view.itemsUsed--;
+				gi.placedBox.setVisible(true);
+				gi.placed = null;
+				gi.placedBox = null;
+			}
 		}
 
-		internal static void PlaceBoxItem(GameInventory gi, playn.core.Json.Object jo, float f1, float f2)
+		internal static void PlaceBoxItem(GameInventory gi, playn.core.Json.Object jo, float f1, float f2, ImageLayer box)
 		{
-			gi.addItemToWorld(jo, f1, f2);
+			gi.addItemToWorld(jo, f1, f2, box);
 		}
 
 		public virtual void setVisible(bool enable)
@@ -55,7 +66,7 @@ namespace solveto.tupsu.core.game
 			// Locked boxes get no item and therefore no listener, so tapping them does nothing.
 			if (item != null)
 			{
-				boxLayer.addListener(new BoxListener(this, item));
+				boxLayer.addListener(new BoxListener(this, item, boxLayer));
 			}
 			EasingUtils.easeOnce(Animate.easeOut, boxLayer, 0.5f, new InventoryBoxAnimation(this, boxLayer));
 		}
@@ -72,12 +83,21 @@ namespace solveto.tupsu.core.game
 		}
 
 		/// <summary>
-		/// Placing an item always (re)creates the cancel button first, and re-enables the drapes so
-		/// the placement can be undone.
+		/// Puts the item in the world where the touch ended, and hides its box until the cancel
+		/// button takes it back; only the last placed item can be taken back. Placing an item
+		/// always (re)creates the cancel button first, and enables the drapes.
 		/// </summary>
-		private void addItemToWorld(playn.core.Json.Object item, float x, float y)
+		private void addItemToWorld(playn.core.Json.Object item, float x, float y, ImageLayer box)
 		{
+			if (this.view.paused || this.view.world.levelData() == null)
+			{
+				return;
+			}
 			GameInventory.ShowBoxLayer(this);
+			this.placed = this.view.world.placeItem(item, x, y);
+			this.placedBox = box;
+			box.setVisible(false);
+			this.view.itemsUsed++;
 			// Gadget items are placed silently; every other type plays the drop sound.
 			if (!"_gadget".Equals(item.getString("type")))
 			{
@@ -192,26 +212,42 @@ namespace solveto.tupsu.core.game
 
 		private ImageLayer cancelLayer;
 
+		/// <summary>
+		/// The game screen, whose world takes the placed items.
+		/// </summary>
+		internal GameView view;
+
+		private entities.DynamicBlock placed;
+
+		private ImageLayer placedBox;
+
 		private sealed class BoxListener : Pointer.Adapter
 		{
 			private readonly GameInventory inventory;
 
 			private readonly playn.core.Json.Object item;
 
-			internal BoxListener(GameInventory inventory, playn.core.Json.Object item)
+			private readonly ImageLayer box;
+
+			internal BoxListener(GameInventory inventory, playn.core.Json.Object item, ImageLayer box)
 			{
 				this.inventory = inventory;
 				this.item = item;
+				this.box = box;
 			}
 
+			/// <summary>
+			/// The item goes where the touch ends: on the box for a tap, at the drop point for a
+			/// drag out of the box.
+			/// </summary>
 			public override void onPointerEnd(Pointer.Event @event)
 			{
-				GameInventory.PlaceBoxItem(this.inventory, this.item, @event.x(), @event.y());
+				GameInventory.PlaceBoxItem(this.inventory, this.item, @event.x(), @event.y(), this.box);
 			}
 		}
 
 		/// <summary>
-		/// Undo tap: removes the cancel button and disables the drapes again.
+		/// Undo tap: takes the item back, removes the cancel button and disables the drapes again.
 		/// </summary>
 		private sealed class CancelListener : Pointer.Adapter
 		{

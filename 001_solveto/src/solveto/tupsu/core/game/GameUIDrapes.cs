@@ -29,8 +29,20 @@ namespace solveto.tupsu.core.game
 			drapes.by = value;
 		}
 
+		/// <summary>
+		/// Opens the closed drapes; resumeCallback hears when they are open.
+		/// </summary>
 		public virtual void resumeClick()
 		{
+			openAnimation(resumeCallback);
+		}
+
+		/// <summary>
+		/// Enabled drapes take touches, as setInteractive(true) makes them.
+		/// </summary>
+		public virtual void setEnabled(bool enable)
+		{
+			setInteractive(enable);
 		}
 
 		/// <summary>
@@ -64,6 +76,11 @@ namespace solveto.tupsu.core.game
 				_middleLayer.destroy();
 				_middleLayer = null;
 			}
+			if (_layer != null)
+			{
+				_layer.destroy();
+				_layer = null;
+			}
 		}
 
 		public GameUIDrapes()
@@ -80,7 +97,9 @@ namespace solveto.tupsu.core.game
 
 		/// <summary>
 		/// Reads the screen size once, so a later change of screen size is not picked up until
-		/// create runs again.
+		/// create runs again. Each drape is a group at the screen's left edge: the top images hang
+		/// above their group's origin, which update puts at ty, and the bottom images lie below
+		/// theirs, which update puts at by above the screen's bottom.
 		/// </summary>
 		public virtual void create(bool closed, GroupLayer mainLayer)
 		{
@@ -88,82 +107,65 @@ namespace solveto.tupsu.core.game
 			screenWidth = platform.dp.width();
 			screenHeight = platform.dp.height();
 			_drapeTopFront = playn.core.util.Layers.groupLayer();
-			// A negative half-size origin puts the layer's local origin at its centre. For a 320
-			// by 480 screen the origin is (-160, -240).
-			_drapeTopFront.setOrigin((0.0f - screenWidth) / 2f, (0.0f - screenHeight) / 2f);
-			_drapeTopFront.setTranslation((prevTY = screenHeight / 2f), (prevBY = screenHeight / 2f + screenHeight / 2f));
 			mainLayer.add(_drapeTopFront);
-			_drapeTopFront.setVisible(false);
 			_drapeBottomFront = playn.core.util.Layers.groupLayer();
-			_drapeBottomFront.setOrigin((0.0f - screenWidth) / 2f, (0.0f - screenHeight) / 2f);
-			// Dividing by 200 puts the front bottom drape almost at x 0. On a 480-high screen that
-			// is 2.4.
-			_drapeBottomFront.setTranslation((prevTY = screenHeight / 200f), (prevBY = screenHeight + screenHeight / 2f));
 			mainLayer.add(_drapeBottomFront);
-			_drapeBottomFront.setVisible(false);
 			_drapeTop = playn.core.util.Layers.groupLayer();
 			playn.core.util.Layers.makeScaleY(_drapeTop);
-			_drapeTop.setOrigin((0.0f - screenWidth) / 2f, (0.0f - screenHeight) / 2f);
-			_drapeTop.setTranslation((prevTY = screenHeight / 2f), (prevBY = screenHeight / 2f + screenHeight / 2f));
 			mainLayer.add(_drapeTop);
-			_drapeTop.setVisible(false);
 			_drapeBottom = playn.core.util.Layers.groupLayer();
 			playn.core.util.Layers.makeScaleY(_drapeBottom);
-			_drapeBottom.setOrigin((0.0f - screenWidth) / 2f, (0.0f - screenHeight) / 2f);
-			_drapeBottom.setTranslation((prevTY = screenHeight + screenHeight / 200f), (prevBY = screenHeight + screenHeight / 2f));
 			mainLayer.add(_drapeBottom);
-			_drapeBottom.setVisible(false);
+			// The middle strip and the easings' target, above the drapes.
+			_layer = playn.core.util.Layers.groupLayer();
+			mainLayer.add(_layer);
 			ImageLayer closedTop = platform.assets.getImageLayer("images/game_ui_closed_top.png");
-			closedTop.setOrigin((0.0f - closedTop.width()) / 2f, (0.0f - closedTop.height()) / 2f);
+			closedTop.setOrigin(0f, closedTop.height());
 			ImageLayer closedTopBorder = platform.assets.getImageLayer("images/game_ui_closed_top_border.png");
-			closedTopBorder.setOrigin((0.0f - closedTopBorder.width()) / 2f, (0.0f - closedTopBorder.height()) / 2f);
-			// Places the border at the bottom edge of the top image. For a 100-high image and a
-			// 10-high border, the y is -50 + 100 - 10 = 40.
-			closedTopBorder.setTranslation((0.0f - closedTop.width()) / 2f, (0.0f - closedTop.height()) / 2f + closedTop.height() - closedTopBorder.height());
+			// Places the border along the bottom edge of the top image.
+			closedTopBorder.setOrigin(0f, closedTopBorder.height());
 			_drapeTopFront.add(closedTop);
 			_drapeTopFront.add(closedTopBorder);
 			// Front drapes show only when created closed, and the plain drapes only when open, so
 			// just one pair is visible at a time.
 			_drapeTopFront.setVisible(closed);
 			ImageLayer closedBottom = platform.assets.getImageLayer("images/game_ui_closed_bottom.png");
-			closedBottom.setOrigin((0.0f - closedBottom.width()) / 2f, (0.0f - closedBottom.height()) / 2f);
 			ImageLayer closedBottomBorder = platform.assets.getImageLayer("images/game_ui_closed_bottom_border.png");
-			closedBottomBorder.setOrigin((0.0f - closedBottomBorder.width()) / 2f, (0.0f - closedBottomBorder.height()) / 2f);
-			closedBottomBorder.setTranslation((0.0f - closedBottom.width()) / 2f, (0.0f - closedBottom.height()) / 2f);
 			_drapeBottomFront.add(closedBottom);
 			_drapeBottomFront.add(closedBottomBorder);
 			_drapeBottomFront.setVisible(closed);
 			ImageLayer top = platform.assets.getImageLayer("images/game_ui_top.png");
-			top.setOrigin((0.0f - top.width()) / 2f, (0.0f - top.height()) / 2f);
+			top.setOrigin(0f, top.height());
 			ImageLayer topBorder = platform.assets.getImageLayer("images/game_ui_top_border.png");
-			topBorder.setOrigin((0.0f - topBorder.width()) / 2f, (0.0f - topBorder.height()) / 2f);
-			topBorder.setTranslation((0.0f - top.width()) / 2f, (0.0f - top.height()) / 2f + top.height() - topBorder.height());
+			topBorder.setOrigin(0f, topBorder.height());
 			_drapeTop.add(top);
 			_drapeTop.add(topBorder);
 			_drapeTop.setVisible(!closed);
 			ImageLayer bottom = platform.assets.getImageLayer("images/game_ui_bottom.png");
-			bottom.setOrigin((0.0f - bottom.width()) / 2f, (0.0f - bottom.height()) / 2f);
 			ImageLayer bottomBorder = platform.assets.getImageLayer("images/game_ui_bottom_border.png");
-			bottomBorder.setOrigin((0.0f - bottomBorder.width()) / 2f, (0.0f - bottomBorder.height()) / 2f);
-			bottomBorder.setTranslation((0.0f - bottom.width()) / 2f, (0.0f - bottom.height()) / 2f);
 			_drapeBottom.add(bottom);
 			_drapeBottom.add(bottomBorder);
 			_drapeBottom.setVisible(!closed);
-			// Closed: ty is -h/2 and by is h/2. Open: ty is -h/20 and by is h. For h 480, that is
-			// -240 and 240, or -24 and 480.
+			// Closed, each drape reaches the middle (ty and by are h/2); open, only a twentieth of
+			// the height shows at each edge. For h 768, that is 384, or 38.4.
 			if (closed)
 			{
-				ty = -screenHeight / 2f;
+				ty = screenHeight / 2f;
 				by = screenHeight / 2f;
 			}
 			else
 			{
-				ty = -screenHeight / 2f * 0.1f;
-				by = screenHeight / 2f + screenHeight / 2f;
+				ty = screenHeight / 20f;
+				by = screenHeight / 20f;
 			}
+			prevTY = prevBY = -1f;
+			update(0f);
 			isHalfTranslated = false;
-			// All drapes start out ignoring touches. The tap listener fires only after
-			// setInteractive(true).
+			// A tap on either closed drape resumes. All drapes start out ignoring touches, so the
+			// tap listener fires only after setInteractive(true).
+			DrapePointerListener listener = new DrapePointerListener(this);
+			_drapeTopFront.addListener(listener);
+			_drapeBottomFront.addListener(listener);
 			_drapeTopFront.setInteractive(false);
 			_drapeBottomFront.setInteractive(false);
 			_drapeTop.setInteractive(false);
@@ -189,18 +191,16 @@ namespace solveto.tupsu.core.game
 				// The strip is a quarter of the screen high. For a 480 screen that is 120.
 				float height = App.platform().dp.height() * 0.25f;
 				_middleLayer = playn.core.GraphicsUtils.createSolidImageLayer(width, height, 1668316806);
-				_middleLayer.setOrigin((0.0f - width) / 2f, (0.0f - height) / 2f);
-				_middleLayer.setTranslation(0.0f, (0.0f - screenHeight) / 2f);
-				// The strip is added to _layer, so _layer must be set before this call or it
-				// throws.
+				// Centred on the screen while _layer is at rest; the close easing slides it in.
+				_middleLayer.setTranslation(0.0f, (screenHeight - height) / 2f);
+				// The strip is added to _layer, which create makes, so create must run first.
 				_layer.add(_middleLayer);
 			}
 			// drapeSpeed is set only here. closeAnimationEnd and openAnimation use it as their
 			// duration, so this method must run before them.
 			drapeSpeed = defaultDrapeSpeed;
-			// A new listener is added on every call, so each repeated close adds one more
-			// resumeClick per tap.
-			_drapeTopFront.addListener(new DrapePointerListener(this));
+			// The closed drapes show; the tap listener create added waits for setInteractive.
+			setFrontVisible(true);
 		}
 
 		public virtual void closeAnimationEnd(Callback callback)
@@ -208,15 +208,16 @@ namespace solveto.tupsu.core.game
 			// The delay equals the duration in milliseconds. 0.08 s gives 80 ms.
 			int delayMS = (int)(1000f * drapeSpeed);
 			int easingFunction = 0;
-			EasingUtils.addEasing(_layer, "translateY", 0f, ty, drapeSpeed, 0f, easingFunction, new DrapeCloseEasing(this, callback, ty, by), delayMS, "Open Animation");
+			// The strip slides down into the middle while both drapes close to h/2.
+			EasingUtils.addEasing(_layer, "translateY", (0.0f - screenHeight) / 2f, 0f, drapeSpeed, 0f, easingFunction, new DrapeCloseEasing(this, callback, ty, screenHeight / 2f), delayMS, "Close Animation");
 		}
 
 		public virtual void openAnimation(Callback callback)
 		{
 			int easingFunction = 22;
-			// The start value is screenHeight/200, which is 2.4 on a 480 screen. Easing 22 differs
-			// from the close easing, which is 0.
-			EasingUtils.addEasing(_layer, "translateY", screenHeight / 200f, ty, drapeSpeed, 0f, easingFunction, new DrapeOpenEasing(this, callback, ty, by), 0, null);
+			// The strip slides down off the screen while both drapes open to h/20. Easing 22
+			// differs from the close easing, which is 0.
+			EasingUtils.addEasing(_layer, "translateY", 0f, screenHeight, drapeSpeed, 0f, easingFunction, new DrapeOpenEasing(this, callback, ty, screenHeight / 20f), 0, null);
 		}
 
 		public virtual void setFrontVisible(bool enable)
@@ -257,14 +258,40 @@ namespace solveto.tupsu.core.game
 			}
 		}
 
-		internal GroupLayer layer => _layer;
-		internal GameData gameData;
-		public virtual void setEnabled(bool enable)
-		{
-		}
+		/// <summary>
+		/// Moves the drapes to ty and by when the easings have changed them.
+		/// </summary>
 		public virtual void update(float delta)
 		{
+			if (_drapeTopFront == null || (ty == prevTY && by == prevBY))
+			{
+				return;
+			}
+			prevTY = ty;
+			prevBY = by;
+			_drapeTopFront.setTy(ty);
+			_drapeTop.setTy(ty);
+			_drapeBottomFront.setTy(screenHeight - by);
+			_drapeBottom.setTy(screenHeight - by);
 		}
+
+		/// <summary>
+		/// The strip's group, which DrapeCloseAnimation shows when the drapes start to close.
+		/// </summary>
+		internal GroupLayer layer
+		{
+			get { return _layer; }
+		}
+
+		/// <summary>
+		/// The level's data, whose HUD table DrapeCloseAnimation fades in.
+		/// </summary>
+		internal GameData gameData;
+
+		/// <summary>
+		/// Hears when resumeClick has opened the drapes.
+		/// </summary>
+		internal Callback resumeCallback;
 
 		private float screenWidth;
 

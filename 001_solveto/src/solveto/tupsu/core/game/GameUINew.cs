@@ -2,6 +2,10 @@ using System;
 
 namespace solveto.tupsu.core.game
 {
+	/// <summary>
+	/// Runs once the success view is done: the next-level and back buttons follow after a short
+	/// delay. Any failure is ignored.
+	/// </summary>
 	sealed class FinishViewCallback2 : java.lang.Object, playn.core.util.Callback
 	{
 		internal GameUINew GameUI;
@@ -13,6 +17,7 @@ namespace solveto.tupsu.core.game
 
 		public void onSuccess(java.lang.Void result)
 		{
+			TimerUtils.instance.addTimeoutFunc(0.5f, new BackButtonDelayTimer(GameUI.view));
 		}
 
 		public void onFailure(Exception cause)
@@ -29,6 +34,10 @@ namespace solveto.tupsu.core.game
 		}
 	}
 
+	/// <summary>
+	/// Runs once the stars view has popped up: the success view (the stars won, the experience and
+	/// the level-up bar) follows. Any failure is ignored.
+	/// </summary>
 	sealed class ShowSuccessViewCallback : java.lang.Object, playn.core.util.Callback
 	{
 		internal GameUINew GameUI;
@@ -40,6 +49,7 @@ namespace solveto.tupsu.core.game
 
 		public void onSuccess(java.lang.Void result)
 		{
+			new GameSuccessStarsView(GameUI.view.gameData).create(GameUI._layer, new FinishViewCallback2(GameUI));
 		}
 
 		public void onFailure(Exception cause)

@@ -4,29 +4,33 @@ namespace solveto.tupsu.core.game {
 
    /// <summary>
    /// Timer callback that holds the owning GameView so function() can act on it when TimerUtils
-   /// fires.
+   /// fires: after the finish's back tap, the drapes close and the view transition follows.
    /// </summary>
    internal sealed class BackButtonTimer : java.lang.Object, TimerUtils.TimerFunction {
       internal GameView View;
 
       internal BackButtonTimer(GameView view) {
+         this.View = view;
       }
 
       public void function() {
+         this.View.ui.drapes.closeAnimationEnd(new ViewTransitionCallback(this));
       }
    }
 
    /// <summary>
    /// Second timer callback for the back button, kept separate from BackButtonTimer so each can be
-   /// scheduled on its own.
+   /// scheduled on its own: once the success view is done, the back and next-level buttons show.
    /// </summary>
    internal sealed class BackButtonDelayTimer : java.lang.Object, TimerUtils.TimerFunction {
       internal GameView View;
 
       internal BackButtonDelayTimer(GameView view) {
+         this.View = view;
       }
 
       public void function() {
+         this.View.showFinishButtons();
       }
    }
 
@@ -36,7 +40,11 @@ namespace solveto.tupsu.core.game {
    internal sealed class GameDataSelectHandler : GameData {
       internal GameView View;
 
+      /// <summary>
+      /// Whatever the choice, the start is over and the interface shows.
+      /// </summary>
       public override void select(GameData.UserSelect value) {
+         this.View.ui.setUIButtonsVisible(true, null);
       }
    }
 
@@ -46,7 +54,14 @@ namespace solveto.tupsu.core.game {
    internal sealed class InitEndEventHandler : GameWorld {
       internal GameView View;
 
+      /// <summary>
+      /// A won level goes on to the view's finish; a lost one starts again.
+      /// </summary>
       public override void endEvent() {
+         if (this.won)
+            this.View.levelWon();
+         else
+            this.View.restartLevel();
       }
    }
 }

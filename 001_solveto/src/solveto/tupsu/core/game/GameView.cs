@@ -3,6 +3,10 @@ using solveto.tupsu.core.game.entities;
 
 namespace solveto.tupsu.core.game
 {
+	/// <summary>
+	/// The interface is hidden after the pause panel's back tap: the game goes back to the level
+	/// map. Failures are ignored.
+	/// </summary>
 	sealed class BackButtonResultCallback : java.lang.Object, playn.core.util.Callback
 	{
 		internal BackButtonTimerFunction Timer;
@@ -14,6 +18,7 @@ namespace solveto.tupsu.core.game
 
 		public void onSuccess(java.lang.Void result)
 		{
+			Timer.View.backToMap();
 		}
 
 		public void onFailure(Exception cause)
@@ -29,6 +34,10 @@ namespace solveto.tupsu.core.game
 		}
 	}
 
+	/// <summary>
+	/// Fires shortly after a tap on the pause panel: the interface is hidden, then the result
+	/// callback leads back to the level map.
+	/// </summary>
 	sealed class BackButtonTimerFunction : java.lang.Object, TimerUtils.TimerFunction
 	{
 		internal GameView View;
@@ -40,9 +49,14 @@ namespace solveto.tupsu.core.game
 
 		public void function()
 		{
+			View.ui.setUIButtonsVisible(false, new BackButtonResultCallback(this));
 		}
 	}
 
+	/// <summary>
+	/// The level's main.json has been read into the view's GameData: the interface is built. A
+	/// failure is logged and leaves the level without its interface.
+	/// </summary>
 	sealed class ResourceDocumentCallback : java.lang.Object, playn.core.util.Callback
 	{
 		internal GameView View;
@@ -54,10 +68,12 @@ namespace solveto.tupsu.core.game
 
 		public void onSuccess(java.lang.Void result)
 		{
+			View.buildInterface();
 		}
 
 		public void onFailure(Exception cause)
 		{
+			playn.core.PlayN.log().error("Level data failed", cause);
 		}
 
 		/// <summary>
@@ -73,8 +89,13 @@ namespace solveto.tupsu.core.game
 	{
 		internal GameView View;
 
+		/// <summary>
+		/// The player reached the finish: the player's own finishEvent ends the world's level.
+		/// </summary>
 		public override void finishEvent(bool value)
 		{
+			if (View.world.getPlayer() != null)
+				View.world.getPlayer().finishEvent(value);
 		}
 	}
 
@@ -84,6 +105,7 @@ namespace solveto.tupsu.core.game
 
 		public override void activatorEvent()
 		{
+			View.world.activatorEvent();
 		}
 	}
 
@@ -91,17 +113,31 @@ namespace solveto.tupsu.core.game
 	{
 		internal GameView View;
 
+		/// <summary>
+		/// The item leaves the level and the view counts it; a second contact in the same step
+		/// finds it gone.
+		/// </summary>
 		public override void collectEvent()
 		{
+			if (View.world.removeEntity(this))
+				View.itemCollected();
 		}
 	}
 
 	sealed class LevelSpecialBlock : SpecialBlock
 	{
 		internal GameView View;
+		private bool used;
 
+		/// <summary>
+		/// Every contact fires the block; its effect on the world is given once.
+		/// </summary>
 		public override void specialBlockEvent(string type)
 		{
+			if (used)
+				return;
+			used = true;
+			View.world.specialEvent(type);
 		}
 	}
 
@@ -114,12 +150,23 @@ namespace solveto.tupsu.core.game
 			View = gv;
 		}
 
+		/// <summary>
+		/// The next level's main.json is there: the level map's index moves to it and the game
+		/// of the chapter starts it.
+		/// </summary>
 		public void onSuccess(string resource)
 		{
+			View.tupsu.Levels.index = View.levelIndex + 1;
+			View.tupsu.flow().play(View.tupsu.TransitionView.transitionTo(Tupsu.Vista.values()[8 + View.chapter]));
 		}
 
+		/// <summary>
+		/// Without the next level's data, the game goes back to the level map.
+		/// </summary>
 		public void onFailure(Exception cause)
 		{
+			playn.core.PlayN.log().error("Next level failed", cause);
+			View.backToMap();
 		}
 
 		/// <summary>
@@ -131,12 +178,21 @@ namespace solveto.tupsu.core.game
 		}
 	}
 
+	/// <summary>
+	/// Loads the art of the game screen's levels; once it is in, the view reads its level file.
+	/// </summary>
 	sealed class LevelViewLoader : Resources
 	{
 		internal GameView View;
 
+		internal LevelViewLoader(GameView view, string resourceFile) : base(resourceFile)
+		{
+			View = view;
+		}
+
 		public override void loaded()
 		{
+			View.artLoaded();
 		}
 	}
 
@@ -156,15 +212,23 @@ namespace solveto.tupsu.core.game
 			secondLayer = gl2;
 		}
 
+		/// <summary>
+		/// Both buttons are in: a tap on the first goes on to the next level, one on the second
+		/// back to the level map.
+		/// </summary>
 		public void function()
 		{
+			firstLayer.addListener(new TapListener(View.nextLevel));
+			secondLayer.addListener(new TapListener(() => TimerUtils.instance.addTimeoutFunc(0.1f, new BackButtonTimer(View))));
 		}
 
 		/// <summary>
-		/// Receives the current easing progress on each step.
+		/// Receives the current easing progress on each step: both buttons fade in.
 		/// </summary>
 		public void update(float ease)
 		{
+			firstLayer.setAlpha(ease);
+			secondLayer.setAlpha(ease);
 		}
 	}
 
@@ -177,8 +241,12 @@ namespace solveto.tupsu.core.game
 			Task = gv;
 		}
 
+		/// <summary>
+		/// The drapes are closed: the game goes back to the level map. Failures are ignored.
+		/// </summary>
 		public void onSuccess(java.lang.Void result)
 		{
+			Task.View.backToMap();
 		}
 
 		public void onFailure(Exception cause)

@@ -15,6 +15,8 @@ namespace solveto.tupsu.core.game
         internal int levelIndex;
         internal GameWorld world;
         internal GameData gameData;
+        /// <summary>While set (the interface pauses the game), the world stands still.</summary>
+        internal bool paused;
 
         public GameView(Tupsu tupsu, int chapter, int levelIndex)
         {
@@ -28,14 +30,48 @@ namespace solveto.tupsu.core.game
             return "data/chapter" + this.chapter + "/level" + (this.levelIndex + 1) + "/";
         }
 
+        /// <summary>Starts the level music and loads the art; the level file follows.</summary>
+        public override void init()
+        {
+            this.addLoadingLayer();
+            GameMusic.musicStart("music/level");
+            new LevelViewLoader(this, "data/resources.json");
+        }
+
+        internal void artLoaded()
+        {
+            PlayN.assets().getText(this.folder() + "level.tmx.json").onSuccess((string text) => this.levelLoaded(text));
+        }
+
+        /// <summary>Builds the world of the level file, takes the screen's touches for it, then the interface.</summary>
+        internal void levelLoaded(string text)
+        {
+            InitEndEventHandler w = new InitEndEventHandler();
+            w.View = this;
+            this.world = w;
+            this.layer().add(w.layer());
+            w.load(new LevelDocument(this.folder(), text), this);
+            this.layer().addListener(new GameWorld.Controls(w));
+            this.initInterface();
+        }
+
+        /// <summary>The level is lost: it starts again (the level map still holds its index).</summary>
+        internal void restartLevel()
+        {
+            this.tupsu.flow().play(this.tupsu.TransitionView.transitionTo(Tupsu.Vista.values()[8 + this.chapter]));
+        }
+
         public override void update(float delta)
         {
-            if (this.world != null)
+            if (this.world != null && !this.paused)
                 this.world.update(delta);
+            this.updateInterface(delta);
         }
 
         public override void shutdown()
         {
+            if (this.world != null)
+                this.world.shutdown();
             PlayN.assets().removePathPrefix(this.folder());
         }
     }

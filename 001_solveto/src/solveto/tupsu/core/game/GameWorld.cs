@@ -7,9 +7,11 @@ namespace solveto.tupsu.core.game {
       internal GameWorld World;
 
       internal StartLevelTimer(GameWorld world) {
+         this.World = world;
       }
 
       public void function() {
+         this.World.startLevel();
       }
    }
 
@@ -25,15 +27,24 @@ namespace solveto.tupsu.core.game {
       private float endValue;
 
       internal LevelStartEasing(GameWorld world, float startValue, float endValue) {
-      }
-
-      public void function() {
+         this.World = world;
+         this.startValue = startValue;
+         this.endValue = endValue;
       }
 
       /// <summary>
-      /// Receives the current ease amount for each step of the animation.
+      /// The portal is open: the player drops out of it.
+      /// </summary>
+      public void function() {
+         this.World.dropPlayer();
+      }
+
+      /// <summary>
+      /// Receives the current ease amount for each step of the animation: the portal opens.
       /// </summary>
       public void update(float ease) {
+         if (this.World.portal != null)
+            this.World.portal.setScale(this.startValue + (this.endValue - this.startValue) * ease);
       }
    }
 
@@ -48,6 +59,7 @@ namespace solveto.tupsu.core.game {
       }
 
       public override void hatchPlayerEvent(Vec2 pos) {
+         this.World.hatch(new Vec2(pos.x, pos.y));
       }
 
       static LevelStartEndHandler() {
@@ -65,12 +77,24 @@ namespace solveto.tupsu.core.game {
       private float endValue;
 
       internal LevelStartEndEasing(GameWorld world, float startValue, float endValue) {
+         this.World = world;
+         this.startValue = startValue;
+         this.endValue = endValue;
       }
 
+      /// <summary>
+      /// The start is over: the player is the user's.
+      /// </summary>
       public void function() {
+         this.World.levelUnderWay();
       }
 
+      /// <summary>
+      /// The hatched player comes fully into view.
+      /// </summary>
       public void update(float ease) {
+         if (this.World.player != null)
+            this.World.player.layer().setAlpha(this.startValue + (this.endValue - this.startValue) * ease);
       }
    }
 
@@ -84,12 +108,20 @@ namespace solveto.tupsu.core.game {
       private bool middleTransition;
 
       internal PopUpTupsuEasing(GameWorld world, bool middleTransition) {
+         this.World = world;
+         this.middleTransition = middleTransition;
       }
 
       public void function() {
       }
 
+      /// <summary>
+      /// The first pop grows the player from half size; the middle one bounces it once.
+      /// </summary>
       public void update(float ease) {
+         float s = this.middleTransition ? 1f + 0.25f * (float)Math.Sin(Math.PI * ease) : 0.5f + 0.5f * ease;
+         if (this.World.player != null)
+            this.World.player.layer().setScale(s);
       }
    }
 
@@ -100,12 +132,17 @@ namespace solveto.tupsu.core.game {
       internal GameWorld World;
 
       internal HidePortalEasing(GameWorld world) {
+         this.World = world;
       }
 
       public void function() {
+         if (this.World.portal != null)
+            this.World.portal.layer.setVisible(false);
       }
 
       public void update(float ease) {
+         if (this.World.portal != null)
+            this.World.portal.setScale(1f - ease);
       }
    }
 
@@ -120,9 +157,12 @@ namespace solveto.tupsu.core.game {
       }
 
       public override void reverseGravityByPlayer() {
+         base.reverseGravityByPlayer();
+         this.World.gravityReversed();
       }
 
       public override void finishEvent(bool value) {
+         this.World.endLevel(value);
       }
 
       static ShowTupsuPlayer() {
@@ -133,9 +173,11 @@ namespace solveto.tupsu.core.game {
       internal GameWorld World;
 
       internal ShowTupsuTimer(GameWorld world) {
+         this.World = world;
       }
 
       public void function() {
+         this.World.showPlayer();
       }
    }
 
@@ -158,12 +200,28 @@ namespace solveto.tupsu.core.game {
       internal float prevEase;
 
       internal InitCameraEasing(GameWorld world, Vec2 startPosition, Vec2 endPosition) {
+         this.World = world;
+         this.startPosition = startPosition;
+         this.endPosition = endPosition;
+         this.popped = false;
+         this.prevEase = 0;
       }
 
       public void function() {
+         EasingUtils.ease(new LevelStartEndEasing(this.World, 0.5f, 1f), 300);
       }
 
+      /// <summary>
+      /// Moves the camera; halfway there the player pops once more.
+      /// </summary>
       public void update(float ease) {
+         this.World.lookAt(this.startPosition.x + (this.endPosition.x - this.startPosition.x) * ease,
+            this.startPosition.y + (this.endPosition.y - this.startPosition.y) * ease);
+         if (!this.popped && this.prevEase < 0.5f && ease >= 0.5f) {
+            this.popped = true;
+            EasingUtils.ease(new PopUpTupsuEasing(this.World, true), 300);
+         }
+         this.prevEase = ease;
       }
    }
 
@@ -177,9 +235,13 @@ namespace solveto.tupsu.core.game {
       private bool win;
 
       internal LevelEndTimer(GameWorld world, bool win) {
+         this.World = world;
+         this.win = win;
       }
 
       public void function() {
+         this.World.won = this.win;
+         EasingUtils.ease(new LevelEndEasing(this.World), 500);
       }
    }
 
@@ -190,12 +252,20 @@ namespace solveto.tupsu.core.game {
       internal GameWorld World;
 
       internal LevelEndEasing(GameWorld world) {
+         this.World = world;
       }
 
       public void function() {
+         if (this.World.levelData() != null)
+            this.World.endEvent();
       }
 
+      /// <summary>
+      /// The player shrinks away.
+      /// </summary>
       public void update(float ease) {
+         if (this.World.player != null)
+            this.World.player.layer().setScale(1f - ease);
       }
    }
 }

@@ -20,21 +20,239 @@ namespace solveto.tupsu.core.game
         protected internal Player player;
         protected internal StartPortal portal;
         protected internal bool ended;
+        /// <summary>How the ended level ended; the view reads it in endEvent.</summary>
+        protected internal bool won;
+        /// <summary>The player has hatched and is the user's to move.</summary>
+        protected internal bool underWay;
+        protected internal GameView view;
+        private Vec2 hatchPos;
         private readonly HashSet<PhysicsEntity.HasContactListener> listeners = new HashSet<PhysicsEntity.HasContactListener>();
 
         public GameWorld()
         {
         }
 
-        /// <summary>Makes the entities of the level's objects by their type; unknown types are skipped.</summary>
+        /// <summary>
+        /// Makes the entities of the level's objects by their type (unknown types are skipped), with
+        /// the camera on the portal; the start follows half a second later.
+        /// </summary>
         public virtual void load(LevelDocument doc, GameView view)
         {
+            this.view = view;
             this.level = doc;
             RenderState.reset();
             this.layer().add(doc.layer);
             doc.world().setContactListener(this);
             this.worldRect = new Rectangle(0, 0, doc.width(), doc.height());
             this.cameraRect = new Rectangle(0, 0, PhysWorld.width, PhysWorld.height);
+            doc.layer.add(PlayN.graphics().createImmediateLayer(new EntityPainter(this)));
+            Json.Array objects = doc.objects();
+            for (int i = 0; objects != null && i < objects.length(); i++)
+            {
+                Atom a = this.make(objects.getObject(i));
+                if (a != null)
+                    doc.entityList().add(a);
+            }
+            if (this.portal != null)
+                this.lookAt(this.portal.x, this.portal.y);
+            TimerUtils.instance.addTimeoutFunc(0.5f, new StartLevelTimer(this));
+        }
+
+        /// <summary>
+        /// The entity of an object by its type, in the level; null for an unknown type. Besides the
+        /// blocks' TYPE tags: "DYNAMIC" (a plain box), "EGG" (the egg shell the player hatches
+        /// from), and the sprites "PORTAL", "SHADOW" and "CLICK" (with "image", "w", "h").
+        /// </summary>
+        internal Atom make(Json.Object o)
+        {
+            string t = o.getString("type");
+            Entity e = t == StaticBlock.TYPE ? new StaticBlock() : t == RoundedBlock.TYPE ? new RoundedBlock()
+                : t == HostileBlock.TYPE ? new HostileBlock() : t == ImpulseBlock.TYPE ? new ImpulseBlock()
+                : t == ActivatorBlock.TYPE ? new LevelActivatorBlock { View = this.view }
+                : t == CollectBlock.TYPE ? new LevelCollectBlock { View = this.view }
+                : t == FinishBlock.TYPE ? new LevelFinishBlock { View = this.view }
+                : t == SpecialBlock.TYPE ? new LevelSpecialBlock { View = this.view }
+                : t == Blob.TYPE ? new Blob() : t == "DYNAMIC" ? new DynamicBlock()
+                : t == "EGG" ? (Entity)new LevelStartEndHandler { World = this } : null;
+            if (e != null)
+            {
+                e.initEntityLayer(this, o);
+                if (this.player != null)
+                    this.givePlayer(e);
+                return e;
+            }
+            if (t != "PORTAL" && t != "SHADOW" && t != "CLICK")
+                return null;
+            Image img = PlayN.assets().getImage(o.getString("image"));
+            float w = (float)o.getNumber("w"), h = (float)o.getNumber("h");
+            Atom a = t == "PORTAL" ? this.portal = new StartPortal(this, img, w, h)
+                : t == "SHADOW" ? new ShadowEntity(this, img) : (Atom)new ClickEntity(this, img, w, h);
+            a.setPos((float)o.getNumber("x"), (float)o.getNumber("y"));
+            a.layer.setOrigin(img.width() / 2, img.height() / 2).setTranslation(a.x, a.y);
+            this.level.entityLayer(EntityLayers.BACK_LAYER).add(a.layer);
+            return a;
+        }
+
+        private void givePlayer(Atom a)
+        {
+            if (a is HostileBlock) ((HostileBlock)a).setPlayer(this.player);
+            if (a is ActivatorBlock) ((ActivatorBlock)a).setPlayer(this.player);
+            if (a is Blob) ((Blob)a).setPlayer(this.player);
+            if (a is ImpulseBlock) ((ImpulseBlock)a).setPlayer(this.player);
+        }
+
+        /// <summary>Puts an inventory item in the level at a point of the screen.</summary>
+        public DynamicBlock placeItem(Json.Object item, float screenX, float screenY)
+        {
+            if (this.level == null)
+                return null;
+            Vec2 at = this.toLevel(screenX, screenY);
+            item.put("x", at.x).put("y", at.y).put("visible", true);
+            if (!item.containsKey("w"))
+                item.put("w", 64).put("h", 64).put("image", "images/level/box.png");
+            DynamicBlock b = this.make(item) as DynamicBlock;
+            if (b == null)
+            {
+                b = new DynamicBlock();
+                b.initEntityLayer(this, item);
+            }
+            this.level.entityList().add(b);
+            return b;
+        }
+
+        public void removeItem(DynamicBlock placed)
+        {
+            this.removeEntity(placed);
+        }
+
+        /// <summary>Takes an entity, its body and its layer out of the level; false if it was not in it.</summary>
+        internal bool removeEntity(Atom a)
+        {
+            if (this.level == null || !this.level.entityList().remove(a))
+                return false;
+            if (a is PhysicsEntity)
+                this.level.world().destroyBody(((PhysicsEntity)a).getPBody());
+            a.shutdown();
+            return true;
+        }
+
+        /// <summary>Centres the camera on a point of the level, within the level.</summary>
+        internal void lookAt(float x, float y)
+        {
+            this.cameraRect.followLimited(new Rectangle(x, y, 0, 0), this.worldRect);
+            this.level.setCamera(this.cameraRect);
+            for (int i = 0; i < this.level.entityList().size(); i++)
+                ((Atom)this.level.entityList().get(i)).cullEntity(this.cameraRect);
+        }
+
+        /// <summary>The start: the portal opens (then the player drops into the egg).</summary>
+        internal void startLevel()
+        {
+            if (this.level != null)
+                EasingUtils.ease(new LevelStartEasing(this, 0, 1), 500);
+        }
+
+        internal void dropPlayer()
+        {
+            if (this.level == null || this.player != null)
+                return;
+            ShowTupsuPlayer p = new ShowTupsuPlayer();
+            p.World = this;
+            p.create(this, this.portal != null ? this.portal.x : this.worldRect.w / 2, this.portal != null ? this.portal.y : 0);
+            p.setRopes(this.view.tupsu.Levels.userRopesCount);
+            p.layer().setAlpha(0.5f);
+            this.player = p;
+            this.level.entityList().add(p);
+            for (int i = 0; i < this.level.entityList().size(); i++)
+                this.givePlayer((Atom)this.level.entityList().get(i));
+        }
+
+        /// <summary>The player broke the egg at pos (physics units): show it.</summary>
+        internal void hatch(Vec2 pos)
+        {
+            if (this.hatchPos != null)
+                return;
+            this.hatchPos = pos;
+            TimerUtils.instance.addTimeoutFunc(0.3f, new ShowTupsuTimer(this));
+        }
+
+        internal void showPlayer()
+        {
+            if (this.level == null)
+                return;
+            EasingUtils.ease(new PopUpTupsuEasing(this, false), 400);
+            EasingUtils.ease(new HidePortalEasing(this), 400);
+            Vec2 from = new Vec2(this.cameraRect.x1 + this.cameraRect.w / 2, this.cameraRect.y1 + this.cameraRect.h / 2);
+            EasingUtils.ease(new InitCameraEasing(this, from, this.hatchPos.mul(PhysWorld.pxInPhysUnit)), 800);
+        }
+
+        internal void levelUnderWay()
+        {
+            if (this.level == null || this.ended)
+                return;
+            this.underWay = true;
+            this.view.playerReady(this.player);
+        }
+
+        /// <summary>Bodies at rest wake up, so that they feel the new gravity.</summary>
+        internal void gravityReversed()
+        {
+            for (Body b = this.level.world().getBodyList(); b != null; b = b.getNext())
+                b.setAwake(true);
+        }
+
+        /// <summary>An activator flips the level's gravity for the player who pressed it.</summary>
+        internal void activatorEvent()
+        {
+            if (this.underWay)
+                this.player.reverseGravityByPlayer();
+        }
+
+        /// <summary>A special block of type "rope" gives the player one more rope.</summary>
+        internal void specialEvent(string type)
+        {
+            if (this.player != null && type == "rope")
+                this.player.setRopes(this.player.ropesLeft() + 1);
+        }
+
+        /// <summary>The level is won or lost; it ends after the LevelEndTimer.</summary>
+        internal void endLevel(bool win)
+        {
+            if (this.level == null || this.ended)
+                return;
+            this.ended = true;
+            this.underWay = false;
+            RenderState.alive = win;
+            if (this.player != null)
+                this.player.dropRope();
+            TimerUtils.instance.addTimeoutFunc(1f, new LevelEndTimer(this, win));
+        }
+
+        /// <summary>A tap reverses gravity; a drag from the player throws a rope to the drag's end.</summary>
+        internal void touch(float x1, float y1, float x2, float y2)
+        {
+            if (!this.underWay || this.view.paused)
+                return;
+            if ((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1) < 100)
+            {
+                this.player.reverseGravityByPlayer();
+                return;
+            }
+            Vec2 p = this.player.getPBody().getPosition().mul(PhysWorld.pxInPhysUnit), from = this.toLevel(x1, y1), to = this.toLevel(x2, y2);
+            if (from.sub(p).length() <= 48)
+                this.player.throwRope(to.x, to.y);
+        }
+
+        /// <summary>A point of the screen in the level, through the world's layer and the camera.</summary>
+        private Vec2 toLevel(float x, float y)
+        {
+            Layer w = this.layer();
+            return new Vec2((x - w.tx()) / w.scaleX() - this.level.layer.tx(), (y - w.ty()) / w.scaleY() - this.level.layer.ty());
+        }
+
+        public override void shutdown()
+        {
+            this.level = null;
         }
 
         public override LevelDocument levelData()
@@ -68,6 +286,68 @@ namespace solveto.tupsu.core.game
                 if (a is DynamicBlock)
                     ((DynamicBlock)a).updateLayer();
                 a.update(delta);
+            }
+            if (!this.underWay)
+                return;
+            Vec2 p = this.player.getPBody().getPosition().mul(PhysWorld.pxInPhysUnit);
+            this.lookAt(p.x, p.y);
+            // Out of the level (by 64 pixels) is lost.
+            if (p.x < this.worldRect.x1 - 64 || p.x > this.worldRect.x2 + 64 || p.y < this.worldRect.y1 - 64 || p.y > this.worldRect.y2 + 64)
+                this.player.finishEvent(false);
+        }
+
+        /// <summary>Paints the visible entities; a dynamic block paints from the top left of its body's box.</summary>
+        internal void paintEntities(Surface s)
+        {
+            for (int i = 0; this.level != null && i < this.level.entityList().size(); i++)
+            {
+                Atom a = (Atom)this.level.entityList().get(i);
+                DynamicBlock d = a as DynamicBlock;
+                if (!a.visible)
+                    continue;
+                s.saveTx();
+                if (d != null && d.getPBody() != null)
+                    s.translate(d.getPBody().getPosition().x * PhysWorld.pxInPhysUnit - d.width() / 2, d.getPBody().getPosition().y * PhysWorld.pxInPhysUnit - d.height() / 2);
+                a.paint(s, 1);
+                s.restoreTx();
+            }
+        }
+
+        private sealed class EntityPainter : java.lang.Object, ImmediateLayer.Renderer
+        {
+            private readonly GameWorld world;
+
+            internal EntityPainter(GameWorld world)
+            {
+                this.world = world;
+            }
+
+            public void render(Surface surface)
+            {
+                this.world.paintEntities(surface);
+            }
+        }
+
+        /// <summary>The game screen's touches, handed to the world when they end.</summary>
+        internal sealed class Controls : Pointer.Adapter
+        {
+            private readonly GameWorld world;
+            private float x, y;
+
+            internal Controls(GameWorld world)
+            {
+                this.world = world;
+            }
+
+            public override void onPointerStart(Pointer.Event e)
+            {
+                this.x = e.x();
+                this.y = e.y();
+            }
+
+            public override void onPointerEnd(Pointer.Event e)
+            {
+                this.world.touch(this.x, this.y, e.x(), e.y());
             }
         }
 

@@ -5,8 +5,8 @@ using Object = java.lang.Object;
 namespace solveto.tupsu.core.game
 {
 	/// <summary>
-	/// Runs once the pause view has opened. It brings back the UI buttons and the pause panel's
-	/// touches, then chains to the callback.
+	/// Runs once the pause view has opened. It brings back the UI buttons, the pause panel's
+	/// touches and the drapes' (a tap on them resumes), then chains to the callback.
 	/// </summary>
 	internal sealed class PauseViewCallback : Object, Callback
 	{
@@ -14,6 +14,7 @@ namespace solveto.tupsu.core.game
 		{
 			Owner.setUIButtonsVisible(true, null);
 			Owner.guiPause.setInteractive(true);
+			Owner.drapes.setInteractive(true);
 			if (callback != null)
 			{
 				callback.onSuccess(null);

@@ -5,8 +5,8 @@ using Object = java.lang.Object;
 namespace solveto.tupsu.core.game
 {
 	/// <summary>
-	/// Hides the pause panel and shows the pause icon before chaining, so the caller sees the
-	/// resumed state.
+	/// Hides the pause panel and the closed drapes, shows the pause icon and lets the game run and
+	/// the interface take touches again before chaining, so the caller sees the resumed state.
 	/// </summary>
 	internal sealed class ResumeActionCallback : Object, Callback
 	{
@@ -14,6 +14,9 @@ namespace solveto.tupsu.core.game
 		{
 			Owner.guiPause.setVisible(false);
 			Owner.iconPause.setVisible(true);
+			Owner.drapes.setFrontVisible(false);
+			Owner._layer.setInteractive(true);
+			Owner.view.paused = false;
 			if (callback != null)
 			{
 				callback.onSuccess(null);

@@ -13,6 +13,7 @@ namespace solveto.tupsu.core.game.entities {
 		/// Runs when the timer fires.
 		/// </summary>
 		public void function() {
+			Block.press();
 		}
 	}
 
@@ -27,6 +28,7 @@ namespace solveto.tupsu.core.game.entities {
 		/// Runs when the timer fires.
 		/// </summary>
 		public void function() {
+			Block.expire();
 		}
 	}
 }

@@ -21,6 +21,8 @@ namespace solveto.tupsu.core.game.entities {
         public static string TYPE; public static void InitActivatorStatics () { }
         private GameWorld gameWorld;
         private Player player;
+        // Set from the player's touch until the expiry timer re-arms the activator.
+        private bool pressed;
         // Each concrete activator supplies its own response here. The base class leaves what
         // happens on activation to subclasses.
         public abstract void activatorEvent();
@@ -32,9 +34,29 @@ namespace solveto.tupsu.core.game.entities {
         }
         [LineNumberTable(new byte[]{159, 127, 162, 104, 127, 3, 150, 103, 109, 119, 104, 103, 242, 74, 242, 72, 107, 171})]
         public virtual void contact(PhysicsEntity other, Contact c) {
+            // Only the player presses it, and only while it is not pressed already. The press
+            // timer fires the event; the expiry timer lets it be pressed again.
+            if (pressed || other != player)
+                return;
+            pressed = true;
+            TimerUtils.instance.addTimeoutFunc(0.1f, new ActivatorPressTimer(this));
+            TimerUtils.instance.addTimeoutFunc(2f, new ActivatorExpiryTimer(this));
+        }
+        /// <summary>
+        /// The press timer's step: the activator fires.
+        /// </summary>
+        internal void press() {
+            activatorEvent();
+        }
+        /// <summary>
+        /// The expiry timer's step: the activator can be pressed again.
+        /// </summary>
+        internal void expire() {
+            pressed = false;
         }
         [LineNumberTable(101)]
         public override void initLayer(ViewWorld physWorld) {
+            gameWorld = (GameWorld)physWorld;
         }
         [LineNumberTable(105)]
         public override void paint(Surface surface, float a) {
@@ -44,6 +66,7 @@ namespace solveto.tupsu.core.game.entities {
         }
         [LineNumberTable(new byte[]{159, 114, 66, 104})]
         public virtual void setPlayer(Player playerEntity) {
+            player = playerEntity;
         }
     }
 }

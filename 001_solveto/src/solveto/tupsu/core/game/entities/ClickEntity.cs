@@ -17,6 +17,8 @@ namespace solveto.tupsu.core.game.entities {
        }
 
        public virtual void setScale(float scale) {
+          this.sxy = scale;
+          this.layer.setScale(scale);
        }
 
        public override void paint(Surface surface, float a) {

@@ -28,10 +28,30 @@ namespace solveto.tupsu.core.game.entities {
        public static void InitStatics() {
        }
        
+       /// <summary>
+       /// The block's rect is its own box; its force (physics units) comes from "fx" and "fy",
+       /// upward by default.
+       /// </summary>
+       public override void initEntityLayer(ViewWorld viewWorld, playn.core.Json.Object json) {
+          base.initEntityLayer(viewWorld, json);
+          this.rect = new Rectangle(this.x - this.ow / 2, this.y - this.oh / 2, this.ow, this.oh);
+          this.force = new Vec2(json.containsKey("fx") ? (float)json.getNumber("fx") : 0, json.containsKey("fy") ? (float)json.getNumber("fy") : -20);
+          this.plist = new java.util.ArrayList();
+       }
+       
+       /// <summary>
+       /// A player the block pushes while it is inside the rect.
+       /// </summary>
+       public virtual void setPlayer(Player playerEntity) {
+          this.plist.add(playerEntity);
+       }
+       
        public virtual void applyForce(Player playerEntity) {
+          playerEntity.getPBody().applyForceToCenter(this.force);
        }
        
        static ImpulseBlock() {
+          TYPE = "x_impulse";
        }
        
        public override void cullEntity(Rectangle camera) {
@@ -41,6 +61,13 @@ namespace solveto.tupsu.core.game.entities {
        }
        
        public override void update(float delta) {
+          for (int i = 0; i < this.plist.size(); i++) {
+             Player p = (Player)this.plist.get(i);
+             Vec2 pos = p.getPBody().getPosition();
+             float px = pos.x * PhysWorld.pxInPhysUnit, py = pos.y * PhysWorld.pxInPhysUnit;
+             if (px >= this.rect.x1 && px <= this.rect.x2 && py >= this.rect.y1 && py <= this.rect.y2)
+                this.applyForce(p);
+          }
        }
    }
 }

@@ -7,12 +7,24 @@ namespace solveto.tupsu.core.game.entities
 {
     /// <summary>
     /// The player: a round body (with a second, sensing fixture, so finish and collect blocks know
-    /// it) whose user data is 6. A tap reverses the world's gravity; a drag throws the player.
+    /// it) whose user data is 6. A tap reverses the world's gravity; a drag from the player throws
+    /// a rope to the drag's end, which pulls the player there.
     /// </summary>
     public class Player : DynamicBlock
     {
         public const int USER_DATA = 6;
+        /// <summary>The speed of a rope's pull, in physics units a second.</summary>
+        public const float PULL_SPEED = 15f;
         private LevelDocument _level;
+        private int ropes;
+        private Vec2 ropeEnd;
+        private float ropeTime;
+        private ImageLayer ropeLayer;
+        // The rope's two ends, one where it was thrown from and one where it holds: each end's
+        // node turns toward the other, so the thrown rope swings from level onto its line.
+        private Constrain rope;
+        private ConstrainNode ropeStart;
+        private Vec2 ropeFrom;
 
         public Player()
         {
@@ -22,7 +34,7 @@ namespace solveto.tupsu.core.game.entities
         public virtual void create(GameWorld world, float x, float y)
         {
             Json.Object json = PlayN.json().parse("{\"x\":" + x.ToString(System.Globalization.CultureInfo.InvariantCulture)
-                + ",\"y\":" + y.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",\"w\":32,\"h\":32,\"visible\":true,\"userData\":\"6\",\"image\":\"images/player.png\"}");
+                + ",\"y\":" + y.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",\"w\":32,\"h\":32,\"visible\":true,\"userData\":\"6\",\"image\":\"images/level/player.png\"}");
             this._level = world.levelData();
             this.initEntityLayer(world, json, (int?)EntityLayers.PLAYER_LAYER);
             CircleShape sense = new CircleShape();
@@ -33,6 +45,10 @@ namespace solveto.tupsu.core.game.entities
             fd.userData = this;
             this.body.createFixture(fd);
             this.body.setUserData(USER_DATA);
+            this.ropeLayer = PlayN.graphics().createImageLayer(PlayN.assets().getImage("images/level/rope.png"));
+            this.ropeLayer.setOrigin(0, 2);
+            this.ropeLayer.setVisible(false);
+            this._level.playerLayer().add(this.ropeLayer);
         }
 
         public virtual LevelDocument level()
@@ -48,10 +64,62 @@ namespace solveto.tupsu.core.game.entities
             w.setGravity(new Vec2(g.x, -g.y));
         }
 
-        /// <summary>Throws the player along a drag of (dx, dy) pixels.</summary>
-        public virtual void push(float dx, float dy)
+        /// <summary>The ropes the player may still throw in this level.</summary>
+        public virtual void setRopes(int count)
         {
-            this.body.applyLinearImpulse(new Vec2(dx / PhysWorld.pxInPhysUnit * 0.5f, dy / PhysWorld.pxInPhysUnit * 0.5f), this.body.getWorldCenter());
+            this.ropes = count;
+        }
+
+        public virtual int ropesLeft()
+        {
+            return this.ropes;
+        }
+
+        /// <summary>
+        /// Throws a rope to (x, y) pixels in the level, if one is left: until the player is there
+        /// (or for 3 seconds at most) it is pulled straight at PULL_SPEED, then gravity has it.
+        /// </summary>
+        public virtual bool throwRope(float x, float y)
+        {
+            if (this.ropes <= 0)
+                return false;
+            this.ropes--;
+            this.ropeEnd = new Vec2(x / PhysWorld.pxInPhysUnit, y / PhysWorld.pxInPhysUnit);
+            this.ropeFrom = new Vec2(this.body.getPosition().x, this.body.getPosition().y);
+            this.ropeStart = new ConstrainNode(this.ropeFrom, new Vec2(), 0);
+            this.rope = new Constrain(this.ropeStart, new ConstrainNode(this.ropeEnd, new Vec2(), 0));
+            this.ropeTime = 0;
+            this.ropeLayer.setVisible(true);
+            return true;
+        }
+
+        public virtual void dropRope()
+        {
+            this.ropeEnd = null;
+            this.ropeLayer.setVisible(false);
+        }
+
+        public override void update(float delta)
+        {
+            base.update(delta);
+            if (this.ropeEnd == null)
+                return;
+            Vec2 d = this.ropeEnd.sub(this.body.getPosition());
+            float len = d.length();
+            this.ropeTime += delta / 1000f;
+            if (len < 0.25f || this.ropeTime > 3f)
+            {
+                this.body.setLinearVelocity(new Vec2());
+                this.dropRope();
+                return;
+            }
+            this.body.setAwake(true);
+            this.body.setLinearVelocity(d.mul(System.Math.Min(PULL_SPEED, len * 10f) / len));
+            Vec2 p = this.body.getPosition();
+            this.ropeLayer.setTranslation(p.x * PhysWorld.pxInPhysUnit, p.y * PhysWorld.pxInPhysUnit);
+            this.rope.iterate();
+            this.ropeLayer.setRotation((float)System.Math.Atan2(this.ropeStart.pos.y - this.ropeFrom.y, this.ropeStart.pos.x - this.ropeFrom.x));
+            this.ropeLayer.setWidth(len * PhysWorld.pxInPhysUnit);
         }
 
         /// <summary>The player reached the finish (true) or was lost (false).</summary>

@@ -64,6 +64,7 @@ namespace solveto.tupsu.core.game.entities
 			[LineNumberTable(new byte[] { 159, 127, 162, 144 })]
 			private Grass(RoundedBlock rb)
 			{
+				this.Owner = rb;
 			}
 			/// <summary>
 			/// Extra constructor taking an unused second argument so the enclosing block can reach
@@ -120,9 +121,54 @@ namespace solveto.tupsu.core.game.entities
 
 		private int id;
 
+		static RoundedBlock()
+		{
+			TYPE = "ROUNDED";
+		}
+
+		/// <summary>
+		/// The block, then a tuft of grass every 32 pixels along its top when "grass" is set; the
+		/// grass is a strip of two frames that sway in turn.
+		/// </summary>
+		public override void initEntityLayer(ViewWorld viewWorld, playn.core.Json.Object json)
+		{
+			base.initEntityLayer(viewWorld, json);
+			viewWorld.registerRoundedBlock(this);
+			this.grass = json.getBoolean("grass");
+			this.grassArr = new ArrayList();
+			for (float gx = this.rect.x1; this.grass && gx + 32 <= this.rect.x2; gx += 32)
+			{
+				Grass g = new Grass(this, null);
+				g.x = gx;
+				g.y = this.rect.y1 - 16;
+				g.sprite = new ImageSprite(PlayN.assets().getImage("images/level/grass.png"), 32, 16, 2);
+				g.sprite.shift((int)g.x, g.y);
+				g.sprite.playAnimation(2, 400 + (int)gx % 200, true);
+				this.grassArr.add(g);
+			}
+		}
+
+		public override void update(float delta)
+		{
+			for (int i = 0; i < this.grassArr.size(); i++)
+				((Grass)this.grassArr.get(i)).sprite.update(delta);
+		}
+
 		[LineNumberTable((ushort)231)]
 		public override void paint(Surface surface, float alpha)
 		{
+			if (this.visible)
+				this.paintBlock(surface, alpha);
+		}
+
+		/// <summary>
+		/// The outline (the block's textured box) and the grass on it.
+		/// </summary>
+		private void paintBlock(Surface surface, float alpha)
+		{
+			base.paint(surface, alpha);
+			for (int i = 0; i < this.grassArr.size(); i++)
+				((Grass)this.grassArr.get(i)).sprite.paint(surface, alpha);
 		}
 		/// <summary>
 		/// Updates visibility for the given camera rectangle so off-screen blocks can skip
@@ -131,10 +177,15 @@ namespace solveto.tupsu.core.game.entities
 		[LineNumberTable((ushort)238)]
 		public override void cullEntity(Rectangle camera)
 		{
+			this.visible = this.rect.x2 > camera.x1 && this.rect.x1 < camera.x2 && this.rect.y2 > camera.y1 && this.rect.y1 < camera.y2;
 		}
+		/// <summary>
+		/// The box is the block's rect, centred on its position.
+		/// </summary>
 		[LineNumberTable((ushort)256)]
 		public override void initBoundingBox()
 		{
+			this.boundingBox = this.rect = new Rectangle(this.x - this.ow / 2, this.y - this.oh / 2, this.ow, this.oh);
 		}
 	}
 }

@@ -20,7 +20,18 @@ namespace solveto.tupsu.core.game.entities {
 
 		public abstract void specialBlockEvent(string str);
 		
+		/// <summary>
+		/// The block, then its bubble around it, at rest: inner scale
+		/// 0.4 and outer scale 1.
+		/// </summary>
 		public override void initEntityLayer (ViewWorld viewWorld, Json.Object json) {
+			base.initEntityLayer(viewWorld, json);
+			_viewWorld = viewWorld;
+			bubble = PlayN.assets().getImage("images/level/bubble.png");
+			bubbleLayer = new BoxVertexLayer(0, 0, bubble.width(), bubble.height());
+			bubbleLayer.setPattern(bubble);
+			innerScale = 0.4f;
+			outerScale = 1;
 			// Appending "" turns a Java null into the text "null", so blockType is never null.
 			blockType = json.getString("specialBlockType")+"";
 			life = 1;
