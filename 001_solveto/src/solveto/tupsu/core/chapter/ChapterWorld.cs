@@ -7,7 +7,8 @@ namespace solveto.tupsu.core.chapter
 {
     /// <summary>
     /// The chapter screen's world: the boxes of the chapter world file and one egg per chapter,
-    /// in a physics world stepped each frame. A tap on an open chapter's egg selects it.
+    /// in a physics world stepped each frame. A tap on an open chapter's egg selects it, handing on
+    /// the world file's "player" value: the ropes the player has in the chapter's levels.
     /// </summary>
     public class ChapterWorld : ViewWorld
     {
