@@ -11,6 +11,9 @@ namespace solveto.tupsu.core.chapter {
             this.BackButtonTimer = lv;
         }
         public void function() {
+            // The back button's second step: the level map gives way to the chapter screen.
+            Tupsu tupsu = BackButtonTimer.View._game;
+            tupsu.flow().play(tupsu.TransitionView.transitionTo(Tupsu.Vista.MAIN_MENU));
         }
     }
 
@@ -22,6 +25,9 @@ namespace solveto.tupsu.core.chapter {
             View = lv;
         }
         public void function() {
+            // The back button's first step: the map takes no more taps, and the way back follows.
+            View.layer().setInteractive(false);
+            TimerUtils.instance.addTimeoutFunc(0.1f, new LevelViewClickTimer(this));
         }
     }
 }

@@ -4,7 +4,8 @@ namespace solveto.tupsu.core.game
 {
     /// <summary>
     /// A button drawn from an image at a position on the screen; a tap calls click, which by
-    /// default moves the game to the button's action screen.
+    /// default moves the game to the button's action screen (on the level map, back to the
+    /// chapters).
     /// </summary>
     public class GameButton : java.lang.Object
     {
@@ -30,8 +31,15 @@ namespace solveto.tupsu.core.game
             tupsu.currentView().layer().add(this.imageLayer);
         }
 
+        /// <summary>On the level map the way back runs through the map's back-button timers.</summary>
         public virtual void click()
         {
+            solveto.tupsu.core.chapter.LevelView map = this.tupsu.currentView() as solveto.tupsu.core.chapter.LevelView;
+            if (map != null)
+            {
+                TimerUtils.instance.addTimeoutFunc(0.1f, new solveto.tupsu.core.chapter.BackButtonTimer(map));
+                return;
+            }
             this.tupsu.flow().play(this.tupsu.TransitionView.transitionTo(Tupsu.Vista.values()[this.action.vista]));
         }
 
