@@ -39,7 +39,7 @@ public class GameMusic : Object
 	/// AudioBuffer.
 	/// </summary>
 	[Signature("Ljava/util/HashMap<Ljava/lang/String;Lsolveto/tupsu/core/GameMusic$AudioBuffer;>;")]
-	internal static java.util.HashMap soundHtmlMap;
+	private static java.util.HashMap soundHtmlMap;
 
 	private static object context;
 
@@ -70,13 +70,11 @@ public class GameMusic : Object
 	[LineNumberTable(488), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
 	internal static void ReleaseBuffer(AudioBuffer gmab)
 	{
-		GameMusic.htmlStopSound(gmab);
 	}
 
 	[LineNumberTable(492), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
 	internal static void SetBufferVolume(AudioBuffer gmab, float f)
 	{
-		GameMusic.htmlsetSoundVolume(gmab, f);
 	}
 
 	[LineNumberTable(new byte[]
@@ -110,12 +108,8 @@ public class GameMusic : Object
 	})]
 	public static void musicStop()
 	{
-		// context (a browser's audio context) is set only on an HTML platform, so the native path
-		// runs here. A stopped track is forgotten: muting and unmuting does not bring it back.
-		if (GameMusic.context != null)
-			GameMusic.musicStopHtml();
-		else
-			GameMusic.musicStopNative();
+		// A stopped track is forgotten: muting and unmuting does not bring it back.
+		GameMusic.musicStopNative();
 		GameMusic.music = null;
 	}
 
@@ -132,10 +126,7 @@ public class GameMusic : Object
 	})]
 	public static void musicStart(string key, bool force)
 	{
-		if (GameMusic.context != null)
-			GameMusic.musicStartHtml(key, force);
-		else
-			GameMusic.musicStartNative(key, force);
+		GameMusic.musicStartNative(key, force);
 	}
 
 	[LineNumberTable(new byte[]
@@ -166,9 +157,6 @@ public class GameMusic : Object
 	})]
 	private static void musicStopHtml()
 	{
-		AudioBuffer buffer = GameMusic.music == null ? null : (AudioBuffer)GameMusic.soundHtmlMap.get(GameMusic.music);
-		if (buffer != null)
-			GameMusic.htmlStopSound(buffer);
 	}
 
 	[LineNumberTable(new byte[]
@@ -224,17 +212,6 @@ public class GameMusic : Object
 	})]
 	private static void musicStartHtml(string key, bool force)
 	{
-		if (key.Equals(GameMusic.music) && !force)
-			return;
-		GameMusic.musicStopHtml();
-		GameMusic.music = key;
-		if (GameMusic.paused)
-			return;
-		AudioBuffer buffer = (AudioBuffer)GameMusic.soundHtmlMap.get(key);
-		if (buffer != null)
-			GameMusic.htmlPlaySound(GameMusic.context, buffer, null, true, false);
-		else
-			GameMusic.loadHtmlSound(GameMusic.context, new GameMusic(), key, GameMusic.pathOf(key), true);
 	}
 
 	[LineNumberTable(new byte[]
@@ -251,8 +228,6 @@ public class GameMusic : Object
 	})]
 	private static void musicFadeoutHtml()
 	{
-		if (GameMusic.music != null && GameMusic.soundHtmlMap.get(GameMusic.music) != null)
-			EasingUtils.ease(new HtmlFadeOutEase(), 1000f);
 	}
 
 	[LineNumberTable(new byte[]
@@ -322,13 +297,6 @@ public class GameMusic : Object
 	})]
 	private static void playHtml(string key, bool force)
 	{
-		if (GameMusic.paused)
-			return;
-		AudioBuffer buffer = (AudioBuffer)GameMusic.soundHtmlMap.get(key);
-		if (buffer != null)
-			GameMusic.htmlPlaySound(GameMusic.context, buffer, null, false, force);
-		else
-			GameMusic.loadHtmlSound(GameMusic.context, new GameMusic(), key, GameMusic.pathOf(key), false);
 	}
 
 	[LineNumberTable(new byte[]
@@ -374,10 +342,7 @@ public class GameMusic : Object
 	})]
 	public static void musicFadeout()
 	{
-		if (GameMusic.context != null)
-			GameMusic.musicFadeoutHtml();
-		else
-			GameMusic.musicFadeoutNative();
+		GameMusic.musicFadeoutNative();
 	}
 
 	[LineNumberTable(new byte[]
@@ -393,10 +358,7 @@ public class GameMusic : Object
 	})]
 	public static void play(string key, bool force)
 	{
-		if (GameMusic.context != null)
-			GameMusic.playHtml(key, force);
-		else
-			GameMusic.playNative(key, force);
+		GameMusic.playNative(key, force);
 	}
 
 	[LineNumberTable(new byte[]
@@ -605,7 +567,6 @@ public class GameMusic : Object
 	static GameMusic()
 	{
 		GameMusic.soundMap = new java.util.HashMap();
-		GameMusic.soundHtmlMap = new java.util.HashMap();
 		GameMusic.musicGain = 1f;
 		GameMusic.music = null;
 		GameMusic.tone = null;
@@ -637,11 +598,6 @@ public class GameMusic : Object
 	[LineNumberTable(new byte[] { 159, 29, 129, 68, 116, 114, 100, 150, 104, 154, 103, 148 })]
 	public virtual void htmlSoundLoaded(object buffer, string key, bool tone)
 	{
-		GameMusic.soundHtmlMap.put(key, new AudioBuffer(this, buffer));
-		if (tone)
-			GameMusic.musicStartHtml(key, true);
-		else
-			GameMusic.playHtml(key, false);
 	}
 
 	/// <summary>
@@ -659,8 +615,6 @@ public class GameMusic : Object
 		[LineNumberTable(new byte[] { 159, 53, 130, 48, 136, 104 })]
 		public AudioBuffer(GameMusic gm, object buffer)
 		{
-			this.Owner = gm;
-			this.buffer = buffer;
 		}
 	}
 }

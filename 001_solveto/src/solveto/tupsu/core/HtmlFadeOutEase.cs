@@ -35,9 +35,6 @@ namespace solveto.tupsu.core
 		})]
 		public void function()
 		{
-			GameMusic.AudioBuffer buffer = GameMusic.music == null ? null : (GameMusic.AudioBuffer)GameMusic.soundHtmlMap.get(GameMusic.music);
-			if (buffer != null)
-				GameMusic.ReleaseBuffer(buffer);
 		}
 
 		[LineNumberTable(new byte[]
@@ -50,9 +47,6 @@ namespace solveto.tupsu.core
 		})]
 		public void update(float ease)
 		{
-			GameMusic.AudioBuffer buffer = GameMusic.music == null ? null : (GameMusic.AudioBuffer)GameMusic.soundHtmlMap.get(GameMusic.music);
-			if (buffer != null)
-				GameMusic.SetBufferVolume(buffer, (1f - ease) * GameMusic.musicGain);
 		}
 	}
 }
