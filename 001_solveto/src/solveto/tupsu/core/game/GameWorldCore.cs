@@ -76,6 +76,8 @@ namespace solveto.tupsu.core.game
                 : t == "EGG" ? (Entity)new LevelStartEndHandler { World = this } : null;
             if (e != null)
             {
+                if (e is PhysicsEntity.HasContactListener)
+                    this.registerToContactListener((PhysicsEntity.HasContactListener)e);
                 e.initEntityLayer(this, o);
                 if (this.player != null)
                     this.givePlayer(e);
@@ -361,7 +363,7 @@ namespace solveto.tupsu.core.game
         private void tell(object who, object other, Contact c)
         {
             PhysicsEntity.HasContactListener l = who as PhysicsEntity.HasContactListener;
-            if (l != null && other is PhysicsEntity && (this.listeners.Contains(l) || !(l is GameEggShell)))
+            if (l != null && other is PhysicsEntity && this.listeners.Contains(l))
                 l.contact((PhysicsEntity)other, c);
         }
 

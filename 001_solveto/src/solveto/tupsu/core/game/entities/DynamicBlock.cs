@@ -92,10 +92,7 @@ namespace solveto.tupsu.core.game.entities
 
         public virtual java.util.List getAllFixtures()
         {
-            java.util.List list = new java.util.ArrayList();
-            for (Fixture f = this.body == null ? null : this.body.getFixtureList(); f != null; f = f.getNext())
-                list.add(f);
-            return list;
+            return Entity.fixturesOf(this.body);
         }
 
         public virtual float width()
@@ -143,11 +140,6 @@ namespace solveto.tupsu.core.game.entities
         public virtual float getPrevRotation()
         {
             return this.prevRotation;
-        }
-
-        public override void update(float delta)
-        {
-            this.updateLayer();
         }
 
         public override void shutdown()

@@ -42,6 +42,16 @@ namespace solveto.tupsu.core.game.entities {
 		public Entity () : base () {
 		}
 
+		/// <summary>
+		/// The fixtures of a physics entity's body (none without a body).
+		/// </summary>
+		protected internal static java.util.List fixturesOf (org.jbox2d.dynamics.Body body) {
+			java.util.List list = new java.util.ArrayList ();
+			for (org.jbox2d.dynamics.Fixture f = body == null ? null : body.getFixtureList (); f != null; f = f.getNext ())
+				list.add (f);
+			return list;
+		}
+
 		static Entity () {
 
 			Entity.TYPE = "ENTITY";

@@ -33,8 +33,8 @@ namespace solveto.tupsu.core.game.entities
         /// <summary>Makes the player's body at (x, y) pixels in the level.</summary>
         public virtual void create(GameWorld world, float x, float y)
         {
-            Json.Object json = PlayN.json().parse("{\"x\":" + x.ToString(System.Globalization.CultureInfo.InvariantCulture)
-                + ",\"y\":" + y.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",\"w\":32,\"h\":32,\"visible\":true,\"userData\":\"6\",\"image\":\"images/level/player.png\"}");
+            Json.Object json = PlayN.json().createObject().put("x", x).put("y", y).put("w", 32).put("h", 32).put("visible", true)
+                .put("userData", USER_DATA.ToString()).put("image", "images/level/player.png");
             this._level = world.levelData();
             this.initEntityLayer(world, json, (int?)EntityLayers.PLAYER_LAYER);
             CircleShape sense = new CircleShape();
@@ -44,7 +44,6 @@ namespace solveto.tupsu.core.game.entities
             fd.isSensor = true;
             fd.userData = this;
             this.body.createFixture(fd);
-            this.body.setUserData(USER_DATA);
             this.ropeLayer = PlayN.graphics().createImageLayer(PlayN.assets().getImage("images/level/rope.png"));
             this.ropeLayer.setOrigin(0, 2);
             this.ropeLayer.setVisible(false);

@@ -82,10 +82,7 @@ namespace solveto.tupsu.core.game.entities
 
 		public virtual List getAllFixtures()
 		{
-			List list = new ArrayList();
-			for (Fixture f = this.body == null ? null : this.body.getFixtureList(); f != null; f = f.getNext())
-				list.add(f);
-			return list;
+			return Entity.fixturesOf(this.body);
 		}
 
 		public virtual VertexLayer getLayer()
