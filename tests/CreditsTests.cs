@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using playn.core;
 using playn.ios;
 using solveto.tupsu.core;
@@ -20,15 +19,12 @@ namespace solveto.tests
         [Fact]
         public void TheCreditsFramesComeInOrderOnTheFlowsTimerThenTheChapters()
         {
-            TextReader oldIn = Console.In;
             TextWriter oldOut = Console.Out;
             try
             {
-                Console.SetIn(new StringReader("wait 3\n"));
                 Console.SetOut(TextWriter.Null);
-                typeof(solveto.tupsu.ios.AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+                Tupsu game = AppRun.Start("wait 3\n");
                 var platform = (IOSPlatform)PlayN.getPlatform();
-                var game = (Tupsu)typeof(Platform).GetField("game", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(platform);
                 game.flow().play(game.TransitionView.transitionTo(Tupsu.Vista.CREDITS));
                 var device = new Device(platform);
                 device.wait(1f);
@@ -44,7 +40,6 @@ namespace solveto.tests
             }
             finally
             {
-                Console.SetIn(oldIn);
                 Console.SetOut(oldOut);
             }
         }

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
-using playn.core;
 using solveto.tupsu.core;
 using Xunit;
 
@@ -12,15 +10,12 @@ namespace solveto.tests
         [Fact]
         public void TheStartedGameOpensLinksTweetsAndTheLikePageOnTheDevice()
         {
-            TextReader oldIn = Console.In;
             TextWriter oldOut = Console.Out;
             var output = new StringWriter();
             try
             {
-                Console.SetIn(new StringReader("wait 0.5\n"));
                 Console.SetOut(output);
-                typeof(solveto.tupsu.ios.AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
-                var game = (Tupsu)typeof(Platform).GetField("game", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(PlayN.getPlatform());
+                Tupsu game = AppRun.Start("wait 0.5\n");
                 Assert.Equal("IOSTupsu", game.GetType().Name);
                 game.openUrl("https://example.com/level");
                 game.openTwitterUrl("3");
@@ -28,7 +23,6 @@ namespace solveto.tests
             }
             finally
             {
-                Console.SetIn(oldIn);
                 Console.SetOut(oldOut);
             }
             string printed = output.ToString();
