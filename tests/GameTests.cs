@@ -14,6 +14,7 @@ namespace solveto.tests
             string output = AppRun.Play(FirstLevel + "show\n" + Win + "show\n");
             string[] screens = output.Split("screen 1024x768");
             Assert.Contains("image images/level/player.png 32x32 at (104, 703.52) scale 1 alpha 1", screens[1]);
+            Assert.Contains("draw images/level/hostile.png box (460, 684, 40, 40)", screens[1]);
             Assert.DoesNotContain("alternativeStars", screens[1]);
             Assert.Contains("text \"3/3\"", screens[2]);
             Assert.Contains("sound sounds/star_animation.mp3", screens[2]);

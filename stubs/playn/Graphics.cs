@@ -213,7 +213,7 @@ namespace playn.core
     /// <summary>A repeating fill of an image; its size follows the image's (known once loaded).</summary>
     internal sealed class StubPattern : Pattern
     {
-        private readonly Image img;
+        internal readonly Image img;
         internal StubPattern(Image image) { img = image; }
         public float displayWidth() => img.width();
         public float displayHeight() => img.height();
@@ -235,18 +235,17 @@ namespace playn.core
         Surface setAlpha(float alpha);
         Surface setFillColor(int color);
         Surface setFillPattern(Pattern pattern);
-        Surface clear();
-        Surface fillRect(float x, float y, float width, float height);
-        Surface drawLine(float x0, float y0, float x1, float y1, float width);
         Surface drawImage(Image image, float x, float y);
         Surface drawImage(Image image, float x, float y, float w, float h);
         Surface drawImage(Image image, float dx, float dy, float dw, float dh, float sx, float sy, float sw, float sh);
         /// <summary>Triangles textured by the pattern; count is passed through as the caller gives it.</summary>
         Surface drawTriangles(Pattern pattern, float[] xys, int[] indices, int count);
-        Surface fillTriangles(float[] xys, int[] indices);
     }
 
-    /// <summary>Keeps its transform stack, alpha and fill, and counts the draw calls of a render.</summary>
+    /// <summary>
+    /// Keeps its transform stack, alpha and fill, and a line for each shape drawn in a render: its
+    /// image and the box on the screen around its points.
+    /// </summary>
     internal sealed class StubSurface : Surface
     {
         private readonly float w, h;
@@ -255,7 +254,7 @@ namespace playn.core
         private float alpha = 1;
         private int fill;
         private Pattern pattern;
-        internal int draws;
+        internal readonly List<string> shapes = new List<string>();
 
         internal StubSurface(float width, float height) { w = width; h = height; }
 
@@ -264,7 +263,7 @@ namespace playn.core
             saved.Clear();
             tx = start;
             alpha = 1;
-            draws = 0;
+            shapes.Clear();
         }
 
         public float width() => w;
@@ -290,15 +289,23 @@ namespace playn.core
         public Surface setAlpha(float alpha) { this.alpha = alpha; return this; }
         public Surface setFillColor(int color) { fill = color; pattern = null; return this; }
         public Surface setFillPattern(Pattern pattern) { this.pattern = pattern; return this; }
-        public Surface clear() => drew();
-        public Surface fillRect(float x, float y, float width, float height) => drew();
-        public Surface drawLine(float x0, float y0, float x1, float y1, float width) => drew();
-        public Surface drawImage(Image image, float x, float y) => drew();
-        public Surface drawImage(Image image, float x, float y, float w, float h) => drew();
-        public Surface drawImage(Image image, float dx, float dy, float dw, float dh, float sx, float sy, float sw, float sh) => drew();
-        public Surface drawTriangles(Pattern pattern, float[] xys, int[] indices, int count) => drew();
-        public Surface fillTriangles(float[] xys, int[] indices) => drew();
-        private Surface drew() { draws++; return this; }
+        public Surface drawImage(Image image, float x, float y) => drawImage(image, x, y, image.width(), image.height());
+        public Surface drawImage(Image image, float x, float y, float w, float h) => drew(image, x, y, x + w, y, x + w, y + h, x, y + h);
+        public Surface drawImage(Image image, float dx, float dy, float dw, float dh, float sx, float sy, float sw, float sh) => drawImage(image, dx, dy, dw, dh);
+        public Surface drawTriangles(Pattern pattern, float[] xys, int[] indices, int count) => drew(((StubPattern)pattern).img, xys);
+
+        private Surface drew(Image image, params float[] xys)
+        {
+            float x1 = float.MaxValue, y1 = float.MaxValue, x2 = float.MinValue, y2 = float.MinValue;
+            for (int i = 0; i + 1 < xys.Length; i += 2)
+            {
+                var p = tx.Apply(xys[i], xys[i + 1]);
+                x1 = Math.Min(x1, p.x); y1 = Math.Min(y1, p.y); x2 = Math.Max(x2, p.x); y2 = Math.Max(y2, p.y);
+            }
+            shapes.Add("draw " + image.path() + " box (" + Platform.F(x1) + ", " + Platform.F(y1) + ", "
+                + Platform.F(x2 - x1) + ", " + Platform.F(y2 - y1) + ")");
+            return this;
+        }
     }
 
     public interface Sound

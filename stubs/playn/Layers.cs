@@ -326,7 +326,7 @@ namespace playn.core
     internal sealed class ImmediateLayerImpl : LayerImpl, ImmediateLayer
     {
         private readonly ImmediateLayer.Renderer _renderer;
-        private readonly StubSurface surface;
+        internal readonly StubSurface surface;
         private readonly bool clipped;
 
         internal ImmediateLayerImpl(float width, float height, bool clipped, ImmediateLayer.Renderer renderer)
@@ -336,7 +336,7 @@ namespace playn.core
             this.clipped = clipped;
         }
 
-        internal override string describeKind() => "immediate " + Platform.F(surface.width()) + "x" + Platform.F(surface.height()) + " draws " + surface.draws;
+        internal override string describeKind() => "immediate " + Platform.F(surface.width()) + "x" + Platform.F(surface.height());
 
         public ImmediateLayer.Renderer renderer() => _renderer;
 
@@ -354,7 +354,7 @@ namespace playn.core
     {
         private readonly StubSurface surf;
         internal SurfaceLayerImpl(float width, float height) { surf = new StubSurface(width, height); }
-        internal override string describeKind() => "surface " + Platform.F(width()) + "x" + Platform.F(height()) + " draws " + surf.draws;
+        internal override string describeKind() => "surface " + Platform.F(width()) + "x" + Platform.F(height());
         public Surface surface() => surf;
         public float width() => surf.width();
         public float height() => surf.height();

@@ -150,7 +150,8 @@ namespace playn.core
 
         /// <summary>
         /// Prints what the screen shows: each visible layer in paint order (kind, image path, size,
-        /// position of its top left corner on screen, scale, alpha), canvas texts, playing sounds.
+        /// position of its top left corner on screen, scale, alpha), canvas texts, the shapes an
+        /// immediate layer drew, playing sounds.
         /// </summary>
         protected internal void describe(TextWriter o)
         {
@@ -175,6 +176,8 @@ namespace playn.core
             o.WriteLine(pad + layer.describeKind() + where);
             if (layer is ImageLayerImpl il && il.image() is StubCanvasImage ci)
                 foreach (string t in ci.stubCanvas.texts) o.WriteLine(pad + "  " + t);
+            if (layer is ImmediateLayerImpl im)
+                foreach (string t in im.surface.shapes) o.WriteLine(pad + "  " + t);
             if (layer is GroupLayerImpl g)
                 foreach (LayerImpl c in g.children) describe(o, c, m, alpha, indent + 1);
         }

@@ -298,18 +298,18 @@ namespace solveto.tupsu.core.game
                 this.player.finishEvent(false);
         }
 
-        /// <summary>Paints the visible entities; a dynamic block paints from the top left of its body's box.</summary>
+        /// <summary>Paints the visible entities; a dynamic or special block paints from the top left of its body's box.</summary>
         internal void paintEntities(Surface s)
         {
             for (int i = 0; this.level != null && i < this.level.entityList().size(); i++)
             {
                 Atom a = (Atom)this.level.entityList().get(i);
-                DynamicBlock d = a as DynamicBlock;
+                PhysicsEntity d = a is DynamicBlock || a is SpecialBlock ? (PhysicsEntity)a : null;
                 if (!a.visible)
                     continue;
                 s.saveTx();
                 if (d != null && d.getPBody() != null)
-                    s.translate(d.getPBody().getPosition().x * PhysWorld.pxInPhysUnit - d.width() / 2, d.getPBody().getPosition().y * PhysWorld.pxInPhysUnit - d.height() / 2);
+                    s.translate(d.getPBody().getPosition().x * PhysWorld.pxInPhysUnit - a.ow / 2, d.getPBody().getPosition().y * PhysWorld.pxInPhysUnit - a.oh / 2);
                 a.paint(s, 1);
                 s.restoreTx();
             }

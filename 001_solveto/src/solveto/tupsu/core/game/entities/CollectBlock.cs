@@ -32,10 +32,11 @@ namespace solveto.tupsu.core.game.entities {
 		
 		/// <summary>
 		/// Resets the pulse state after the base layer setup, so each block starts at scale 0.15
-		/// with phase 0.
+		/// with phase 0. The block shows only as paint draws it: the base's image layer is hidden.
 		/// </summary>
 		public override void initEntityLayer (ViewWorld viewWorld, Json.Object json) {
 			base.initEntityLayer(viewWorld, json);
+			layer().setVisible(false);
 			scale = 0.15F;
 			sxy = 0.00F;
 			life = 0;

@@ -90,10 +90,13 @@ namespace solveto.tupsu.core.game.entities
 			return this.vertexLayer2;
 		}
 
-		/// <summary>Draws the block's textured box.</summary>
+		/// <summary>Draws the block's textured box, whose points run from the box's top left.</summary>
 		public override void paint(Surface surface, float a)
 		{
+			surface.saveTx();
+			surface.translate(this.x - this.ow / 2, this.y - this.oh / 2);
 			this.vertexLayer2.paint(surface);
+			surface.restoreTx();
 		}
 	}
 }
