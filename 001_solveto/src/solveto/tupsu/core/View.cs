@@ -83,11 +83,9 @@ namespace solveto.tupsu.core
             }
         }
 
-        /// <summary>The screen's size, from PhysWorld, and its debug log lines.</summary>
-        public sealed class Display : pythagoras.f.IDimension
+        /// <summary>The screen's size, from PhysWorld; debug log lines go nowhere.</summary>
+        public sealed class Display
         {
-            internal readonly List<string> log = new List<string>();
-
             public Display Fullscreen => this;
 
             public Display screenSize => this;
@@ -104,9 +102,6 @@ namespace solveto.tupsu.core
 
             public void addLogLine(string line)
             {
-                this.log.Add(line);
-                if (this.log.Count > 20)
-                    this.log.RemoveAt(0);
             }
         }
 

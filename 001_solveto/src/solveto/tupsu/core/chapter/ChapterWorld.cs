@@ -17,7 +17,6 @@ namespace solveto.tupsu.core.chapter
         private readonly Tupsu tupsu;
         private readonly int player;
         private readonly World world;
-        private readonly java.util.List atoms = new java.util.ArrayList();
         private readonly java.util.List eggs = new java.util.ArrayList();
 
         public ChapterWorld(float width, float height, Tupsu tupsu, int player)
@@ -39,14 +38,8 @@ namespace solveto.tupsu.core.chapter
             }
         }
 
-        public virtual World physics()
-        {
-            return this.world;
-        }
-
         public override void add(Atom obj)
         {
-            this.atoms.add(obj);
             ((BoxAtom)obj).createBody(this.world);
         }
 

@@ -84,10 +84,6 @@ namespace solveto.tupsu.core.chapter {
             return groupLayer;
         }
 
-        internal void scaleIcon(float f) {
-            iconLayer.setScale(iconLayerScale * f);
-        }
-
         public virtual float getX() {
             return (float)levelObj.getNumber("x");
         }

@@ -13,10 +13,6 @@ namespace solveto.tupsu.core.game
         protected internal ImageLayer imageLayer;
         private ActionTransition action;
 
-        protected internal GameButton()
-        {
-        }
-
         public GameButton(Tupsu tupsu, RelativePosition position, int depth, int padding, int size, string fontFamily,
             int fontSize, TransitionBackground background, PositionAction positionAction, ActionTransition action,
             string imagePath, bool hidden)

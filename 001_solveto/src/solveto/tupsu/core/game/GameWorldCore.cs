@@ -60,8 +60,8 @@ namespace solveto.tupsu.core.game
 
         /// <summary>
         /// The entity of an object by its type, in the level; null for an unknown type. Besides the
-        /// blocks' TYPE tags: "DYNAMIC" (a plain box), "EGG" (the egg shell the player hatches
-        /// from), and the sprites "PORTAL", "SHADOW" and "CLICK" (with "image", "w", "h").
+        /// blocks' TYPE tags: "box" (a plain box, as inventory items are), "EGG" (the egg shell the
+        /// player hatches from), and the sprites "PORTAL", "SHADOW" and "CLICK" (with "image", "w", "h").
         /// </summary>
         internal Atom make(Json.Object o)
         {
@@ -72,7 +72,7 @@ namespace solveto.tupsu.core.game
                 : t == CollectBlock.TYPE ? new LevelCollectBlock { View = this.view }
                 : t == FinishBlock.TYPE ? new LevelFinishBlock { View = this.view }
                 : t == SpecialBlock.TYPE ? new LevelSpecialBlock { View = this.view }
-                : t == Blob.TYPE ? new Blob() : t == "DYNAMIC" ? new DynamicBlock()
+                : t == Blob.TYPE ? new Blob() : t == "box" ? new DynamicBlock()
                 : t == "EGG" ? (Entity)new LevelStartEndHandler { World = this } : null;
             if (e != null)
             {
@@ -110,14 +110,7 @@ namespace solveto.tupsu.core.game
                 return null;
             Vec2 at = this.toLevel(screenX, screenY);
             item.put("x", at.x).put("y", at.y).put("visible", true);
-            if (!item.containsKey("w"))
-                item.put("w", 64).put("h", 64).put("image", "images/level/box.png");
-            DynamicBlock b = this.make(item) as DynamicBlock;
-            if (b == null)
-            {
-                b = new DynamicBlock();
-                b.initEntityLayer(this, item);
-            }
+            DynamicBlock b = (DynamicBlock)this.make(item);
             this.level.entityList().add(b);
             return b;
         }

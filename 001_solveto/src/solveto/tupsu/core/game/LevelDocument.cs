@@ -21,7 +21,6 @@ namespace solveto.tupsu.core.game
         private World _world;
         private readonly java.util.List entities = new java.util.ArrayList();
         private readonly GroupLayer[] layers = new GroupLayer[3];
-        private Rectangle camera;
         internal readonly java.util.List icons = new java.util.ArrayList();
         internal readonly System.Collections.Generic.List<Body[]> closures = new System.Collections.Generic.List<Body[]>();
 
@@ -40,7 +39,6 @@ namespace solveto.tupsu.core.game
         /// <summary>A chapter's level map, with one icon per level of the chapter.</summary>
         public LevelDocument(string docText, Rectangle orthCamera, Tupsu tupsu, int chaptersCount) : this(docText)
         {
-            this.camera = orthCamera;
             LevelView view = tupsu.Levels;
             this.levelDocument = "data/chapter" + view.chapter + "/level0/";
             this.layers[0].add(PlayN.graphics().createImageLayer(PlayN.assets().getImage(this.document.getString("image"))));
@@ -129,7 +127,6 @@ namespace solveto.tupsu.core.game
         /// <summary>Shows the part of the level under the camera.</summary>
         public virtual void setCamera(Rectangle rect)
         {
-            this.camera = rect;
             this.layer.setTranslation(-rect.x1, -rect.y1);
         }
     }
