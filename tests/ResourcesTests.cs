@@ -22,7 +22,7 @@ namespace solveto.tests
             Directory.CreateDirectory(root);
             File.Copy(Path.Combine(AppContext.BaseDirectory, "assets", "images", "star.png"), Path.Combine(root, "star.png"));
             File.WriteAllText(Path.Combine(root, "good.json"), "{\"images\":[{\"key\":\"k/star\",\"path\":\"star.png\"}],\"sounds\":[{\"key\":\"k/pop\",\"path\":\"pop.mp3\"}]}");
-            File.WriteAllText(Path.Combine(root, "bad.json"), "{\"images\":[{\"key\":\"k/none\",\"path\":\"none.png\"}]}");
+            File.WriteAllText(Path.Combine(root, "bad.json"), "{\"images\":[{\"key\":\"k/none\",\"path\":\"none.png\"}],\"sounds\":[]}");
             TextWriter oldError = Console.Error;
             var error = new StringWriter();
             try

@@ -18,26 +18,16 @@ namespace solveto.tupsu.core
 		[LineNumberTable(new byte[] { 159, 128, 66, 109, 109, 104, 105, 120, 127, 14, 120, 118, 127, 36, 120, 127, 14, 120, 104, 109, 136, 127, 36, 123, 110, 111, 119, 174, 110, 110, 110, 110, 118, 255, 28, 37, 241, 94, 108 })]
 		public void onSuccess(string resource)
 		{
-			// The list is {"images":[{"key":..,"path":..}, ..], "sounds":[{"key":..,"path":..}, ..]};
-			// either array may be left out.
-			playn.core.Json.Object document;
-			try
-			{
-				document = playn.core.PlayN.json().parse(resource);
-			}
-			catch (Exception e)
-			{
-				this.onFailure(e);
-				return;
-			}
+			// The list is {"images":[{"key":..,"path":..}, ..], "sounds":[{"key":..,"path":..}, ..]}.
+			playn.core.Json.Object document = playn.core.PlayN.json().parse(resource);
 			playn.core.Json.Array images = document.getArray("images");
-			for (int index = 0; images != null && index < images.length(); index++)
+			for (int index = 0; index < images.length(); index++)
 			{
 				playn.core.Json.Object entry = images.getObject(index);
 				Resources.LoadImages(this.resources, entry.getString("path"), entry.getString("key"), this.assetWatcher);
 			}
 			playn.core.Json.Array sounds = document.getArray("sounds");
-			for (int index = 0; sounds != null && index < sounds.length(); index++)
+			for (int index = 0; index < sounds.length(); index++)
 			{
 				playn.core.Json.Object entry = sounds.getObject(index);
 				Resources.LoadSounds(this.resources, entry.getString("path"), entry.getString("key"), this.assetWatcher);

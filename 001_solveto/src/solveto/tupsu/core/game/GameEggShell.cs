@@ -258,8 +258,8 @@ namespace solveto.tupsu.core.game {
         /// <param name="delta">delta time</param>
         public override void update(float delta) {
             // Alpha moves by a fixed step per call and is not scaled by delta: +0.02 when isBorn,
-            // otherwise -0.01, kept between 0 and 1. So 60 calls lower it by 0.6.
-            layer().setAlpha(alpha = System.Math.Max(0, System.Math.Min(1, isBorn ? (alpha + .02f) : (alpha - .01f))));
+            // otherwise -0.01. So 60 calls lower it by 0.6.
+            layer().setAlpha(alpha = isBorn ? (alpha + .02f) : (alpha - .01f));
         }
 
         /// <summary>

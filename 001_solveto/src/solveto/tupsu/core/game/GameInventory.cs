@@ -89,10 +89,6 @@ namespace solveto.tupsu.core.game
 		/// </summary>
 		private void addItemToWorld(playn.core.Json.Object item, float x, float y, ImageLayer box)
 		{
-			if (this.view.paused || this.view.world.levelData() == null)
-			{
-				return;
-			}
 			GameInventory.ShowBoxLayer(this);
 			this.placed = this.view.world.placeItem(item, x, y);
 			this.placedBox = box;

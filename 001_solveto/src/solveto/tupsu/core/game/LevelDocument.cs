@@ -84,7 +84,7 @@ namespace solveto.tupsu.core.game
 
         public virtual GroupLayer entityLayer(int index)
         {
-            return this.layers[System.Math.Max(0, System.Math.Min(index, this.layers.Length - 1))];
+            return this.layers[index];
         }
 
         public virtual GroupLayer playerLayer()

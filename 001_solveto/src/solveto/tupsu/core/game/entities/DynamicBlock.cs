@@ -61,7 +61,7 @@ namespace solveto.tupsu.core.game.entities
             def.angle = this.angle;
             Body b = world.createBody(def);
             PolygonShape shape = new PolygonShape();
-            shape.setAsBox(System.Math.Max(this.width(), 1) / 2 / px, System.Math.Max(this.height(), 1) / 2 / px);
+            shape.setAsBox(this.width() / 2 / px, this.height() / 2 / px);
             FixtureDef fd = new FixtureDef();
             fd.shape = shape;
             fd.density = 1;

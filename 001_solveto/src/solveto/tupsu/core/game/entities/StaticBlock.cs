@@ -64,7 +64,7 @@ namespace solveto.tupsu.core.game.entities
 			def.angle = this.angle;
 			this.body = viewWorld.levelData().world().createBody(def);
 			PolygonShape shape = new PolygonShape();
-			shape.setAsBox(System.Math.Max(this.ow, 1) / 2 / px, System.Math.Max(this.oh, 1) / 2 / px);
+			shape.setAsBox(this.ow / 2 / px, this.oh / 2 / px);
 			FixtureDef fd = new FixtureDef();
 			fd.shape = shape;
 			fd.userData = this;
