@@ -22,7 +22,7 @@ public class GameMusic : Object
 	internal static bool loading;
 
 	/// <summary>
-	/// The track being loaded to take over from the current one.
+	/// The track last asked for; a track that finishes loading is faded in only if it is this one.
 	/// </summary>
 	internal static string next;
 
@@ -54,11 +54,11 @@ public class GameMusic : Object
 	[LineNumberTable(187), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
 	internal static void ResetPlayback()
 	{
-		// After a failed load: forget the track so that a later start loads it again.
-		if (GameMusic.music != null)
-			GameMusic.soundMap.remove(GameMusic.music);
-		GameMusic.music = null;
-		GameMusic.loading = false;
+		// After a failed load of the track asked for (next): forget it, so that a later start loads
+		// it again; a playing track plays on. done() follows and finds nothing to fade in.
+		GameMusic.soundMap.remove(GameMusic.next);
+		if (GameMusic.next.Equals(GameMusic.music))
+			GameMusic.music = null;
 	}
 
 	[LineNumberTable(166), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
@@ -313,9 +313,9 @@ public class GameMusic : Object
 	})]
 	private static void loadMusicNativeNew(string key)
 	{
-		// LoadMusicListener fades in the current track (music) once this one is in.
+		// LoadMusicListener fades key in once it is in, unless another track was asked for meanwhile.
 		GameMusic.loading = true;
-		GameMusic.loadSound(key, new LoadMusicListener());
+		GameMusic.loadSound(key, new LoadMusicListener { key = key });
 	}
 
 	[LineNumberTable(new byte[]
@@ -398,8 +398,10 @@ public class GameMusic : Object
 	})]
 	private static void musicStartNative(string key, bool force)
 	{
+		// What is asked for becomes next, so a track loading for an earlier ask is not faded in.
 		// The current track is left alone unless forced, also while it loads or waits for the
 		// sound to come back on.
+		GameMusic.next = key;
 		if (key.Equals(GameMusic.music) && !force && (GameMusic.tone != null || GameMusic.loading || GameMusic.paused))
 			return;
 		if (GameMusic.paused)
@@ -407,7 +409,6 @@ public class GameMusic : Object
 		else if (GameMusic.soundMap.get(key) == null)
 		{
 			// Without a playing track the new one fades in once loaded; with one, it cross-fades.
-			GameMusic.next = key;
 			if (GameMusic.tone == null)
 				GameMusic.music = key;
 			GameMusic.loadMusicNativeNew(key);

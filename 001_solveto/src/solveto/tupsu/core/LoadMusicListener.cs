@@ -12,6 +12,9 @@ namespace solveto.tupsu.core
 	[SourceFile("GameMusic.java"), Modifiers(Modifiers.Super), EnclosingMethod("solveto.tupsu.core.GameMusic", "loadMusicNativeNew", "(Ljava.lang.String;)V")]
 	internal sealed class LoadMusicListener : playn.core.AssetWatcher.Listener
 	{
+		/// <summary>The track this listener loads.</summary>
+		internal string key;
+
 		[LineNumberTable(new byte[]
 		{
 			159,
@@ -35,12 +38,15 @@ namespace solveto.tupsu.core
 		})]
 		public override void done()
 		{
-			// Also reached after a failure, which has already forgotten the track.
+			// Only the track last asked for fades in. Also reached after a failure, which has
+			// forgotten the failed track, so the fade finds no sound and nothing changes.
+			if (!this.key.Equals(GameMusic.next))
+				return;
 			GameMusic.loading = false;
 			if (GameMusic.paused)
 				return;
-			if (GameMusic.tone != null && GameMusic.tone.isPlaying() && !GameMusic.next.Equals(GameMusic.music))
-				GameMusic.crossFadeNative(GameMusic.next);
+			if (GameMusic.tone != null && GameMusic.tone.isPlaying() && !this.key.Equals(GameMusic.music))
+				GameMusic.crossFadeNative(this.key);
 			else
 				GameMusic.musicFadeinNative();
 		}
@@ -55,7 +61,10 @@ namespace solveto.tupsu.core
 		public override void error(Exception e)
 		{
 			GameMusic.ReportError("Music failed to load: " + e.Message);
-			GameMusic.ResetPlayback();
+			if (this.key.Equals(GameMusic.next))
+				GameMusic.ResetPlayback();
+			else
+				GameMusic.soundMap.remove(this.key);
 		}
 	}
 }
