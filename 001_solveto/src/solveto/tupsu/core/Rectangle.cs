@@ -115,7 +115,7 @@ namespace solveto.tupsu.core
 		public virtual void followLimited(Rectangle followRect, Rectangle boundingRect)
 		{
 			this.follow(followRect, boundingRect);
-			// The far edges are checked last, so a box larger than boundingRect stays against its
+			// The far edges are checked first, so a box larger than boundingRect stays against its
 			// near edges.
 			if (this.x2 > boundingRect.x2)
 				this.x1 = boundingRect.x2 - this.w;

@@ -281,8 +281,8 @@ namespace solveto.tupsu.core.game {
             public void initLayer()
             {
                 imageLayer = PlayN.graphics().createImageLayer(hintImage);
-                // Centres the image against a 68 x 62.5 box, so a 100 x 100 image is shifted by
-                // (16, 18.75), at the hint's place in the level.
+                // Moves the image by half of what its size exceeds 68 x 62.5, so a 100 x 100 image
+                // moves by (16, 18.75) from its group, which stands at the hint's place in the level.
                 imageLayer.setTranslation((hintImage.width() - 68f) / 2.0f, (hintImage.height() - 62.5f) / 2);
                 // 1.570796 is a quarter turn, and rotate() below adds 5.576 radians on top of it.
                 imageLayer.setRotation((1.570796f));

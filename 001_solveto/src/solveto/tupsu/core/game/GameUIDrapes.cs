@@ -6,8 +6,9 @@ using Object = java.lang.Object;
 namespace solveto.tupsu.core.game
 {
 	/// <summary>
-	/// Four drape layers, two "front" closed drapes and two open drapes, are built in create and
-	/// must exist before paint, closeAnimationStart or the easings run.
+	/// Four drape layers, two "front" closed drapes and two open drapes, and the group of the
+	/// middle strip that the easings move are built in create and must exist before paint,
+	/// closeAnimationStart or the easings run.
 	/// </summary>
 	public class GameUIDrapes : Object
 	{

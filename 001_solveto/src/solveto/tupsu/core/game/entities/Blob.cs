@@ -110,12 +110,12 @@ namespace solveto.tupsu.core.game.entities {
             this.sprite.paint(surface, a);
             surface.restoreTx();
         }
-        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-        [LineNumberTable(new byte[]{159, 113, 98, 111, 143, 110, 113, 114, 113, 143, 205, 105, 139, 137})]
         /// <summary>
         /// Goes up and down out of its hole; while the player is within 128 pixels it hides, and
         /// it comes out again, slower, once the player has gone.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
+        [LineNumberTable(new byte[]{159, 113, 98, 111, 143, 110, 113, 114, 113, 143, 205, 105, 139, 137})]
         public override void update(float delta) {
             this.sprite.update(delta);
             if (this.playerPos != null) {

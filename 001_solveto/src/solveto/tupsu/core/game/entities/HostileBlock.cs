@@ -66,20 +66,20 @@ namespace solveto.tupsu.core.game.entities {
             this.lookatNext = new Vec2();
             this.lookVec = new Vec2();
         }
-        [LineNumberTable(new byte[]{159, 108, 130, 104, 116, 141, 127, 7, 159, 7, 104, 159, 1, 127, 7, 104, 104})]
         /// <summary>
         /// The block, its eye in the middle, and the iris moved toward where the eye looks.
         /// </summary>
+        [LineNumberTable(new byte[]{159, 108, 130, 104, 116, 141, 127, 7, 159, 7, 104, 159, 1, 127, 7, 104, 104})]
         public override void paint(Surface surface, float a) {
             base.paint(surface, a);
             surface.drawImage(this.eyeBall, this.x - this.eyeW / 2, this.y - this.eyeH / 2, this.eyeW, this.eyeH);
             surface.drawImage(this.iris, this.x + this.lookat.x - this.irisW / 2, this.y + this.lookat.y - this.irisH / 2, this.irisW, this.irisH);
         }
-        [LineNumberTable(new byte[]{159, 103, 98, 105, 127, 8, 109, 183, 127, 19, 127, 19, 114, 109, 146, 113, 124, 188})]
         /// <summary>
         /// The eye turns toward the player, a tenth of a second behind it. A player touching the
         /// block loses the level.
         /// </summary>
+        [LineNumberTable(new byte[]{159, 103, 98, 105, 127, 8, 109, 183, 127, 19, 127, 19, 114, 109, 146, 113, 124, 188})]
         public override void update(float delta) {
             if (this.player == null || this.player.getPBody() == null)
                 return;
