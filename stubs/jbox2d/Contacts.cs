@@ -49,7 +49,6 @@ namespace org.jbox2d.dynamics.contacts
                 return;
             }
             var am = ac.Manifold;
-            m.type = (Manifold.ManifoldType)(int)am.Type;
             m.localNormal.@set(am.LocalNormal.X, am.LocalNormal.Y);
             m.localPoint.@set(am.LocalPoint.X, am.LocalPoint.Y);
             m.pointCount = am.PointCount;

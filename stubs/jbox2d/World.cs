@@ -15,20 +15,15 @@ namespace org.jbox2d.dynamics
     public class World : java.lang.Object
     {
         internal readonly A.World aw;
-        internal readonly bool allowSleep;
         private ContactListener listener;
         private readonly Dictionary<AContact, AetherContact> contacts = new();
         private readonly List<Action> afterStep = new();
         private readonly ContactImpulse impulse = new();
         private Body bodyList;
-        private int bodyCount;
 
-        public World(Vec2 gravity) : this(gravity, true) { }
-
-        public World(Vec2 gravity, bool doSleep)
+        public World(Vec2 gravity)
         {
             aw = new A.World(AV.A(gravity));
-            allowSleep = doSleep;
             var cm = aw.ContactManager;
             // Sensors get no PreSolve from Aether, so they are updated when they start or stop overlapping.
             cm.BeginContact = c =>
@@ -51,16 +46,9 @@ namespace org.jbox2d.dynamics
 
         public Body getBodyList() { return bodyList; }
 
-        public int getBodyCount() { return bodyCount; }
-
-        /// <summary>True while a step runs (inside listener callbacks).</summary>
-        public bool isLocked() { return aw.IsLocked; }
-
         /// <summary>Advances the world by dt seconds; changes asked for by callbacks are made after it.</summary>
         public void step(float dt, int velocityIterations, int positionIterations)
         {
-            for (Body b = bodyList; b != null; b = b.m_next)
-                b.applyScaledGravity(aw.Gravity);
             var iterations = new A.SolverIterations
             {
                 VelocityIterations = velocityIterations,
@@ -100,7 +88,6 @@ namespace org.jbox2d.dynamics
             if (bodyList != null)
                 bodyList.m_prev = b;
             bodyList = b;
-            bodyCount++;
             return b;
         }
 
@@ -122,7 +109,6 @@ namespace org.jbox2d.dynamics
                 if (bodyList == b)
                     bodyList = b.m_next;
                 b.m_prev = b.m_next = null;
-                bodyCount--;
                 aw.Remove(b.ab);
                 forget(w => w.m_fixtureA.getBody() == b || w.m_fixtureB.getBody() == b);
             });
@@ -139,16 +125,7 @@ namespace org.jbox2d.dynamics
             return j;
         }
 
-        public void destroyJoint(Joint j)
-        {
-            whenUnlocked(() =>
-            {
-                if (j.aj != null && j.aj.World == aw)
-                    aw.Remove(j.aj);
-            });
-        }
-
-        internal void forget(Predicate<AetherContact> which)
+        private void forget(Predicate<AetherContact> which)
         {
             var gone = new List<AContact>();
             foreach (var kv in contacts)
@@ -199,7 +176,6 @@ namespace org.jbox2d.dynamics
         {
             if (listener == null)
                 return;
-            impulse.count = v.pointCount;
             for (int i = 0; i < v.pointCount; i++)
             {
                 impulse.normalImpulses[i] = v.points[i].normalImpulse;

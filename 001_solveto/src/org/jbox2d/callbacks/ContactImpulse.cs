@@ -13,9 +13,6 @@ namespace org.jbox2d.callbacks
        
        public float[] tangentImpulses;
        
-       /// <summary>How many of the slots hold impulses (the contact's point count).</summary>
-       public int count;
-       
        
        /// <summary>
        /// Both arrays have one slot per possible manifold point, so a point's index selects its

@@ -18,19 +18,8 @@ namespace org.jbox2d.collision
        
        public Vec2 localNormal;
        
-       /// <summary>How localPoint, localNormal and the points' localPoint are to be read.</summary>
-       public ManifoldType type;
-       
-       public enum ManifoldType { CIRCLES, FACE_A, FACE_B }
-       
        
        public Manifold(Manifold other) {
-          this.points = new ManifoldPoint[2];
-          this.points[0] = new ManifoldPoint();
-          this.points[1] = new ManifoldPoint();
-          this.localPoint = new Vec2();
-          this.localNormal = new Vec2();
-          this.@set(other);
        }
        
        
@@ -51,7 +40,6 @@ namespace org.jbox2d.collision
           for (int i = 0; i < cp.pointCount; i++) {
              this.points[i].@set(cp.points[i]);
           }
-          this.type = cp.type;
           this.localPoint.@set(cp.localPoint);
           this.localNormal.@set(cp.localNormal);
           this.pointCount = cp.pointCount;

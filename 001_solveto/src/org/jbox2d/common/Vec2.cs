@@ -113,19 +113,10 @@ namespace org.jbox2d.common
             return this;
         }
 
-        public Vec2 AddLocal(Vec2 v) { return this.addLocal(v); }
-
-        public Vec2 addLocal(Vec2 v)
+        public Vec2 AddLocal(Vec2 v)
         {
             this.x += v.x;
             this.y += v.y;
-            return this;
-        }
-
-        public Vec2 subLocal(Vec2 v)
-        {
-            this.x -= v.x;
-            this.y -= v.y;
             return this;
         }
 
@@ -136,37 +127,11 @@ namespace org.jbox2d.common
             return this;
         }
 
-        public Vec2 negateLocal()
-        {
-            this.x = -this.x;
-            this.y = -this.y;
-            return this;
-        }
-
-        public Vec2 add(Vec2 v) { return new Vec2(this.x + v.x, this.y + v.y); }
-
         public Vec2 sub(Vec2 v) { return new Vec2(this.x - v.x, this.y - v.y); }
 
         public Vec2 mul(float a) { return new Vec2(this.x * a, this.y * a); }
 
-        public Vec2 negate() { return new Vec2(-this.x, -this.y); }
-
-        public Vec2 clone() { return new Vec2(this.x, this.y); }
-
         public float length() { return (float)System.Math.Sqrt((double)this.x * this.x + (double)this.y * this.y); }
-
-        public float lengthSquared() { return this.x * this.x + this.y * this.y; }
-
-        /// <summary>Scales this vector to unit length and returns its old length (0 leaves it as is).</summary>
-        public float normalize()
-        {
-            float len = this.length();
-            if (len < 1.1920929E-07f)
-                return 0.0f;
-            this.x /= len;
-            this.y /= len;
-            return len;
-        }
 
         /// <summary>Turns this point by angle (radians, counter-clockwise) about center; returns this.</summary>
         public Vec2 rotateAboutLocal(float angle, Vec2 center)
@@ -177,10 +142,6 @@ namespace org.jbox2d.common
             this.y = center.y + s * dx + c * dy;
             return this;
         }
-
-        public static float dot(Vec2 a, Vec2 b) { return a.x * b.x + a.y * b.y; }
-
-        public static float cross(Vec2 a, Vec2 b) { return a.x * b.y - a.y * b.x; }
 
         /// <summary>out = a - b; returns out.</summary>
         public static Vec2 subToOut(Vec2 a, Vec2 b, Vec2 @out)
@@ -194,12 +155,6 @@ namespace org.jbox2d.common
         {
             float dx = x2 - x1, dy = y2 - y1;
             return (float)System.Math.Sqrt((double)dx * dx + (double)dy * dy);
-        }
-
-        public override string ToString()
-        {
-            var inv = System.Globalization.CultureInfo.InvariantCulture;
-            return "(" + this.x.ToString(inv) + "," + this.y.ToString(inv) + ")";
         }
 
         static Vec2()

@@ -14,11 +14,6 @@ namespace org.jbox2d.dynamics
 	{
 		public BodyType type;
 
-		/// <summary>
-		/// Multiplier of the world's gravity for this body.
-		/// </summary>
-		public float gravityScale;
-
 		public Vec2 position;
 
 		public Vec2 linearVelocity;
@@ -71,8 +66,6 @@ namespace org.jbox2d.dynamics
 			this.bullet = false;
 			this.type = BodyType.STATIC;
 			this.active = true;
-			this.inertiaScale = 1f;
-			this.gravityScale = 1f;
 		}
 	}
 }

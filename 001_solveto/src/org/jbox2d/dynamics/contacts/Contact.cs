@@ -95,18 +95,6 @@ namespace org.jbox2d.dynamics.contacts {
             }
         }
 
-        public Fixture getFixtureA() {
-            return m_fixtureA;
-        }
-
-        public Fixture getFixtureB() {
-            return m_fixtureB;
-        }
-
-        public Manifold getManifold() {
-            return m_manifold;
-        }
-
         public bool isTouching() {
             return (m_flags & TOUCHING_FLAG) != 0;
         }
