@@ -36,6 +36,7 @@ namespace org.jbox2d.dynamics
             ab.Awake = def.awake;
             ab.Enabled = def.active;
             userData = def.userData;
+            syncPosition();
         }
 
         private static A.BodyType toAether(BodyType t)
@@ -80,8 +81,13 @@ namespace org.jbox2d.dynamics
             return xf;
         }
 
-        /// <summary>The origin's world position (the same object each call, refreshed; do not change it).</summary>
-        public Vec2 getPosition() { return position.@set(ab.Position.X, ab.Position.Y); }
+        /// <summary>
+        /// The origin's world position: the same object each call, kept up to date as World.step
+        /// moves the body, so a caller may keep it (do not change it).
+        /// </summary>
+        public Vec2 getPosition() { return position; }
+
+        internal void syncPosition() { position.@set(ab.Position.X, ab.Position.Y); }
 
         public float getAngle() { return ab.Rotation; }
 

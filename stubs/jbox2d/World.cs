@@ -46,7 +46,10 @@ namespace org.jbox2d.dynamics
 
         public Body getBodyList() { return bodyList; }
 
-        /// <summary>Advances the world by dt seconds; changes asked for by callbacks are made after it.</summary>
+        /// <summary>
+        /// Advances the world by dt seconds; changes asked for by callbacks are made after it, and
+        /// then every body's position vector is brought up to date.
+        /// </summary>
         public void step(float dt, int velocityIterations, int positionIterations)
         {
             var iterations = new A.SolverIterations
@@ -66,6 +69,8 @@ namespace org.jbox2d.dynamics
                 for (int i = 0; i < afterStep.Count; i++)
                     afterStep[i]();
                 afterStep.Clear();
+                for (Body b = bodyList; b != null; b = b.m_next)
+                    b.syncPosition();
             }
         }
 
