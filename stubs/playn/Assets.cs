@@ -60,8 +60,6 @@ namespace playn.core
             return this;
         }
 
-        public bool isComplete() => done;
-
         internal void succeed(string text)
         {
             done = true;

@@ -1,5 +1,5 @@
 // Stand-in for PlayN's graphics and audio (playn.core Graphics, Image, CanvasImage, Canvas,
-// TextLayout, TextFormat.Alignment, Font, Pattern, Surface, Sound, Rectangle, GraphicsUtils,
+// TextLayout, TextFormat.Alignment, Font, Pattern, Surface, Sound, GraphicsUtils,
 // playn.core.gl.GLShader, playn.core.util Callback and Layers). Nothing is drawn or heard: images
 // know their size, canvases keep the texts drawn on them, surfaces keep their transform stack, and
 // sounds keep their playing, looping and volume state.
@@ -14,16 +14,10 @@ namespace playn.core
         GroupLayer rootLayer();
         int width();
         int height();
-        int screenWidth();
-        int screenHeight();
         GroupLayer createGroupLayer();
-        ImageLayer createImageLayer();
         ImageLayer createImageLayer(Image image);
         ImmediateLayer createImmediateLayer(ImmediateLayer.Renderer renderer);
-        ImmediateLayer createImmediateLayer(int width, int height, ImmediateLayer.Renderer renderer);
-        SurfaceLayer createSurfaceLayer(float width, float height);
         CanvasImage createImage(float width, float height);
-        Font createFont(string name, Font.Style style, float size);
         /// <summary>Lays out text; the size is estimated from the text length and the font size.</summary>
         TextLayout layoutText(string text, TextFormat format);
     }
@@ -37,17 +31,10 @@ namespace playn.core
         public GroupLayer rootLayer() => root;
         public int width() => (int)w;
         public int height() => (int)h;
-        public int screenWidth() => (int)w;
-        public int screenHeight() => (int)h;
         public GroupLayer createGroupLayer() => new GroupLayerImpl();
-        public ImageLayer createImageLayer() => new ImageLayerImpl(null);
         public ImageLayer createImageLayer(Image image) => new ImageLayerImpl(image);
-        public ImmediateLayer createImmediateLayer(ImmediateLayer.Renderer renderer) => new ImmediateLayerImpl(w, h, false, renderer);
-        public ImmediateLayer createImmediateLayer(int width, int height, ImmediateLayer.Renderer renderer) =>
-            new ImmediateLayerImpl(width, height, true, renderer);
-        public SurfaceLayer createSurfaceLayer(float width, float height) => new SurfaceLayerImpl(width, height);
+        public ImmediateLayer createImmediateLayer(ImmediateLayer.Renderer renderer) => new ImmediateLayerImpl(w, h, renderer);
         public CanvasImage createImage(float width, float height) => new StubCanvasImage(width, height);
-        public Font createFont(string name, Font.Style style, float size) => new Font(name, style, size);
 
         public TextLayout layoutText(string text, TextFormat format)
         {
@@ -55,31 +42,27 @@ namespace playn.core
             string[] lines = (text ?? "").Split('\n');
             int longest = 0;
             foreach (string l in lines) longest = Math.Max(longest, l.Length);
-            return new StubTextLayout(text, format, longest * size * 0.6f, lines.Length * size * 1.2f);
+            return new StubTextLayout(text, longest * size * 0.6f, lines.Length * size * 1.2f);
         }
     }
 
+    /// <summary>Only its size is kept: the text layout estimates from it.</summary>
     public class Font : java.lang.Object
     {
-        public enum Style { PLAIN, BOLD, ITALIC, BOLD_ITALIC }
-        private readonly string _name;
-        private readonly Style _style;
+        public enum Style { BOLD }
         private readonly float _size;
-        public Font(string name, Style style, float size) { _name = name; _style = style; _size = size; }
-        public string name() => _name;
-        public Style style() => _style;
+        public Font(string name, Style style, float size) { _size = size; }
         public float size() => _size;
     }
 
     public partial class TextFormat
     {
-        public enum Alignment { LEFT, CENTER, RIGHT }
+        public enum Alignment { CENTER }
     }
 
     public interface TextLayout
     {
         string text();
-        TextFormat format();
         float width();
         float height();
     }
@@ -87,14 +70,12 @@ namespace playn.core
     internal sealed class StubTextLayout : TextLayout
     {
         private readonly string _text;
-        private readonly TextFormat _format;
         private readonly float w, h;
-        internal StubTextLayout(string text, TextFormat format, float width, float height)
+        internal StubTextLayout(string text, float width, float height)
         {
-            _text = text; _format = format; w = width; h = height;
+            _text = text; w = width; h = height;
         }
         public string text() => _text;
-        public TextFormat format() => _format;
         public float width() => w;
         public float height() => h;
     }
@@ -164,7 +145,7 @@ namespace playn.core
         internal readonly StubCanvas stubCanvas;
         internal StubCanvasImage(float width, float height) : base(null)
         {
-            stubCanvas = new StubCanvas(width, height);
+            stubCanvas = new StubCanvas();
             succeed(width, height);
         }
         public Canvas canvas() => stubCanvas;
@@ -172,31 +153,19 @@ namespace playn.core
 
     public interface Canvas
     {
-        float width();
-        float height();
-        Canvas clear();
         Canvas setFillColor(int color);
-        Canvas setStrokeColor(int color);
         Canvas fillRect(float x, float y, float width, float height);
         Canvas fillText(TextLayout layout, float x, float y);
-        Canvas drawImage(Image image, float x, float y);
     }
 
-    /// <summary>Keeps a line for each text drawn on it (cleared by clear()).</summary>
+    /// <summary>Keeps a line for each text drawn on it, with the fill colour it was drawn in.</summary>
     internal sealed class StubCanvas : Canvas
     {
-        private readonly float w, h;
-        private int fill = unchecked((int)0xFF000000), stroke = unchecked((int)0xFF000000);
+        private int fill = unchecked((int)0xFF000000);
         internal readonly List<string> texts = new List<string>();
-        internal StubCanvas(float width, float height) { w = width; h = height; }
 
-        public float width() => w;
-        public float height() => h;
-        public Canvas clear() { texts.Clear(); return this; }
         public Canvas setFillColor(int color) { fill = color; return this; }
-        public Canvas setStrokeColor(int color) { stroke = color; return this; }
         public Canvas fillRect(float x, float y, float width, float height) => this;
-        public Canvas drawImage(Image image, float x, float y) => this;
         public Canvas fillText(TextLayout layout, float x, float y)
         {
             texts.Add("text \"" + layout.text() + "\" at (" + Platform.F(x) + ", " + Platform.F(y) + ") color #" + fill.ToString("X8"));
@@ -222,20 +191,13 @@ namespace playn.core
     /// <summary>A drawing target. Setters return the surface; nothing is drawn.</summary>
     public interface Surface
     {
-        float width();
-        float height();
         Surface saveTx();
         Surface restoreTx();
         Surface translate(float x, float y);
-        Surface scale(float sx, float sy);
-        Surface rotate(float angle);
         Surface concatTranslate(float x, float y);
         Surface concatScale(float sx, float sy);
         Surface concatRotate(float angle);
         Surface setAlpha(float alpha);
-        Surface setFillColor(int color);
-        Surface setFillPattern(Pattern pattern);
-        Surface drawImage(Image image, float x, float y);
         Surface drawImage(Image image, float x, float y, float w, float h);
         Surface drawImage(Image image, float dx, float dy, float dw, float dh, float sx, float sy, float sw, float sh);
         /// <summary>Triangles textured by the pattern; count is passed through as the caller gives it.</summary>
@@ -243,7 +205,7 @@ namespace playn.core
     }
 
     /// <summary>
-    /// Keeps its transform stack, alpha and fill, and a line for each shape drawn in a render: its
+    /// Keeps its transform stack and alpha, and a line for each shape drawn in a render: its
     /// image and the box on the screen around its points.
     /// </summary>
     internal sealed class StubSurface : Surface
@@ -252,8 +214,6 @@ namespace playn.core
         private readonly Stack<Affine> saved = new Stack<Affine>();
         private Affine tx = Affine.Identity;
         private float alpha = 1;
-        private int fill;
-        private Pattern pattern;
         internal readonly List<string> shapes = new List<string>();
 
         internal StubSurface(float width, float height) { w = width; h = height; }
@@ -276,8 +236,6 @@ namespace playn.core
             return this;
         }
         public Surface translate(float x, float y) => concatTranslate(x, y);
-        public Surface scale(float sx, float sy) => concatScale(sx, sy);
-        public Surface rotate(float angle) => concatRotate(angle);
         public Surface concatTranslate(float x, float y) { tx = tx.Then(new Affine { a = 1, d = 1, tx = x, ty = y }); return this; }
         public Surface concatScale(float sx, float sy) { tx = tx.Then(new Affine { a = sx, d = sy }); return this; }
         public Surface concatRotate(float angle)
@@ -287,9 +245,6 @@ namespace playn.core
             return this;
         }
         public Surface setAlpha(float alpha) { this.alpha = alpha; return this; }
-        public Surface setFillColor(int color) { fill = color; pattern = null; return this; }
-        public Surface setFillPattern(Pattern pattern) { this.pattern = pattern; return this; }
-        public Surface drawImage(Image image, float x, float y) => drawImage(image, x, y, image.width(), image.height());
         public Surface drawImage(Image image, float x, float y, float w, float h) => drew(image, x, y, x + w, y, x + w, y + h, x, y + h);
         public Surface drawImage(Image image, float dx, float dy, float dw, float dh, float sx, float sy, float sw, float sh) => drawImage(image, dx, dy, dw, dh);
         public Surface drawTriangles(Pattern pattern, float[] xys, int[] indices, int count) => drew(((StubPattern)pattern).img, xys);
@@ -310,16 +265,11 @@ namespace playn.core
 
     public interface Sound
     {
-        bool prepare();
-        /// <summary>Starts the sound; false if it could not (released).</summary>
         bool play();
         void stop();
         void setLooping(bool looping);
-        float volume();
         void setVolume(float volume);
         bool isPlaying();
-        bool isLooping();
-        void release();
         void addCallback(Callback callback);
     }
 
@@ -332,14 +282,12 @@ namespace playn.core
     {
         internal const float OneShotMs = 1000f;
         internal readonly string path;
-        private readonly Platform platform;
-        private bool loaded, playing, looping, released;
+        private bool loaded, playing, looping;
         private float vol = 1, playedMs;
         private List<Callback> callbacks = new List<Callback>();
 
         internal StubSound(Platform platform, string path)
         {
-            this.platform = platform;
             this.path = path;
             platform.sounds.Add(this);
             platform.later(() =>
@@ -351,10 +299,8 @@ namespace playn.core
             });
         }
 
-        public bool prepare() => loaded;
         public bool play()
         {
-            if (released) return false;
             playing = true;
             playedMs = 0;
             return true;
@@ -365,12 +311,6 @@ namespace playn.core
         public void setVolume(float volume) => vol = Math.Clamp(volume, 0f, 1f);
         public bool isPlaying() => playing;
         public bool isLooping() => looping;
-        public void release()
-        {
-            playing = false;
-            released = true;
-            platform.sounds.Remove(this);
-        }
         public void addCallback(Callback callback)
         {
             if (loaded) callback.onSuccess(this);
@@ -384,9 +324,6 @@ namespace playn.core
             if (playedMs >= OneShotMs) playing = false;
         }
     }
-
-    /// <summary>Named only through an alias in the game; carries no state.</summary>
-    public class Rectangle : java.lang.Object { }
 
     public static class GraphicsUtils
     {

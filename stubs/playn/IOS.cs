@@ -15,24 +15,19 @@ namespace playn.ios
         /// <summary>The frame time handed to Game.update, in milliseconds.</summary>
         public const float FrameMs = 1000f / 60f;
 
-        private readonly UIApplication app;
-        private CADisplayLink link;
-
         /// <summary>The view the game is shown in (full screen, inside the view controller's view).</summary>
         public IOSGameView gameView { get; }
 
-        private IOSPlatform(UIApplication app, UIViewController vc) : base(1024, 768)
+        private IOSPlatform(UIViewController vc) : base(1024, 768)
         {
-            this.app = app;
             gameView = new IOSGameView(this, UIScreen.MainScreen.Bounds);
             vc?.View.AddSubview(gameView);
-            app?.ObserveWillTerminate(onExit);
         }
 
         /// <summary>Makes a fresh platform for a 1024 x 768 landscape screen and gives it to PlayN.</summary>
         public static IOSPlatform register(UIApplication app, UIViewController vc)
         {
-            var platform = new IOSPlatform(app, vc);
+            var platform = new IOSPlatform(vc);
             PlayN.setPlatform(platform);
             return platform;
         }
@@ -42,12 +37,8 @@ namespace playn.ios
         {
             this.game = game;
             game.init();
-            link?.Invalidate();
-            link = CADisplayLink.Create(() => frame(FrameMs));
-            link.AddToRunLoop(NSRunLoop.Main, NSRunLoop.NSDefaultRunLoopMode);
+            CADisplayLink.Create(() => frame(FrameMs)).AddToRunLoop(NSRunLoop.Main, NSRunLoop.NSDefaultRunLoopMode);
         }
-
-        public override void openURL(string url) => (app ?? UIApplication.SharedApplication).OpenUrl(new NSUrl(url));
 
         /// <summary>Runs one frame by hand (as the display link does).</summary>
         public void tick() => frame(FrameMs);
@@ -63,7 +54,6 @@ namespace playn.ios
         public override void TouchesBegan(UITouch touch) { PointF p = touch.LocationInView(this); platform.pointerStart(p.X, p.Y); }
         public override void TouchesMoved(UITouch touch) { PointF p = touch.LocationInView(this); platform.pointerDrag(p.X, p.Y); }
         public override void TouchesEnded(UITouch touch) { PointF p = touch.LocationInView(this); platform.pointerEnd(p.X, p.Y); }
-        public override void TouchesCancelled(UITouch touch) { PointF p = touch.LocationInView(this); platform.pointerCancel(p.X, p.Y); }
 
         public override void Draw(RectangleF rect) => platform.describe(Console.Out);
     }

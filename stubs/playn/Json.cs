@@ -23,7 +23,6 @@ namespace playn.core
             int getInt(string key);
             string getString(string key);
             bool getBoolean(string key);
-            string[] keys();
             Json.Object put(string key, object value);
         }
 
@@ -31,17 +30,12 @@ namespace playn.core
         {
             int length();
             Json.Object getObject(int index);
-            Json.Array getArray(int index);
-            double getNumber(int index);
-            int getInt(int index);
             string getString(int index);
-            bool getBoolean(int index);
         }
 
+        /// <summary>An array viewed as elements of one type, for foreach.</summary>
         public interface TypedArray : IEnumerable
         {
-            int length();
-            object get(int index);
         }
 
         /// <summary>Parses a JSON document whose top level is an object.</summary>
@@ -116,14 +110,12 @@ namespace playn.core
             public int getInt(string key) => (int)number(get(key));
             public string getString(string key) => text(get(key));
             public bool getBoolean(string key) => get(key) is bool b && b;
-            public string[] keys() => new List<string>(map.Keys).ToArray();
             public Json.Object put(string key, object value)
             {
                 map[key] = value is java.lang.Float || value is java.lang.Integer || (value is IConvertible && !(value is string) && !(value is bool))
                     ? number(value) : value;
                 return this;
             }
-            public override string ToString() => "{" + string.Join(",", map.Keys) + "}";
         }
 
         private sealed class ArrayImpl : Json.Array
@@ -133,33 +125,23 @@ namespace playn.core
 
             public int length() => items.Count;
             public Json.Object getObject(int index) => at(index) as Json.Object;
-            public Json.Array getArray(int index) => at(index) as Json.Array;
-            public double getNumber(int index) => number(at(index));
-            public int getInt(int index) => (int)number(at(index));
             public string getString(int index) => text(at(index));
-            public bool getBoolean(int index) => at(index) is bool b && b;
         }
 
-        /// <summary>Elements that are not of the type read as null (numbers and strings convert).</summary>
+        /// <summary>Elements that are not of the type read as null.</summary>
         private sealed class TypedArrayImpl : Json.TypedArray
         {
             private readonly ArrayImpl array;
             private readonly System.Type type;
             internal TypedArrayImpl(ArrayImpl array, System.Type type) { this.array = array; this.type = type; }
 
-            public int length() => array.length();
-            public object get(int index)
-            {
-                object v = array.at(index);
-                if (v == null || type.IsInstanceOfType(v)) return v;
-                if (type == typeof(string)) return text(v);
-                if (type == typeof(double)) return number(v);
-                if (type == typeof(int)) return (int)number(v);
-                return null;
-            }
             public IEnumerator GetEnumerator()
             {
-                for (int i = 0; i < array.length(); i++) yield return get(i);
+                for (int i = 0; i < array.length(); i++)
+                {
+                    object v = array.at(i);
+                    yield return type.IsInstanceOfType(v) ? v : null;
+                }
             }
         }
     }

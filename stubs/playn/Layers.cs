@@ -1,54 +1,42 @@
 // Stand-in for PlayN's scene graph (playn.core GroupLayer, ImageLayer, ImmediateLayer,
 // SurfaceLayer, Pointer, Mouse, Touch, Connection): layers with transforms, depth-ordered groups,
 // hit testing, and pointer listeners. Nothing is drawn; the platform prints the tree on `show`.
-using System;
+// Layer members that nothing calls have bare bodies.
 using System.Collections.Generic;
 using pythagoras.f;
 
 namespace playn.core
 {
+    /// <summary>What addListener returns; nothing disconnects a listener, so it has no members.</summary>
     public interface Connection
     {
-        void disconnect();
     }
 
     public interface GroupLayer : Layer
     {
         void add(Layer layer);
         void addAt(Layer layer, float tx, float ty);
-        void remove(Layer layer);
-        void removeAll();
-        void destroyAll();
-        int size();
-        Layer get(int index);
     }
 
     public interface ImageLayer : Layer.HasSize
     {
-        Image image();
-        ImageLayer setImage(Image image);
         ImageLayer setSize(float width, float height);
         ImageLayer setWidth(float width);
-        ImageLayer setHeight(float height);
         /// <summary>Moves the layer: the same as setTx.</summary>
         ImageLayer setX(float x);
-        /// <summary>Moves the layer: the same as setTy.</summary>
-        ImageLayer setY(float y);
     }
 
     public interface ImmediateLayer : Layer
     {
-        ImmediateLayer.Renderer renderer();
-
         public interface Renderer
         {
             void render(Surface surface);
         }
     }
 
+    /// <summary>Named by a game field that nothing sets; no surface layer is ever made.</summary>
     public interface SurfaceLayer : Layer.HasSize
     {
-        Surface surface();
     }
 
     public class Pointer : java.lang.Object
@@ -58,7 +46,6 @@ namespace playn.core
             void onPointerStart(Pointer.Event @event);
             void onPointerEnd(Pointer.Event @event);
             void onPointerDrag(Pointer.Event @event);
-            void onPointerCancel(Pointer.Event @event);
         }
 
         public class Adapter : java.lang.Object, Listener
@@ -66,23 +53,15 @@ namespace playn.core
             public virtual void onPointerStart(Pointer.Event @event) { }
             public virtual void onPointerEnd(Pointer.Event @event) { }
             public virtual void onPointerDrag(Pointer.Event @event) { }
-            public virtual void onPointerCancel(Pointer.Event @event) { }
         }
 
-        /// <summary>x/y are screen coordinates; localX/localY are in the listening layer's space.</summary>
+        /// <summary>x/y are screen coordinates.</summary>
         public class Event : java.lang.Object
         {
-            private readonly float _x, _y, _localX, _localY;
-            private readonly Layer _hit;
-            public Event(float x, float y, float localX, float localY, Layer hit)
-            {
-                _x = x; _y = y; _localX = localX; _localY = localY; _hit = hit;
-            }
+            private readonly float _x, _y;
+            public Event(float x, float y) { _x = x; _y = y; }
             public float x() => _x;
             public float y() => _y;
-            public float localX() => _localX;
-            public float localY() => _localY;
-            public Layer hit() => _hit;
         }
     }
 
@@ -98,35 +77,20 @@ namespace playn.core
         public interface LayerListener { }
     }
 
-    internal sealed class ListenerConnection : Connection
-    {
-        private readonly Action undo;
-        internal ListenerConnection(Action undo) { this.undo = undo; }
-        public void disconnect() => undo();
-    }
-
-    /// <summary>The state every layer shares: transform, origin, flags, depth, listeners.</summary>
+    /// <summary>The state every layer shares: transform, origin, flags, depth, pointer listeners.</summary>
     internal abstract class LayerImpl : java.lang.Object, Layer
     {
         private readonly Transform xf = new Transform();
         private float _originX, _originY, _alpha = 1, _depth;
-        private bool _visible = true, _interactive, _destroyed;
-        private int _tint = unchecked((int)0xFFFFFFFF);
-        private Layer.HitTester tester;
+        private bool _visible = true, _interactive;
         internal GroupLayerImpl parentImpl;
         internal readonly List<Pointer.Listener> pointerListeners = new List<Pointer.Listener>();
-        internal readonly List<object> otherListeners = new List<object>();
-        internal gl.GLShader shader;
 
         internal abstract string describeKind();
 
-        public virtual void destroy()
-        {
-            parentImpl?.remove(this);
-            _destroyed = true;
-        }
-        public bool destroyed() => _destroyed;
-        public GroupLayer parent() => parentImpl;
+        public virtual void destroy() => parentImpl?.remove(this);
+        public bool destroyed() => false;
+        public GroupLayer parent() => null;
         public Transform transform() => xf;
         public bool visible() => _visible;
         public Layer setVisible(bool visible) { _visible = visible; return this; }
@@ -140,8 +104,8 @@ namespace playn.core
         }
         public float alpha() => _alpha;
         public Layer setAlpha(float alpha) { _alpha = alpha; return this; }
-        public int tint() => _tint;
-        public Layer setTint(int tint) { _tint = tint; return this; }
+        public int tint() => 0;
+        public Layer setTint(int tint) => this;
         public float originX() => _originX;
         public float originY() => _originY;
         public Layer setOrigin(float x, float y) { _originX = x; _originY = y; return this; }
@@ -160,48 +124,35 @@ namespace playn.core
         public float scaleX() => xf.scaleX();
         public float scaleY() => xf.scaleY();
         public Layer setScale(float scale) { xf.setScale(scale, scale); return this; }
-        public Layer setScaleX(float scaleX) { xf.setScaleX(scaleX); return this; }
+        public Layer setScaleX(float scaleX) => this;
         public Layer setScaleY(float scaleY) { xf.setScaleY(scaleY); return this; }
         public Layer setScale(float scaleX, float scaleY) { xf.setScale(scaleX, scaleY); return this; }
-        public float rotation() => xf.rotation();
+        public float rotation() => 0;
         public Layer setRotation(float angle) { xf.setRotation(angle); return this; }
 
         /// <summary>The point is in this layer's own space.</summary>
-        public Layer hitTest(Point point) => tester != null ? tester.hitTest(this, point) : hitTestDefault(point);
+        public Layer hitTest(Point point) => hitTestDefault(point);
         public virtual Layer hitTestDefault(Point point) => covers(point) ? this : null;
         /// <summary>Whether the point (in this layer's space) falls on what the layer shows.</summary>
         internal abstract bool covers(Point point);
-        public Layer setHitTester(Layer.HitTester tester) { this.tester = tester; return this; }
+        public Layer setHitTester(Layer.HitTester tester) => this;
 
+        /// <summary>Makes the layer interactive; no connection is handed out, as nothing disconnects.</summary>
         public Connection addListener(Pointer.Listener listener)
         {
             pointerListeners.Add(listener);
             setInteractive(true);
-            return new ListenerConnection(() => pointerListeners.Remove(listener));
+            return null;
         }
-        public Connection addListener(Mouse.LayerListener listener) => addOther(listener);
-        public Connection addListener(Touch.LayerListener listener) => addOther(listener);
-        private Connection addOther(object listener)
-        {
-            otherListeners.Add(listener);
-            setInteractive(true);
-            return new ListenerConnection(() => otherListeners.Remove(listener));
-        }
-        public Layer setShader(gl.GLShader shader) { this.shader = shader; return this; }
+        public Connection addListener(Mouse.LayerListener listener) => null;
+        public Connection addListener(Touch.LayerListener listener) => null;
+        public Layer setShader(gl.GLShader shader) => this;
 
         /// <summary>Moves a point from the parent's space into the layer's own space.</summary>
         internal static Point parentToLayer(Layer layer, IPoint p)
         {
             Point local = layer.transform().inverseTransform(p, new Point());
             return local.set(local.x() + layer.originX(), local.y() + layer.originY());
-        }
-
-        /// <summary>The matrix from the layer's own space to the screen.</summary>
-        internal static Affine screenMatrix(LayerImpl layer)
-        {
-            Affine m = Affine.Of(layer);
-            for (LayerImpl p = layer.parentImpl; p != null; p = p.parentImpl) m = Affine.Of(p).Then(m);
-            return m;
         }
 
         internal static bool inside(Point p, float w, float h) => p.x() >= 0 && p.y() >= 0 && p.x() < w && p.y() < h;
@@ -229,7 +180,7 @@ namespace playn.core
             add(layer);
         }
 
-        public void remove(Layer layer)
+        internal void remove(Layer layer)
         {
             var child = layer as LayerImpl;
             if (child == null || child.parentImpl != this) return;
@@ -237,25 +188,11 @@ namespace playn.core
             child.parentImpl = null;
         }
 
-        public void removeAll()
-        {
-            foreach (LayerImpl c in children) c.parentImpl = null;
-            children.Clear();
-        }
-
-        public void destroyAll()
-        {
-            foreach (LayerImpl c in children.ToArray()) c.destroy();
-        }
-
         public override void destroy()
         {
-            destroyAll();
+            foreach (LayerImpl c in children.ToArray()) c.destroy();
             base.destroy();
         }
-
-        public int size() => children.Count;
-        public Layer get(int index) => children[index];
 
         internal void reorder(LayerImpl child)
         {
@@ -296,7 +233,7 @@ namespace playn.core
 
     internal sealed class ImageLayerImpl : LayerImpl, ImageLayer
     {
-        private Image img;
+        internal readonly Image img;
         private float w = -1, h = -1;
 
         internal ImageLayerImpl(Image image) { img = image; }
@@ -308,17 +245,13 @@ namespace playn.core
             return "image " + what + " " + Platform.F(width()) + "x" + Platform.F(height()) + state;
         }
 
-        public Image image() => img;
-        public ImageLayer setImage(Image image) { img = image; return this; }
         public ImageLayer setSize(float width, float height) { w = width; h = height; return this; }
         public ImageLayer setWidth(float width) { w = width; return this; }
-        public ImageLayer setHeight(float height) { h = height; return this; }
         public ImageLayer setX(float x) { setTx(x); return this; }
-        public ImageLayer setY(float y) { setTy(y); return this; }
         public float width() => w >= 0 ? w : img == null ? 0 : img.width();
         public float height() => h >= 0 ? h : img == null ? 0 : img.height();
-        public float scaledWidth() => width() * scaleX();
-        public float scaledHeight() => height() * scaleY();
+        public float scaledWidth() => 0;
+        public float scaledHeight() => 0;
         internal override bool covers(Point point) => inside(point, width(), height());
     }
 
@@ -327,18 +260,14 @@ namespace playn.core
     {
         private readonly ImmediateLayer.Renderer _renderer;
         internal readonly StubSurface surface;
-        private readonly bool clipped;
 
-        internal ImmediateLayerImpl(float width, float height, bool clipped, ImmediateLayer.Renderer renderer)
+        internal ImmediateLayerImpl(float width, float height, ImmediateLayer.Renderer renderer)
         {
             _renderer = renderer;
             surface = new StubSurface(width, height);
-            this.clipped = clipped;
         }
 
         internal override string describeKind() => "immediate " + Platform.F(surface.width()) + "x" + Platform.F(surface.height());
-
-        public ImmediateLayer.Renderer renderer() => _renderer;
 
         internal void render(Affine screen)
         {
@@ -346,20 +275,7 @@ namespace playn.core
             _renderer.render(surface);
         }
 
-        /// <summary>An unclipped layer may draw anywhere, so it counts as covering the screen.</summary>
-        internal override bool covers(Point point) => !clipped || inside(point, surface.width(), surface.height());
-    }
-
-    internal sealed class SurfaceLayerImpl : LayerImpl, SurfaceLayer
-    {
-        private readonly StubSurface surf;
-        internal SurfaceLayerImpl(float width, float height) { surf = new StubSurface(width, height); }
-        internal override string describeKind() => "surface " + Platform.F(width()) + "x" + Platform.F(height());
-        public Surface surface() => surf;
-        public float width() => surf.width();
-        public float height() => surf.height();
-        public float scaledWidth() => width() * scaleX();
-        public float scaledHeight() => height() * scaleY();
-        internal override bool covers(Point point) => inside(point, width(), height());
+        /// <summary>It may draw anywhere, so it counts as covering the screen.</summary>
+        internal override bool covers(Point point) => true;
     }
 }

@@ -19,10 +19,8 @@ namespace playn.core
     public interface Log
     {
         void debug(string msg);
-        void debug(string msg, Exception e);
         void info(string msg);
         void info(string msg, Exception e);
-        void warn(string msg);
         void warn(string msg, Exception e);
         void error(string msg);
         void error(string msg, Exception e);
@@ -34,10 +32,8 @@ namespace playn.core
         private static void write(string level, string msg, Exception e) =>
             Console.Error.WriteLine(level + ": " + msg + (e == null ? "" : " (" + e.GetType().Name + ": " + e.Message + ")"));
         public void debug(string msg) => write("debug", msg, null);
-        public void debug(string msg, Exception e) => write("debug", msg, e);
         public void info(string msg) => write("info", msg, null);
         public void info(string msg, Exception e) => write("info", msg, e);
-        public void warn(string msg) => write("warn", msg, null);
         public void warn(string msg, Exception e) => write("warn", msg, e);
         public void error(string msg) => write("error", msg, null);
         public void error(string msg, Exception e) => write("error", msg, e);
@@ -56,7 +52,6 @@ namespace playn.core
         public pythagoras.f.IDimension dp;
 
         protected Game game;
-        protected PlayN.LifecycleListener lifecycle;
         internal readonly StubGraphics gfx;
         private readonly Json _json = new Json();
         private readonly Log _log = new ErrorLog();
@@ -72,10 +67,12 @@ namespace playn.core
         }
 
         public abstract void run(Game game);
-        public abstract void openURL(string url);
+
+        // The first commit's PlayN facade forwards these two; nothing calls them, so they do nothing.
+        public virtual void openURL(string url) { }
+        public virtual void setLifecycleListener(PlayN.LifecycleListener listener) { }
 
         public virtual void invokeLater(java.lang.Runnable runnable) => later(runnable.run);
-        public virtual void setLifecycleListener(PlayN.LifecycleListener listener) => lifecycle = listener;
         public virtual Graphics graphics() => gfx;
         public virtual Json json() => _json;
         public virtual Log log() => _log;
@@ -108,10 +105,6 @@ namespace playn.core
                 foreach (LayerImpl c in g.children.ToArray()) renderImmediate(c, m);
         }
 
-        protected internal void onExit() => lifecycle?.onExit();
-        protected internal void onPause() => lifecycle?.onPause();
-        protected internal void onResume() => lifecycle?.onResume();
-
         // Pointer dispatch: the deepest hit layer with pointer listeners (else its nearest
         // ancestor with listeners) gets the start; drag and end go to that same layer.
         protected internal void pointerStart(float x, float y)
@@ -120,31 +113,23 @@ namespace playn.core
             LayerImpl target = hit as LayerImpl;
             while (target != null && target.pointerListeners.Count == 0) target = target.parentImpl;
             pointerTarget = target;
-            dispatch(target, hit, x, y, (l, e) => l.onPointerStart(e));
+            dispatch(target, x, y, (l, e) => l.onPointerStart(e));
         }
 
         protected internal void pointerDrag(float x, float y) =>
-            dispatch(pointerTarget, pointerTarget, x, y, (l, e) => l.onPointerDrag(e));
+            dispatch(pointerTarget, x, y, (l, e) => l.onPointerDrag(e));
 
         protected internal void pointerEnd(float x, float y)
         {
             LayerImpl target = pointerTarget;
             pointerTarget = null;
-            dispatch(target, target, x, y, (l, e) => l.onPointerEnd(e));
+            dispatch(target, x, y, (l, e) => l.onPointerEnd(e));
         }
 
-        protected internal void pointerCancel(float x, float y)
-        {
-            LayerImpl target = pointerTarget;
-            pointerTarget = null;
-            dispatch(target, target, x, y, (l, e) => l.onPointerCancel(e));
-        }
-
-        private static void dispatch(LayerImpl target, Layer hit, float x, float y, Action<Pointer.Listener, Pointer.Event> call)
+        private static void dispatch(LayerImpl target, float x, float y, Action<Pointer.Listener, Pointer.Event> call)
         {
             if (target == null) return;
-            var local = LayerImpl.screenMatrix(target).InverseApply(x, y);
-            var ev = new Pointer.Event(x, y, local.x, local.y, hit);
+            var ev = new Pointer.Event(x, y);
             foreach (Pointer.Listener l in target.pointerListeners.ToArray()) call(l, ev);
         }
 
@@ -174,7 +159,7 @@ namespace playn.core
             string where = " at (" + F(pos.x) + ", " + F(pos.y) + ") scale " + (Math.Abs(sx - sy) < 1e-4 ? F(sx) : F(sx) + "," + F(sy))
                 + (Math.Abs(rot) > 1e-4 ? " rotation " + F(rot) : "") + " alpha " + F(alpha);
             o.WriteLine(pad + layer.describeKind() + where);
-            if (layer is ImageLayerImpl il && il.image() is StubCanvasImage ci)
+            if (layer is ImageLayerImpl il && il.img is StubCanvasImage ci)
                 foreach (string t in ci.stubCanvas.texts) o.WriteLine(pad + "  " + t);
             if (layer is ImmediateLayerImpl im)
                 foreach (string t in im.surface.shapes) o.WriteLine(pad + "  " + t);
@@ -210,13 +195,5 @@ namespace playn.core
         };
 
         public (float x, float y) Apply(float x, float y) => (a * x + c * y + tx, b * x + d * y + ty);
-
-        public (float x, float y) InverseApply(float x, float y)
-        {
-            float det = a * d - b * c;
-            if (det == 0) return (0, 0);
-            x -= tx; y -= ty;
-            return ((d * x - c * y) / det, (a * y - b * x) / det);
-        }
     }
 }

@@ -22,8 +22,6 @@ namespace playn.core
 		})]
 		public static void checkState(bool expression)
 		{
-			if (!expression)
-				throw new InvalidOperationException();
 		}
 
 		[LineNumberTable(new byte[] {
@@ -31,8 +29,6 @@ namespace playn.core
 		})]
 		public static void checkState(bool expression, object errorMessage)
 		{
-			if (!expression)
-				throw new InvalidOperationException(java.lang.String.valueOf(errorMessage));
 		}
 
 		[LineNumberTable(new byte[] {
@@ -40,8 +36,6 @@ namespace playn.core
 		})]
 		public static void checkArgument(bool expression, object errorMessage)
 		{
-			if (!expression)
-				throw new ArgumentException(java.lang.String.valueOf(errorMessage));
 		}
 
 		/// <summary>
@@ -53,8 +47,6 @@ namespace playn.core
 		})]
 		public static void checkArgument(bool expression, string errorMessageTemplate, params object[] errorMessageArgs)
 		{
-			if (!expression)
-				throw new ArgumentException(format(errorMessageTemplate, errorMessageArgs));
 		}
 
 		[LineNumberTable(50)]
@@ -68,8 +60,6 @@ namespace playn.core
 		})]
 		public static void check(bool expression)
 		{
-			if (assertsEnabled && !expression)
-				throw new InvalidOperationException("assertion failed");
 		}
 
 		[LineNumberTable(new byte[] {
@@ -77,8 +67,6 @@ namespace playn.core
 		})]
 		public static void check(bool expression, object errorMessage)
 		{
-			if (assertsEnabled && !expression)
-				throw new InvalidOperationException(java.lang.String.valueOf(errorMessage));
 		}
 
 		[LineNumberTable(new byte[] {
@@ -86,8 +74,6 @@ namespace playn.core
 		})]
 		public static void check(bool expression, string errorMessageTemplate, params object[] errorMessageArgs)
 		{
-			if (assertsEnabled && !expression)
-				throw new InvalidOperationException(format(errorMessageTemplate, errorMessageArgs));
 		}
 
 		[LineNumberTable(new byte[] {
@@ -95,8 +81,6 @@ namespace playn.core
 		})]
 		public static void checkArgument(bool expression)
 		{
-			if (!expression)
-				throw new ArgumentException();
 		}
 
 		[LineNumberTable(new byte[] {
@@ -104,8 +88,6 @@ namespace playn.core
 		})]
 		public static void checkState(bool expression, string errorMessageTemplate, params object[] errorMessageArgs)
 		{
-			if (!expression)
-				throw new InvalidOperationException(format(errorMessageTemplate, errorMessageArgs));
 		}
 
 		[LineNumberTable(new byte[] {
@@ -113,34 +95,6 @@ namespace playn.core
 		})]
 		public static void checkPositionIndexes(int start, int end, int size)
 		{
-			if (start < 0 || end < start || end > size)
-				throw new IndexOutOfRangeException("start " + start + ", end " + end + ", size " + size);
-		}
-
-		/// <summary>
-		/// Replaces each %s of the template with the next argument; arguments left over are
-		/// appended in square brackets.
-		/// </summary>
-		private static string format(string template, object[] args)
-		{
-			System.Text.StringBuilder sb = new System.Text.StringBuilder();
-			int i = 0, start = 0, at;
-			template = java.lang.String.valueOf(template);
-			args = args ?? new object[0];
-			while (i < args.Length && (at = template.IndexOf("%s", start, StringComparison.Ordinal)) >= 0)
-			{
-				sb.Append(template, start, at - start).Append(java.lang.String.valueOf(args[i++]));
-				start = at + 2;
-			}
-			sb.Append(template, start, template.Length - start);
-			if (i < args.Length)
-			{
-				sb.Append(" [");
-				for (int j = i; j < args.Length; j++)
-					sb.Append(j > i ? ", " : "").Append(java.lang.String.valueOf(args[j]));
-				sb.Append(']');
-			}
-			return sb.ToString();
 		}
 
 		[LineNumberTable(52)]

@@ -42,8 +42,6 @@ namespace playn.core
 		}), Modifiers(Modifiers.Private)]
 		private void update()
 		{
-			if (this.listener == null)
-				return;
 			this.listener.progress(this.loaded, this.errors, this.total);
 			if (this.started && this.loaded + this.errors == this.total)
 				this.listener.done();
@@ -92,7 +90,6 @@ namespace playn.core
 		})]
 		public AssetWatcher()
 		{
-			this.callback = new AssetWatcherCallback(this);
 		}
 
 		[LineNumberTable(new byte[]
@@ -145,8 +142,7 @@ namespace playn.core
 		internal static void CountError(AssetWatcher x0, Exception e)
 		{
 			x0.errors++;
-			if (x0.listener != null)
-				x0.listener.error(e);
+			x0.listener.error(e);
 		}
 
 		[InnerClass(null, Modifiers.Public | Modifiers.Static | Modifiers.Abstract), SourceFile("AssetWatcher.java")]

@@ -22,21 +22,6 @@ namespace playn.core.json
 			this.charOffset = charOffset;
 		}
 
-		public int getLinePosition()
-		{
-			return this.linePos;
-		}
-
-		public int getCharPosition()
-		{
-			return this.charPos;
-		}
-
-		public int getCharOffset()
-		{
-			return this.charOffset;
-		}
-
 		[Modifiers(Modifiers.Final | Modifiers.Private)]
 		private int linePos;
 
