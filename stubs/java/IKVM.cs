@@ -7,17 +7,14 @@ namespace IKVM.Attributes
     [Flags]
     public enum Modifiers
     {
-        Public = 0x1, Private = 0x2, Protected = 0x4, Static = 0x8, Final = 0x10, Super = 0x20,
-        Synchronized = 0x20, Volatile = 0x40, Bridge = 0x40, Transient = 0x80, VarArgs = 0x80,
-        Native = 0x100, Interface = 0x200, Abstract = 0x400, Strict = 0x800, Synthetic = 0x1000,
-        Annotation = 0x2000, Enum = 0x4000
+        Public = 0x1, Private = 0x2, Static = 0x8, Final = 0x10, Super = 0x20, Bridge = 0x40,
+        Native = 0x100, Interface = 0x200, Abstract = 0x400, Synthetic = 0x1000
     }
 
     [AttributeUsage(AttributeTargets.All, AllowMultiple = false)]
     public sealed class ModifiersAttribute : Attribute
     {
-        public ModifiersAttribute(Modifiers modifiers) { Modifiers = modifiers; }
-        public Modifiers Modifiers { get; }
+        public ModifiersAttribute(Modifiers modifiers) { }
     }
 
     [AttributeUsage(AttributeTargets.All)]

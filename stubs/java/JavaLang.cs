@@ -1,6 +1,5 @@
 // Stand-in for the Java class library as IKVM shows it to C# (java.lang): the types the game
 // names, with Java's boxing and equality rules.
-using System;
 
 namespace java.lang
 {
@@ -13,26 +12,23 @@ namespace java.lang
 
     public class Throwable : System.Exception
     {
-        public Throwable() { }
         public Throwable(string message) : base(message) { }
         public Throwable(string message, System.Exception cause) : base(message, cause) { }
     }
 
     public class Exception : Throwable
     {
-        public Exception() { }
         public Exception(string message) : base(message) { }
         public Exception(string message, System.Exception cause) : base(message, cause) { }
     }
 
     public class RuntimeException : Exception
     {
-        public RuntimeException() { }
         public RuntimeException(string message) : base(message) { }
         public RuntimeException(string message, System.Exception cause) : base(message, cause) { }
     }
 
-    /// <summary>A boxed int; equal to another Integer or a boxed System.Int32 of the same value.</summary>
+    /// <summary>A boxed int; equals is true for another Integer or a boxed System.Int32 of the same value.</summary>
     public sealed class Integer : Object
     {
         private readonly int value;
@@ -40,26 +36,18 @@ namespace java.lang
         public static Integer valueOf(int i) => new Integer(i);
         public int intValue() => value;
         public bool equals(object o) => o is Integer i ? i.value == value : o is int n && n == value;
-        public override bool Equals(object o) => equals(o);
-        public override int GetHashCode() => value;
-        public override string ToString() => value.ToString();
     }
 
-    /// <summary>A boxed float; equal to another Float or a boxed System.Single of the same value.</summary>
+    /// <summary>A boxed float.</summary>
     public sealed class Float : Object
     {
         private readonly float value;
         public Float(float value) { this.value = value; }
         public float floatValue() => value;
-        public bool equals(object o) => o is Float f ? f.value.Equals(value) : o is float n && n.Equals(value);
-        public override bool Equals(object o) => equals(o);
-        public override int GetHashCode() => value.GetHashCode();
-        public override string ToString() => value.ToString(System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public static class String
     {
         public static string valueOf(bool b) => b ? "true" : "false";
-        public static string valueOf(object o) => o == null ? "null" : o is bool b ? valueOf(b) : o.ToString();
     }
 }

@@ -18,8 +18,6 @@ namespace java.util
         bool remove(object o);
         object remove(int index);
         void clear();
-        bool contains(object o);
-        bool isEmpty();
         Iterator iterator();
     }
 
@@ -39,8 +37,6 @@ namespace java.util
         }
         public object remove(int index) { object o = items[index]; items.RemoveAt(index); return o; }
         public void clear() => items.Clear();
-        public bool contains(object o) => items.Exists(x => Equals(x, o));
-        public bool isEmpty() => items.Count == 0;
         public Iterator iterator() => new ListIterator(this);
 
         private sealed class ListIterator : Iterator
@@ -61,10 +57,8 @@ namespace java.util
         private readonly Dictionary<object, object> map = new Dictionary<object, object>();
         public object get(object key) => key != null && map.TryGetValue(key, out object v) ? v : null;
         public object put(object key, object value) { object old = get(key); map[key] = value; return old; }
-        public bool containsKey(object key) => key != null && map.ContainsKey(key);
         public object remove(object key) { object old = get(key); if (key != null) map.Remove(key); return old; }
         public void clear() => map.Clear();
-        public int size() => map.Count;
     }
 }
 

@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
-using System.IO;
 using System.Reflection;
 using MonoTouch.CoreAnimation;
 using MonoTouch.Foundation;
@@ -18,9 +17,8 @@ namespace MonoTouch.Foundation
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class RegisterAttribute : Attribute
     {
-        public RegisterAttribute() { }
         public RegisterAttribute(string name) { Name = name; }
-        public string Name { get; set; }
+        public string Name { get; }
     }
 
     public class NSObject { }
@@ -31,7 +29,6 @@ namespace MonoTouch.Foundation
     {
         public NSUrl(string url) { AbsoluteString = url; }
         public string AbsoluteString { get; }
-        public override string ToString() => AbsoluteString;
     }
 
     /// <summary>The main run loop: it fires its display links once a frame.</summary>
@@ -44,7 +41,7 @@ namespace MonoTouch.Foundation
         internal void runFrame()
         {
             foreach (CADisplayLink l in links.ToArray())
-                if (!l.Paused) l.fire();
+                l.fire();
         }
     }
 }
@@ -55,15 +52,8 @@ namespace MonoTouch.CoreAnimation
     public class CADisplayLink : NSObject
     {
         private Action action;
-        private NSRunLoop loop;
-        public bool Paused { get; set; }
         public static CADisplayLink Create(Action action) => new CADisplayLink { action = action };
-        public void AddToRunLoop(NSRunLoop runloop, string mode)
-        {
-            loop = runloop;
-            runloop.links.Add(this);
-        }
-        public void Invalidate() => loop?.links.Remove(this);
+        public void AddToRunLoop(NSRunLoop runloop, string mode) => runloop.links.Add(this);
         internal void fire() => action();
     }
 }
@@ -75,14 +65,12 @@ namespace MonoTouch.UIKit
         public static UIScreen MainScreen { get; } = new UIScreen();
         /// <summary>An iPad held in landscape: 1024 x 768 points.</summary>
         public RectangleF Bounds => new RectangleF(0, 0, 1024, 768);
-        public float Scale => 1;
     }
 
     /// <summary>One finger on the screen; its location is in window (screen) coordinates.</summary>
     public class UITouch : NSObject
     {
         internal PointF location;
-        public UIView View { get; internal set; }
         public PointF LocationInView(UIView view)
         {
             PointF origin = view == null ? PointF.Empty : view.originInWindow();
@@ -93,14 +81,10 @@ namespace MonoTouch.UIKit
     public class UIView : NSObject
     {
         private readonly List<UIView> subviews = new List<UIView>();
-        public UIView() : this(UIScreen.MainScreen.Bounds) { }
         public UIView(RectangleF frame) { Frame = frame; }
-        public RectangleF Frame { get; set; }
+        public RectangleF Frame { get; }
         public RectangleF Bounds => new RectangleF(PointF.Empty, Frame.Size);
-        public bool Hidden { get; set; }
-        public bool UserInteractionEnabled { get; set; } = true;
         public UIView Superview { get; private set; }
-        public UIView[] Subviews => subviews.ToArray();
 
         public void AddSubview(UIView view)
         {
@@ -115,10 +99,10 @@ namespace MonoTouch.UIKit
             Superview = null;
         }
 
-        /// <summary>The deepest visible, touchable view containing the point (in this view's space).</summary>
+        /// <summary>The deepest view containing the point (in this view's space).</summary>
         public virtual UIView HitTest(PointF point)
         {
-            if (Hidden || !UserInteractionEnabled || !Bounds.Contains(point)) return null;
+            if (!Bounds.Contains(point)) return null;
             for (int i = subviews.Count - 1; i >= 0; i--)
             {
                 UIView v = subviews[i];
@@ -138,14 +122,12 @@ namespace MonoTouch.UIKit
         public virtual void TouchesBegan(UITouch touch) { }
         public virtual void TouchesMoved(UITouch touch) { }
         public virtual void TouchesEnded(UITouch touch) { }
-        public virtual void TouchesCancelled(UITouch touch) { }
 
-        /// <summary>Draws the view's content; the device's `show` asks every visible view to draw.</summary>
+        /// <summary>Draws the view's content; the device's `show` asks every view to draw.</summary>
         public virtual void Draw(RectangleF rect) { }
 
         internal void drawTree()
         {
-            if (Hidden) return;
             Draw(Bounds);
             foreach (UIView v in subviews.ToArray()) v.drawTree();
         }
@@ -169,7 +151,6 @@ namespace MonoTouch.UIKit
 
         public void MakeKeyAndVisible()
         {
-            Hidden = false;
             if (UIApplication.SharedApplication != null) UIApplication.SharedApplication.KeyWindow = this;
         }
     }
@@ -177,11 +158,7 @@ namespace MonoTouch.UIKit
     public class UIViewController : NSObject
     {
         private UIView view;
-        public UIView View
-        {
-            get => view ??= new UIView(UIScreen.MainScreen.Bounds);
-            set => view = value;
-        }
+        public UIView View => view ??= new UIView(UIScreen.MainScreen.Bounds);
         public UIViewController PresentedViewController { get; private set; }
         public UIViewController PresentingViewController { get; private set; }
 
@@ -216,10 +193,6 @@ namespace MonoTouch.UIKit
         public static UIApplication SharedApplication { get; private set; }
         public UIWindow KeyWindow { get; internal set; }
         public UIApplicationDelegate Delegate { get; private set; }
-        private readonly List<Action> willTerminate = new List<Action>();
-
-        /// <summary>Runs the action when the app is about to end (after the delegate's WillTerminate).</summary>
-        public void ObserveWillTerminate(Action action) => willTerminate.Add(action);
 
         /// <summary>The device's browser is a host: prints what it would open.</summary>
         public bool OpenUrl(NSUrl url)
@@ -228,14 +201,11 @@ namespace MonoTouch.UIKit
             return true;
         }
 
-        public static void Main(string[] args, string principalClassName, string delegateClassName) =>
-            Main(args, principalClassName, delegateClassName, Console.In);
-
         /// <summary>
         /// Starts the app with the delegate registered under delegateClassName, then runs the
-        /// device on the commands read from input; returns when the input ends.
+        /// device on the commands read from standard input; returns when the input ends.
         /// </summary>
-        public static void Main(string[] args, string principalClassName, string delegateClassName, TextReader input)
+        public static void Main(string[] args, string principalClassName, string delegateClassName)
         {
             NSRunLoop.Main = new NSRunLoop();
             var app = new UIApplication();
@@ -243,14 +213,13 @@ namespace MonoTouch.UIKit
             app.Delegate = (UIApplicationDelegate)Activator.CreateInstance(findDelegate(delegateClassName), true);
             app.Delegate.FinishedLaunching(app, new NSDictionary());
             string line;
-            while ((line = input.ReadLine()) != null)
+            while ((line = Console.In.ReadLine()) != null)
             {
                 string[] w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                 if (w.Length == 0 || w[0].StartsWith("#")) continue;
                 if (!app.command(w)) Console.Error.WriteLine("unreadable command: " + line);
             }
             app.Delegate.WillTerminate(app);
-            foreach (Action a in app.willTerminate.ToArray()) a();
         }
 
         private static Type findDelegate(string name)
@@ -301,7 +270,7 @@ namespace MonoTouch.UIKit
                 Console.Error.WriteLine("no view under " + from);
                 return;
             }
-            var t = new UITouch { View = view, location = from };
+            var t = new UITouch { location = from };
             view.TouchesBegan(t);
             for (int i = 1; i <= steps; i++)
             {
@@ -322,9 +291,6 @@ namespace MonoTouch.Twitter
     public class TWTweetComposeViewController : UIViewController
     {
         private string text = "";
-        private readonly List<string> urls = new List<string>();
-
-        public static bool CanSendTweet => true;
 
         /// <summary>False (and the text unchanged) if the text is longer than a tweet.</summary>
         public bool SetInitialText(string text)
@@ -334,15 +300,9 @@ namespace MonoTouch.Twitter
             return true;
         }
 
-        public bool AddUrl(NSUrl url)
-        {
-            urls.Add(url.AbsoluteString);
-            return true;
-        }
-
         public override void ViewDidAppear(bool animated)
         {
-            Console.Out.WriteLine("tweet: " + text + (urls.Count > 0 ? " " + string.Join(" ", urls) : ""));
+            Console.Out.WriteLine("tweet: " + text);
             DismissViewController(animated, null);
         }
     }
