@@ -205,15 +205,14 @@ namespace playn.core
     }
 
     /// <summary>
-    /// Keeps its transform stack and alpha, and a line for each shape drawn in a render: its
-    /// image and the box on the screen around its points.
+    /// Keeps its transform stack, and a line for each shape drawn in a render: its image and the
+    /// box on the screen around its points; alpha is not kept, as nothing reads it.
     /// </summary>
     internal sealed class StubSurface : Surface
     {
         private readonly float w, h;
         private readonly Stack<Affine> saved = new Stack<Affine>();
         private Affine tx = Affine.Identity;
-        private float alpha = 1;
         internal readonly List<string> shapes = new List<string>();
 
         internal StubSurface(float width, float height) { w = width; h = height; }
@@ -222,7 +221,6 @@ namespace playn.core
         {
             saved.Clear();
             tx = start;
-            alpha = 1;
             shapes.Clear();
         }
 
@@ -244,7 +242,7 @@ namespace playn.core
             tx = tx.Then(new Affine { a = c, b = s, c = -s, d = c });
             return this;
         }
-        public Surface setAlpha(float alpha) { this.alpha = alpha; return this; }
+        public Surface setAlpha(float alpha) => this;
         public Surface drawImage(Image image, float x, float y, float w, float h) => drew(image, x, y, x + w, y, x + w, y + h, x, y + h);
         public Surface drawImage(Image image, float dx, float dy, float dw, float dh, float sx, float sy, float sw, float sh) => drawImage(image, dx, dy, dw, dh);
         public Surface drawTriangles(Pattern pattern, float[] xys, int[] indices, int count) => drew(((StubPattern)pattern).img, xys);
