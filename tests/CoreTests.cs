@@ -1,5 +1,10 @@
 using System.Collections.Generic;
+using org.jbox2d.callbacks;
+using org.jbox2d.collision;
+using org.jbox2d.collision.shapes;
 using org.jbox2d.common;
+using org.jbox2d.dynamics;
+using org.jbox2d.dynamics.contacts;
 using solveto.tupsu.core;
 using Xunit;
 
@@ -48,6 +53,64 @@ namespace solveto.tests
             Assert.Equal(0.5f, delayed.values[0], 2);
             EasingUtils.updateAll(1f);
             Assert.Equal(1, delayed.ends);
+        }
+
+        private sealed class Contacts : ContactListener
+        {
+            internal readonly List<string> events = new List<string>();
+            internal readonly List<int> oldPoints = new List<int>();
+            public void beginContact(Contact c) => events.Add("begin " + pair(c));
+            public void endContact(Contact c) => events.Add("end " + pair(c));
+            public void postSolve(Contact c, ContactImpulse impulse) { }
+
+            private static string pair(Contact c)
+            {
+                var names = new List<string> { (string)c.m_fixtureA.getUserData(), (string)c.m_fixtureB.getUserData() };
+                names.Sort();
+                return string.Concat(names);
+            }
+
+            /// <summary>The first solve of the box on the ground is skipped.</summary>
+            public void preSolve(Contact c, Manifold oldManifold)
+            {
+                oldPoints.Add(oldManifold.pointCount);
+                if (oldPoints.Count == 1)
+                    c.setEnabled(false);
+            }
+        }
+
+        private static Body box(World world, BodyType type, float x, float y, float hx, float hy, string name, bool sensor)
+        {
+            BodyDef def = new BodyDef();
+            def.type = type;
+            def.position.set(x, y);
+            Body b = world.createBody(def);
+            PolygonShape shape = new PolygonShape();
+            shape.setAsBox(hx, hy);
+            FixtureDef fd = new FixtureDef();
+            fd.shape = shape;
+            fd.density = 1;
+            fd.isSensor = sensor;
+            fd.userData = name;
+            b.createFixture(fd);
+            return b;
+        }
+
+        [Fact]
+        public void ABoxFallsThroughASensorOnceAndComesToRestOnTheGround()
+        {
+            World world = new World(new Vec2(0, 10));
+            var contacts = new Contacts();
+            world.setContactListener(contacts);
+            box(world, BodyType.STATIC, 0, 10, 10, 0.5f, "G", false);
+            box(world, BodyType.STATIC, 0, 5, 2, 0.5f, "S", true);
+            Body falling = box(world, BodyType.DYNAMIC, 0, 3, 0.5f, 0.5f, "B", false);
+            for (int i = 0; i < 180; i++)
+                world.step(1 / 60f, 8, 3);
+            Assert.Equal(new[] { "begin BS", "end BS", "begin BG" }, contacts.events);
+            Assert.Equal(0, contacts.oldPoints[0]);
+            Assert.True(contacts.oldPoints[1] > 0);
+            Assert.InRange(falling.getPosition().y, 8.9f, 9.1f);
         }
 
         [Fact]

@@ -16,7 +16,8 @@ namespace solveto.tests
             Assert.Contains("image images/level/player.png 32x32 at (104, 703.52) scale 1 alpha 1", screens[1]);
             Assert.Contains("draw images/level/hostile.png box (460, 684, 40, 40)", screens[1]);
             Assert.DoesNotContain("alternativeStars", screens[1]);
-            Assert.Contains("text \"3/3\"", screens[2]);
+            Assert.Contains("image data/chapter0/level1/hint_tap.png 30x30 at (110, 656.75) scale 1 rotation 0.86 alpha 0.7", screens[1]);
+            Assert.Contains("text \"3/3\" at (984.96, 3.84) color #FFFFFFFF", screens[2]);
             Assert.Contains("sound sounds/star_animation.mp3", screens[2]);
         }
 

@@ -35,19 +35,9 @@ namespace org.jbox2d.dynamics.contacts
                 && c.ChildIndexA == childA && c.ChildIndexB == childB;
         }
 
-        /// <summary>
-        /// Copies the manifold Aether computed for this step at these transforms. For a sensor pair
-        /// the first commit's update reads the evaluated point count as "was touching before this
-        /// step" and then compares it with the overlap test, so a sensor pair gets one point while
-        /// it was touching and none otherwise.
-        /// </summary>
+        /// <summary>Copies the manifold Aether computed for this step at these transforms.</summary>
         public override void evaluate(Manifold m, Transform t1, Transform t2)
         {
-            if (m_fixtureA.isSensor() || m_fixtureB.isSensor())
-            {
-                m.pointCount = isTouching() ? 1 : 0;
-                return;
-            }
             var am = ac.Manifold;
             m.localNormal.@set(am.LocalNormal.X, am.LocalNormal.Y);
             m.localPoint.@set(am.LocalPoint.X, am.LocalPoint.Y);

@@ -154,8 +154,6 @@ namespace org.jbox2d.dynamics
         private void update(AContact c)
         {
             var w = wrap(c);
-            // As in JBox2D, a contact is re-enabled at each update; the listener may disable it.
-            w.setEnabled(true);
             w.update(listener);
             c.Enabled = w.isEnabled();
         }

@@ -55,9 +55,10 @@ namespace org.jbox2d.common
         {
             // x is saved first so the result stays right when out is the same object as a.
             float x = a.x;
-            // Result is (-s * a.y, s * a.x). Example: a = (1, 0), s = 2 gives (0, 2).
-            @out.x = (float)((double)a.y * -(double)s);
-            @out.y = (float)((double)x * (double)s);
+            // Result is (s * a.y, -s * a.x), the opposite of s x a. Example: a = (1, 0), s = 2
+            // gives (0, -2).
+            @out.x = (float)((double)a.y * (double)s);
+            @out.y = (float)((double)x * -(double)s);
         }
 
         public static void crossToOut(float s, Vec2 a, Vec2 @out)

@@ -40,9 +40,10 @@ namespace solveto.tupsu.core {
 		}
 
 		/// <summary>
-		/// Counts update calls, not delta time. Every _speed ticks the index moves on; past the
-		/// last frame it wraps, or with no loop it sets sprite -1 and turns itself off. _speed must
-		/// be non-zero while _frames &gt; 1, since the modulo divides by it.
+		/// Counts update calls, not delta time. Every _speed ticks the index moves on and the layer
+		/// shows that frame; past the last frame it wraps, or with no loop it sets sprite -1 and
+		/// turns itself off. _speed must be non-zero while _frames &gt; 1, since the modulo divides
+		/// by it.
 		/// </summary>
 		public virtual void update (float delta) {
 
@@ -59,6 +60,8 @@ namespace solveto.tupsu.core {
 							this._frames = 1;
 							this._layer.setSprites(- 1);
 						}
+					} else {
+						this._layer.setSprites(this._sprites + this._index);
 					}
 				
 				}

@@ -120,6 +120,9 @@ namespace org.jbox2d.dynamics.contacts {
         {
             // Snapshot of the manifold before it is evaluated again.
             Contact.tloldManifold.get().set(m_manifold);
+            // Re-enabled on each update; the listener may disable it for this step only.
+            this.m_flags = m_flags | 4;
+            bool wasTouching = (m_flags & 2) != 0;
             bool sensor = m_fixtureA.isSensor() || m_fixtureB.isSensor();
             Body bodyA = m_fixtureA.getBody();
             Body bodyB = m_fixtureB.getBody();
@@ -129,45 +132,40 @@ namespace org.jbox2d.dynamics.contacts {
                 this.evaluate(m_manifold, xfA, xfB);
                 // -9 is ~FILTER_FLAG. The filter mark is dropped once the pair has been evaluated.
                 this.m_flags = m_flags & -9;
-                if (listener != null) {
-                    Contact.tloldManifold.get().set(m_manifold);
-                    // beginContact fires once, on the first step with points, ahead of preSolve.
-                    // After that only preSolve runs on each touching step.
-                    if (m_manifold.pointCount > 0) {
-                        if ((m_flags & 2) != 0) {
-                            listener.preSolve(this, Contact.tloldManifold.get());
-                        }
-                        else {
-                            this.m_flags = m_flags | 2;
-                            listener.beginContact(this);
-                            listener.preSolve(this, Contact.tloldManifold.get());
-                        }
+                // The touching bit follows the points with or without a listener. beginContact
+                // fires once, on the first step with points, ahead of preSolve. After that only
+                // preSolve runs on each touching step.
+                if (m_manifold.pointCount > 0) {
+                    if (wasTouching) {
+                        listener?.preSolve(this, Contact.tloldManifold.get());
                     }
-                    else if ((m_flags & 2) != 0) {
-                        // -3 is ~TOUCHING_FLAG. endContact fires once, when the points disappear.
-                        this.m_flags = m_flags & -3;
-                        listener.endContact(this);
+                    else {
+                        this.m_flags = m_flags | 2;
+                        listener?.beginContact(this);
+                        listener?.preSolve(this, Contact.tloldManifold.get());
                     }
+                }
+                else if (wasTouching) {
+                    // -3 is ~TOUCHING_FLAG. endContact fires once, when the points disappear.
+                    this.m_flags = m_flags & -3;
+                    listener?.endContact(this);
                 }
             }
             else {
                 this.evaluate(m_manifold, xfA, xfB);
-                bool hadPoints = m_manifold.pointCount > 0;
                 Shape shapeA = m_fixtureA.getShape();
                 Shape shapeB = m_fixtureB.getShape();
                 bool overlapping = CollisionUtils.testOverlap(shapeA, 0, shapeB, 0, xfA, xfB);
                 // Points are cleared after the overlap test, so a sensor contact leaves no
-                // manifold points behind.
+                // manifold points behind. Begin and end follow the touching bit of the last update.
                 m_manifold.pointCount = 0;
-                if (listener != null) {
-                    if (overlapping && !hadPoints) {
-                        this.m_flags = m_flags | 2;
-                        listener.beginContact(this);
-                    }
-                    else if (!overlapping && hadPoints) {
-                        this.m_flags = m_flags & -3;
-                        listener.endContact(this);
-                    }
+                if (overlapping && !wasTouching) {
+                    this.m_flags = m_flags | 2;
+                    listener?.beginContact(this);
+                }
+                else if (!overlapping && wasTouching) {
+                    this.m_flags = m_flags & -3;
+                    listener?.endContact(this);
                 }
             }
             // The bullet bit is recomputed on every update from the two bodies.

@@ -137,7 +137,10 @@ namespace solveto.tupsu.core.chapter {
 
 		public override void shutdown () {
 
-			// Reads _chapterWorld, so shutdown assumes the world was parsed before it runs.
+			// The prefixes name the parsed world's chapter; before the world is loaded there are none.
+			if (!this._worldLoaded) {
+				return;
+			}
 			this._game.assetManager ().removePathPrefix ("gfx/chapter" + this._chapterWorld.chapter + "/");
 			// Uses <= so prefixes for levels 0 through levelCount inclusive are released.
 			for (int i = 0; i <= this._chapterWorld.levelCount; i++) {

@@ -135,7 +135,8 @@ namespace solveto.tupsu.core.game {
             eggEndAnimation(); // finish up by destroying the whole object
 
             Json.Object jsonObject = json(); // edit json
-            bool result = jsonObject.containsKey("alpha") ? jsonObject.getBoolean("alpha") : false;
+            // An "alpha" object in the shell's data gets target 0 and time 600.
+            bool result = jsonObject.getObject("alpha") != null;
             if (result) {
                 jsonObject.getObject("alpha").put("target", new Float(0));
                 jsonObject.getObject("alpha").put("time", new Float(600));

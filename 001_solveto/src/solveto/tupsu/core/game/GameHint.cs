@@ -172,6 +172,10 @@ namespace solveto.tupsu.core.game {
         /// </summary>
         /// <param name="resource">the main.json of the level's directory</param>
         private void levelDocumentLoaded(string resource) {
+            // After shutdown the hints are not loaded.
+            if (playerEntity == null) {
+                return;
+            }
             // loading the images described by the json configuration
             AssetWatcher watcher = new AssetWatcher(new LevelLoadListener(this));
             loadImageAssets(PlayN.json().parse(resource), watcher);
@@ -182,6 +186,9 @@ namespace solveto.tupsu.core.game {
         /// Initializes the layers of the hints after we have loaded up the <b>json</b> and the images.
         /// </summary>
         private void loaded() {
+            if (playerEntity == null) {
+                return;
+            }
             for (Iterator it = imageList.iterator(); it.hasNext(); ) {
                 ((Hint)it.next()).initLayer();
             }

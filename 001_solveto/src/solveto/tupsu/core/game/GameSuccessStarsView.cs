@@ -108,7 +108,7 @@ namespace solveto.tupsu.core.game
 			}
 			CanvasImage expImage = PlayN.graphics().createImage((float)Global.width, (float)Global.height * 0.1f);
 			Canvas expImageCanvas = expImage.canvas();
-			expImageCanvas.setFillColor(16777215);
+			expImageCanvas.setFillColor(unchecked((int)0xFFFFFFFF));
 			TextLayout starsText = PlayN.graphics().layoutText(this.gameData.getLevel().getMaxStars() + "/3", this.textFormat);
 			expImageCanvas.fillText(starsText, (float)Global.width * 0.99f - starsText.width(), (float)Global.height * 0.005f);
 			this.starGroupLayer.add(PlayN.graphics().createImageLayer(expImage));
