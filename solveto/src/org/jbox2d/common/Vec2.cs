@@ -63,11 +63,11 @@ namespace org.jbox2d.common
 
         public static void crossToOut(float s, Vec2 a, Vec2 @out)
         {
-            // The new x is held in num until y is written, so out may be the same object as a.
+            // The new x is held in newX until y is written, so out may be the same object as a.
             // Example: s = 2, a = (0, 1) gives (-2, 0).
-            float num = -s * a.y;
+            float newX = -s * a.y;
             @out.y = s * a.x;
-            @out.x = num;
+            @out.x = newX;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -81,14 +81,14 @@ namespace org.jbox2d.common
         {
             // The comparison is per component, so the result can take x from one input and y from
             // the other. A NaN in a yields b's component.
-            @out.x = (double)a.x < (double)b.x ? a.x : b.x;
-            @out.y = (double)a.y < (double)b.y ? a.y : b.y;
+            @out.x = a.x < b.x ? a.x : b.x;
+            @out.y = a.y < b.y ? a.y : b.y;
         }
 
         public static void maxToOut(Vec2 a, Vec2 b, Vec2 @out)
         {
-            @out.x = (double)a.x > (double)b.x ? a.x : b.x;
-            @out.y = (double)a.y > (double)b.y ? a.y : b.y;
+            @out.x = a.x > b.x ? a.x : b.x;
+            @out.y = a.y > b.y ? a.y : b.y;
         }
 
         public static void negateToOut(Vec2 a, Vec2 @out)
