@@ -50,9 +50,9 @@ namespace org.jbox2d.dynamics.contacts {
         /// previous pair.
         /// </summary>
         public virtual void init(Fixture fA, Fixture fB) {
-            // 12 is ENABLED_FLAG | FILTER_FLAG. A fresh contact starts enabled and marked for
+            // A fresh contact starts enabled and marked for
             // filtering, with no touching, island or bullet bit.
-            this.m_flags = 12;
+            this.m_flags = ENABLED_FLAG | FILTER_FLAG;
             this.m_fixtureA = fA;
             this.m_fixtureB = fB;
             this.m_manifold.pointCount = 0;
@@ -66,11 +66,11 @@ namespace org.jbox2d.dynamics.contacts {
             this.m_nodeB.prev = null;
             this.m_nodeB.next = null;
             this.m_nodeB.other = null;
-            this.m_toiCount = (float)0;
+            this.m_toiCount = 0f;
         }
 
         protected internal Contact(IWorldPool argPool) {
-            this.m_flags = 12;
+            this.m_flags = ENABLED_FLAG | FILTER_FLAG;
             this.m_fixtureA = null;
             this.m_fixtureB = null;
             this.m_nodeA = new ContactEdge();
@@ -87,11 +87,10 @@ namespace org.jbox2d.dynamics.contacts {
         /// <param name="flag">flag</param>
         public virtual void setEnabled(bool flag) {
             if (flag) {
-                m_flags = m_flags | 4;
+                m_flags = m_flags | ENABLED_FLAG;
             }
             else {
-                // -5 is ~ENABLED_FLAG, so only that bit is cleared and the other flags are kept.
-                m_flags = m_flags & -5;
+                m_flags = m_flags & ~ENABLED_FLAG;
             }
         }
 
@@ -113,7 +112,7 @@ namespace org.jbox2d.dynamics.contacts {
         }
 
         public virtual void flagForFiltering() {
-            this.m_flags = m_flags | 8;
+            this.m_flags = m_flags | FILTER_FLAG;
         }
 
         public virtual void update(ContactListener listener)
@@ -121,8 +120,8 @@ namespace org.jbox2d.dynamics.contacts {
             // Snapshot of the manifold before it is evaluated again.
             Contact.tloldManifold.get().set(m_manifold);
             // Re-enabled on each update; the listener may disable it for this step only.
-            this.m_flags = m_flags | 4;
-            bool wasTouching = (m_flags & 2) != 0;
+            this.m_flags = m_flags | ENABLED_FLAG;
+            bool wasTouching = (m_flags & TOUCHING_FLAG) != 0;
             bool sensor = m_fixtureA.isSensor() || m_fixtureB.isSensor();
             Body bodyA = m_fixtureA.getBody();
             Body bodyB = m_fixtureB.getBody();
@@ -130,8 +129,8 @@ namespace org.jbox2d.dynamics.contacts {
             Transform xfB = bodyB.getTransform();
             if (!sensor) {
                 this.evaluate(m_manifold, xfA, xfB);
-                // -9 is ~FILTER_FLAG. The filter mark is dropped once the pair has been evaluated.
-                this.m_flags = m_flags & -9;
+                // The filter mark is dropped once the pair has been evaluated.
+                this.m_flags = m_flags & ~FILTER_FLAG;
                 // The touching bit follows the points with or without a listener. beginContact
                 // fires once, on the first step with points, ahead of preSolve. After that only
                 // preSolve runs on each touching step.
@@ -140,14 +139,14 @@ namespace org.jbox2d.dynamics.contacts {
                         listener?.preSolve(this, Contact.tloldManifold.get());
                     }
                     else {
-                        this.m_flags = m_flags | 2;
+                        this.m_flags = m_flags | TOUCHING_FLAG;
                         listener?.beginContact(this);
                         listener?.preSolve(this, Contact.tloldManifold.get());
                     }
                 }
                 else if (wasTouching) {
-                    // -3 is ~TOUCHING_FLAG. endContact fires once, when the points disappear.
-                    this.m_flags = m_flags & -3;
+                    // endContact fires once, when the points disappear.
+                    this.m_flags = m_flags & ~TOUCHING_FLAG;
                     listener?.endContact(this);
                 }
             }
@@ -160,21 +159,20 @@ namespace org.jbox2d.dynamics.contacts {
                 // manifold points behind. Begin and end follow the touching bit of the last update.
                 m_manifold.pointCount = 0;
                 if (overlapping && !wasTouching) {
-                    this.m_flags = m_flags | 2;
+                    this.m_flags = m_flags | TOUCHING_FLAG;
                     listener?.beginContact(this);
                 }
                 else if (!overlapping && wasTouching) {
-                    this.m_flags = m_flags & -3;
+                    this.m_flags = m_flags & ~TOUCHING_FLAG;
                     listener?.endContact(this);
                 }
             }
             // The bullet bit is recomputed on every update from the two bodies.
             if (bodyA.isBullet() || bodyB.isBullet()) {
-                this.m_flags = m_flags | 16;
+                this.m_flags = m_flags | BULLET_HIT_FLAG;
             }
             else {
-                // -17 is ~BULLET_HIT_FLAG.
-                this.m_flags = m_flags & -17;
+                this.m_flags = m_flags & ~BULLET_HIT_FLAG;
             }
         }
     }
