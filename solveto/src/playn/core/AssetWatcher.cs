@@ -123,26 +123,26 @@ namespace playn.core
 		}
 
 		[LineNumberTable(24), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
-		internal static void CheckComplete(AssetWatcher x0)
+		internal static void CheckComplete(AssetWatcher watcher)
 		{
-			x0.update();
+			watcher.update();
 		}
 
 		/// <summary>
 		/// Counts one loaded asset; AssetWatcherCallback cannot reach the private counter itself.
 		/// </summary>
-		internal static void CountLoaded(AssetWatcher x0)
+		internal static void CountLoaded(AssetWatcher watcher)
 		{
-			x0.loaded++;
+			watcher.loaded++;
 		}
 
 		/// <summary>
 		/// Counts one failed asset and hands its cause to the listener.
 		/// </summary>
-		internal static void CountError(AssetWatcher x0, Exception e)
+		internal static void CountError(AssetWatcher watcher, Exception e)
 		{
-			x0.errors++;
-			x0.listener.error(e);
+			watcher.errors++;
+			watcher.listener.error(e);
 		}
 
 		[InnerClass(null, Modifiers.Public | Modifiers.Static | Modifiers.Abstract), SourceFile("AssetWatcher.java")]
