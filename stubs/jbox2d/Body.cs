@@ -25,8 +25,8 @@ namespace org.jbox2d.dynamics
             this.world = world;
             ab = new A.Body { BodyType = toAether(def.type) };
             world.aw.Add(ab);
-            ab.SetTransform(AV.A(def.position), def.angle);
-            ab.LinearVelocity = AV.A(def.linearVelocity);
+            ab.SetTransform(Vectors.toAether(def.position), def.angle);
+            ab.LinearVelocity = Vectors.toAether(def.linearVelocity);
             ab.AngularVelocity = def.angularVelocity;
             ab.LinearDamping = def.linearDamping;
             ab.AngularDamping = def.angularDamping;
@@ -93,11 +93,11 @@ namespace org.jbox2d.dynamics
 
         public Vec2 getWorldCenter() { return worldCenter.@set(ab.WorldCenter.X, ab.WorldCenter.Y); }
 
-        public void setLinearVelocity(Vec2 v) { ab.LinearVelocity = AV.A(v); }
+        public void setLinearVelocity(Vec2 v) { ab.LinearVelocity = Vectors.toAether(v); }
 
-        public void applyForceToCenter(Vec2 force) { ab.ApplyForce(AV.A(force)); }
+        public void applyForceToCenter(Vec2 force) { ab.ApplyForce(Vectors.toAether(force)); }
 
-        public void applyLinearImpulse(Vec2 impulse, Vec2 point) { ab.ApplyLinearImpulse(AV.A(impulse), AV.A(point)); }
+        public void applyLinearImpulse(Vec2 impulse, Vec2 point) { ab.ApplyLinearImpulse(Vectors.toAether(impulse), Vectors.toAether(point)); }
 
         public void setType(BodyType type) { world.whenUnlocked(() => ab.BodyType = toAether(type)); }
 
@@ -105,7 +105,7 @@ namespace org.jbox2d.dynamics
 
         public void setAwake(bool flag) { ab.Awake = flag; }
 
-        public Vec2 getLocalPoint(Vec2 worldPoint) { return AV.J(ab.GetLocalPoint(AV.A(worldPoint))); }
+        public Vec2 getLocalPoint(Vec2 worldPoint) { return Vectors.toVec2(ab.GetLocalPoint(Vectors.toAether(worldPoint))); }
     }
 
     /// <summary>Collision filtering: two fixtures collide when each one's mask has the other's

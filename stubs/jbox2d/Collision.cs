@@ -62,7 +62,7 @@ namespace org.jbox2d.collision.shapes
         {
             var list = new AVertices(count);
             for (int i = 0; i < count; i++)
-                list.Add(AV.A(vs[i]));
+                list.Add(Vectors.toAether(vs[i]));
             return list;
         }
     }
@@ -82,7 +82,7 @@ namespace org.jbox2d.collision.shapes
 
         internal override AShapes.Shape toAether(float density)
         {
-            return new AShapes.CircleShape(m_radius, density) { Position = AV.A(m_p) };
+            return new AShapes.CircleShape(m_radius, density) { Position = Vectors.toAether(m_p) };
         }
     }
 
@@ -106,7 +106,7 @@ namespace org.jbox2d.collision.shapes
             m_count = poly.Vertices.Count;
             m_vertices = new Vec2[m_count];
             for (int i = 0; i < m_count; i++)
-                m_vertices[i] = AV.J(poly.Vertices[i]);
+                m_vertices[i] = Vectors.toVec2(poly.Vertices[i]);
         }
 
         public override Shape clone()

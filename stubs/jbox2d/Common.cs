@@ -39,11 +39,11 @@ namespace org.jbox2d.common
     }
 
     /// <summary>Conversions to and from the engine's vector type.</summary>
-    internal static class AV
+    internal static class Vectors
     {
-        public static nkast.Aether.Physics2D.Common.Vector2 A(Vec2 v) { return new nkast.Aether.Physics2D.Common.Vector2(v.x, v.y); }
+        public static nkast.Aether.Physics2D.Common.Vector2 toAether(Vec2 v) { return new nkast.Aether.Physics2D.Common.Vector2(v.x, v.y); }
 
-        public static Vec2 J(nkast.Aether.Physics2D.Common.Vector2 v) { return new Vec2(v.X, v.Y); }
+        public static Vec2 toVec2(nkast.Aether.Physics2D.Common.Vector2 v) { return new Vec2(v.X, v.Y); }
     }
 }
 

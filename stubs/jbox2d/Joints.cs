@@ -51,10 +51,10 @@ namespace org.jbox2d.dynamics.joints
             switch (def)
             {
                 case WeldJointDef w:
-                    aj = new AJoints.WeldJoint(a, b, AV.A(w.localAnchorA), AV.A(w.localAnchorB)) { ReferenceAngle = w.referenceAngle };
+                    aj = new AJoints.WeldJoint(a, b, Vectors.toAether(w.localAnchorA), Vectors.toAether(w.localAnchorB)) { ReferenceAngle = w.referenceAngle };
                     break;
                 case DistanceJointDef d:
-                    aj = new AJoints.DistanceJoint(a, b, AV.A(d.localAnchorA), AV.A(d.localAnchorB)) { Length = d.length };
+                    aj = new AJoints.DistanceJoint(a, b, Vectors.toAether(d.localAnchorA), Vectors.toAether(d.localAnchorB)) { Length = d.length };
                     break;
                 default:
                     throw new ArgumentException("joint definition not supported: " + def.GetType().Name);

@@ -23,7 +23,7 @@ namespace org.jbox2d.dynamics
 
         public World(Vec2 gravity)
         {
-            aw = new A.World(AV.A(gravity));
+            aw = new A.World(Vectors.toAether(gravity));
             var cm = aw.ContactManager;
             // Sensors get no PreSolve from Aether, so they are updated when they start or stop overlapping.
             cm.BeginContact = c =>
@@ -40,9 +40,9 @@ namespace org.jbox2d.dynamics
 
         public void setContactListener(ContactListener listener) { this.listener = listener; }
 
-        public void setGravity(Vec2 gravity) { aw.Gravity = AV.A(gravity); }
+        public void setGravity(Vec2 gravity) { aw.Gravity = Vectors.toAether(gravity); }
 
-        public Vec2 getGravity() { return AV.J(aw.Gravity); }
+        public Vec2 getGravity() { return Vectors.toVec2(aw.Gravity); }
 
         public Body getBodyList() { return bodyList; }
 
