@@ -212,7 +212,7 @@ namespace playn.core
     {
         private readonly float w, h;
         private readonly Stack<Affine> saved = new Stack<Affine>();
-        private Affine tx = Affine.Identity;
+        private Affine transform = Affine.Identity;
         internal readonly List<string> shapes = new List<string>();
 
         internal StubSurface(float width, float height) { w = width; h = height; }
@@ -220,26 +220,26 @@ namespace playn.core
         internal void reset(Affine start)
         {
             saved.Clear();
-            tx = start;
+            transform = start;
             shapes.Clear();
         }
 
         public float width() => w;
         public float height() => h;
-        public Surface saveTx() { saved.Push(tx); return this; }
+        public Surface saveTx() { saved.Push(transform); return this; }
         public Surface restoreTx()
         {
             if (saved.Count == 0) throw new InvalidOperationException("restoreTx without saveTx");
-            tx = saved.Pop();
+            transform = saved.Pop();
             return this;
         }
         public Surface translate(float x, float y) => concatTranslate(x, y);
-        public Surface concatTranslate(float x, float y) { tx = tx.Then(new Affine { a = 1, d = 1, tx = x, ty = y }); return this; }
-        public Surface concatScale(float sx, float sy) { tx = tx.Then(new Affine { a = sx, d = sy }); return this; }
+        public Surface concatTranslate(float x, float y) { transform = transform.Then(new Affine { a = 1, d = 1, tx = x, ty = y }); return this; }
+        public Surface concatScale(float sx, float sy) { transform = transform.Then(new Affine { a = sx, d = sy }); return this; }
         public Surface concatRotate(float angle)
         {
             float c = (float)Math.Cos(angle), s = (float)Math.Sin(angle);
-            tx = tx.Then(new Affine { a = c, b = s, c = -s, d = c });
+            transform = transform.Then(new Affine { a = c, b = s, c = -s, d = c });
             return this;
         }
         public Surface setAlpha(float alpha) => this;
@@ -252,7 +252,7 @@ namespace playn.core
             float x1 = float.MaxValue, y1 = float.MaxValue, x2 = float.MinValue, y2 = float.MinValue;
             for (int i = 0; i + 1 < xys.Length; i += 2)
             {
-                var p = tx.Apply(xys[i], xys[i + 1]);
+                var p = transform.Apply(xys[i], xys[i + 1]);
                 x1 = Math.Min(x1, p.x); y1 = Math.Min(y1, p.y); x2 = Math.Max(x2, p.x); y2 = Math.Max(y2, p.y);
             }
             shapes.Add("draw " + image.path() + " box (" + Platform.F(x1) + ", " + Platform.F(y1) + ", "
