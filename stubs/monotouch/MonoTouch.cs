@@ -136,7 +136,7 @@ namespace MonoTouch.UIKit
     public class UIWindow : UIView
     {
         private UIViewController root;
-        public UIWindow(RectangleF bounds) : base(bounds) { }
+        public UIWindow(RectangleF frame) : base(frame) { }
 
         public UIViewController RootViewController
         {
@@ -215,9 +215,9 @@ namespace MonoTouch.UIKit
             string line;
             while ((line = Console.In.ReadLine()) != null)
             {
-                string[] w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-                if (w.Length == 0 || w[0].StartsWith("#")) continue;
-                if (!app.command(w)) Console.Error.WriteLine("unreadable command: " + line);
+                string[] words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0 || words[0].StartsWith("#")) continue;
+                if (!app.command(words)) Console.Error.WriteLine("unreadable command: " + line);
             }
             app.Delegate.WillTerminate(app);
         }
@@ -237,23 +237,23 @@ namespace MonoTouch.UIKit
             throw new InvalidOperationException("No UIApplicationDelegate registered as \"" + name + "\"");
         }
 
-        private bool command(string[] w)
+        private bool command(string[] words)
         {
-            var n = new float[w.Length - 1];
-            for (int i = 1; i < w.Length; i++)
-                if (!float.TryParse(w[i], NumberStyles.Float, CultureInfo.InvariantCulture, out n[i - 1])) return false;
-            switch (w[0])
+            var numbers = new float[words.Length - 1];
+            for (int i = 1; i < words.Length; i++)
+                if (!float.TryParse(words[i], NumberStyles.Float, CultureInfo.InvariantCulture, out numbers[i - 1])) return false;
+            switch (words[0])
             {
-                case "tap" when n.Length == 2:
-                    touch(new PointF(n[0], n[1]), new PointF(n[0], n[1]), 0);
+                case "tap" when numbers.Length == 2:
+                    touch(new PointF(numbers[0], numbers[1]), new PointF(numbers[0], numbers[1]), 0);
                     return true;
-                case "drag" when n.Length == 4:
-                    touch(new PointF(n[0], n[1]), new PointF(n[2], n[3]), 5);
+                case "drag" when numbers.Length == 4:
+                    touch(new PointF(numbers[0], numbers[1]), new PointF(numbers[2], numbers[3]), 5);
                     return true;
-                case "wait" when n.Length == 1 && n[0] >= 0:
-                    for (int i = (int)Math.Round(n[0] * 60); i > 0; i--) NSRunLoop.Main.runFrame();
+                case "wait" when numbers.Length == 1 && numbers[0] >= 0:
+                    for (int i = (int)Math.Round(numbers[0] * 60); i > 0; i--) NSRunLoop.Main.runFrame();
                     return true;
-                case "show" when n.Length == 0:
+                case "show" when numbers.Length == 0:
                     KeyWindow?.drawTree();
                     return true;
                 default:
