@@ -37,13 +37,13 @@ namespace java.util
         }
         public object remove(int index) { object o = items[index]; items.RemoveAt(index); return o; }
         public void clear() => items.Clear();
-        public Iterator iterator() => new ListIterator(this);
+        public Iterator iterator() => new ItemIterator(this);
 
-        private sealed class ListIterator : Iterator
+        private sealed class ItemIterator : Iterator
         {
             private readonly ArrayList list;
             private int index;
-            internal ListIterator(ArrayList list) { this.list = list; }
+            internal ItemIterator(ArrayList list) { this.list = list; }
             public bool hasNext() => index < list.items.Count;
             public object next() => list.items[index++];
         }
