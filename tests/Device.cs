@@ -10,7 +10,7 @@ namespace solveto.tests
     internal sealed class Device
     {
         internal readonly IOSPlatform platform;
-        private readonly bool game;
+        private readonly bool hasGame;
 
         /// <summary>A new platform with no game: the test drives the easing and timer clocks.</summary>
         internal Device()
@@ -22,7 +22,7 @@ namespace solveto.tests
         internal Device(IOSPlatform platform)
         {
             this.platform = platform;
-            this.game = true;
+            this.hasGame = true;
         }
 
         /// <summary>Runs frames for the given seconds, advancing the game's easing and timer clocks as Tupsu does.</summary>
@@ -31,7 +31,7 @@ namespace solveto.tests
             for (int i = 0; i < (int)Math.Round(seconds * 60); i++)
             {
                 platform.tick();
-                if (game)
+                if (hasGame)
                     continue;
                 EasingUtils.updateAll(1 / 60f);
                 TimerUtils.updateAll(1 / 60f);
