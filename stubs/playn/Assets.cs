@@ -145,7 +145,7 @@ namespace playn.core
             byte[] b;
             try { b = File.ReadAllBytes(file); }
             catch (IOException) { return (0, 0); }
-            if (b.Length >= 24 && b[0] == 0x89 && b[1] == (byte)'P' && b[2] == (byte)'N' && b[3] == (byte)'G')
+            if (b.Length >= 24 && b[0] == 0x89 && b[1] == 'P' && b[2] == 'N' && b[3] == 'G')
                 return (be32(b, 16), be32(b, 20));
             if (b.Length >= 4 && b[0] == 0xFF && b[1] == 0xD8)
             {
