@@ -41,7 +41,7 @@ namespace solveto.tupsu.core.chapter {
 			view.levelDocumentLoaded (levelFile);
 		}
 
-		internal static void ApplyWorldDocument (ChapterView view, Json.Object document) {
+		internal static void ApplyResourceDocument (ChapterView view, Json.Object document) {
 
 			view.resourceDocumentLoaded (document);
 		}

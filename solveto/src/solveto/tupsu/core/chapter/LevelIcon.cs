@@ -125,7 +125,7 @@ namespace solveto.tupsu.core.chapter {
             }
 
             public override void onPointerEnd(Pointer.Event @event) {
-                LevelView.PlaceIcon((LevelView)view, level, @event.x(), @event.y());
+                LevelView.ClickIcon((LevelView)view, level, @event.x(), @event.y());
             }
         }
     }

@@ -80,19 +80,19 @@ namespace solveto.tupsu.core.chapter {
 
 		}
 
-		internal static void PlaceIcon (LevelView view, int clickedIndex, float x, float y) {
+		internal static void ClickIcon (LevelView view, int clickedIndex, float x, float y) {
 
 			view.viewClick (clickedIndex, x, y);
 
 		}
 
-		internal static void ApplyFontFamily (LevelView view, string levelFile) {
+		internal static void ApplyLevelFile (LevelView view, string levelFile) {
 
 			view.levelDocumentLoaded (levelFile);
 
 		}
 
-		internal static void LoadIcons (LevelView view, Json.Object document) {
+		internal static void ApplyResourceDocument (LevelView view, Json.Object document) {
 
 			view.resourceDocumentLoaded (document);
 
