@@ -22,13 +22,13 @@ namespace solveto.tupsu.core.chapter {
         private float endValue;
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[]{159, 142, 98, 255, 1, 160, 97})]
-        internal CameraEaseFunction(ViewSlider vs, int i, float f1, float f2) {
+        internal CameraEaseFunction(ViewSlider vs, int i, float from, float to) {
             // All four values are fixed here. A different index or range needs a new instance
             // rather than changing this one.
             Slider = vs;
             index = i;
-            startValue = f1;
-            endValue = f2;
+            startValue = from;
+            endValue = to;
         }
         [LineNumberTable(new byte[]{159, 117, 98, 114})]
         public void function() {

@@ -4,11 +4,11 @@ using IKVM.Attributes;
 
 namespace solveto.tupsu.core.chapter {
     [Implements(new string[]{ "solveto.tupsu.core.TimerUtils$TimerFunction" })]
-    internal sealed class LevelViewClickTimer : java.lang.Object, TimerUtils.TimerFunction {
+    internal sealed class BackToMenuTimer : java.lang.Object, TimerUtils.TimerFunction {
         [Modifiers(Modifiers.Synthetic | Modifiers.Final)]
         internal BackButtonTimer BackButtonTimer;
-        internal LevelViewClickTimer(BackButtonTimer lv) {
-            this.BackButtonTimer = lv;
+        internal BackToMenuTimer(BackButtonTimer timer) {
+            this.BackButtonTimer = timer;
         }
         public void function() {
             // The back button's second step: the level map gives way to the chapter screen.
@@ -27,7 +27,7 @@ namespace solveto.tupsu.core.chapter {
         public void function() {
             // The back button's first step: the map takes no more taps, and the way back follows.
             View.layer().setInteractive(false);
-            TimerUtils.instance.addTimeoutFunc(0.1f, new LevelViewClickTimer(this));
+            TimerUtils.instance.addTimeoutFunc(0.1f, new BackToMenuTimer(this));
         }
     }
 }
