@@ -14,7 +14,7 @@ namespace solveto.tupsu.core.game.entities {
 		public static String TYPE = "COLLECT";
 
 		private float scale;
-		private float sxy;
+		private float phase;
 		private float life;
 
 		public abstract void collectEvent();
@@ -38,7 +38,7 @@ namespace solveto.tupsu.core.game.entities {
 			base.initEntityLayer(viewWorld, json);
 			layer().setVisible(false);
 			scale = 0.15F;
-			sxy = 0.00F;
+			phase = 0.00F;
 			life = 0;
 		}
 		
@@ -61,14 +61,14 @@ namespace solveto.tupsu.core.game.entities {
 			if (!RenderState.starEffectOn) {
 				// Idle pulse: scale swings between 0.28 - 1/6 and 0.28 + 1/6, roughly 0.11 to
 				// 0.45.
-				scale = 0.28F + ((float) (YFunc.Sin(sxy * 0.40F) / 6F));
-				sxy += 0.00025F * delta;
+				scale = 0.28F + ((float) (YFunc.Sin(phase * 0.40F) / 6F));
+				phase += 0.00025F * delta;
 			} else {
                 // While life stays under 0.6 the star pulses and ages; from 0.6 on it is drawn at
                 // scale 0.
                 if (life < 0.6f)
                 {
-                    scale = 0.15F + ((float) (YFunc.Sin(sxy * life * 0.40F) / 6F));
+                    scale = 0.15F + ((float) (YFunc.Sin(phase * life * 0.40F) / 6F));
                     // Starting from life 0, 0.001 per unit of delta reaches 0.6 after 600 units of
                     // delta.
                     life += 0.0010F * delta;
@@ -77,7 +77,7 @@ namespace solveto.tupsu.core.game.entities {
                 {
                     scale = 0.0F;
                 }
-				sxy -= 0.0005F * delta;
+				phase -= 0.0005F * delta;
 			}
 		}
 	}

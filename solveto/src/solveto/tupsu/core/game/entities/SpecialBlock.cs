@@ -74,18 +74,18 @@ namespace solveto.tupsu.core.game.entities {
 			// falls 0.001 per unit of delta, so from 1 it lasts 1000 units.
 			if(RenderState.specialBlockActivated && life > 0)
 			{
-				float temp = outerScale;
+				float targetOuterScale = outerScale;
 				if(innerScale==0){
-					temp = 1;
+					targetOuterScale = 1;
 				}else{
 					// Target outer scale from the inner one: innerScale 0.4 gives 1, 0.7 gives
 					// 0.5.
-					temp = (1-innerScale)/ (1 - 0.4f);
+					targetOuterScale = (1-innerScale)/ (1 - 0.4f);
 				}
 				outerScale += 0.045f*delta;
 				// Inner scale moves by the gap between outer and target, scaled per second
 				// (delta/1000).
-				innerScale += (outerScale-temp)*(delta/1000f);
+				innerScale += (outerScale-targetOuterScale)*(delta/1000f);
 				life -= 0.0010F * delta;
 			}
 		}
