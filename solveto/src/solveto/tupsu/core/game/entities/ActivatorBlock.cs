@@ -55,8 +55,8 @@ namespace solveto.tupsu.core.game.entities {
             pressed = false;
         }
         [LineNumberTable(101)]
-        public override void initLayer(ViewWorld physWorld) {
-            gameWorld = (GameWorld)physWorld;
+        public override void initLayer(ViewWorld viewWorld) {
+            gameWorld = (GameWorld)viewWorld;
         }
         [LineNumberTable(105)]
         public override void paint(Surface surface, float a) {

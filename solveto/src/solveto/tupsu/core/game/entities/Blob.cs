@@ -55,13 +55,13 @@ namespace solveto.tupsu.core.game.entities {
         /// besides on or off.
         /// </summary>
         [LineNumberTable(new byte[]{159, 116, 129, 68, 108, 130, 113, 113, 104})]
-        public virtual void setHidden(bool b, float f) {
-            // f scales the speed the blob moves at from now on; a hidden blob goes back down into
-            // its hole.
-            this.hide = b;
-            this.dx = this.initial_dx * f;
-            this.dy = this.initial_dy * f;
-            if (b)
+        public virtual void setHidden(bool hidden, float speedFactor) {
+            // speedFactor scales the speed the blob moves at from now on; a hidden blob goes back down
+            // into its hole.
+            this.hide = hidden;
+            this.dx = this.initial_dx * speedFactor;
+            this.dy = this.initial_dy * speedFactor;
+            if (hidden)
                 this.goingDown = true;
         }
         [LineNumberTable(new byte[]{159, 108, 130, 116, 116, 123, 104, 130, 104, 104, 136})]

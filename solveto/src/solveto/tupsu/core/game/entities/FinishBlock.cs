@@ -15,7 +15,7 @@ namespace solveto.tupsu.core.game.entities {
 		public static string TYPE = "FINISH";
 		bool finished = false;
 
-		public abstract void finishEvent(bool b);
+		public abstract void finishEvent(bool reached);
 		float radius;
 
 		/// <summary>

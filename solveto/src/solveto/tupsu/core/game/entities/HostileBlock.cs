@@ -54,7 +54,7 @@ namespace solveto.tupsu.core.game.entities {
         }
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[]{159, 122, 98, 113, 116, 116, 117, 181, 113, 116, 116, 117, 149})]
-        public override void initLayer(ViewWorld physWorld) {
+        public override void initLayer(ViewWorld viewWorld) {
             // The eye and its iris at their images' sizes, looking straight ahead.
             this.eyeBall = PlayN.assets().getImage("images/level/eye.png");
             this.oeyeW = this.eyeW = this.eyeBall.width();

@@ -122,7 +122,7 @@ namespace solveto.tupsu.core.game.entities
         }
 
         /// <summary>The player reached the finish (true) or was lost (false).</summary>
-        public virtual void finishEvent(bool b)
+        public virtual void finishEvent(bool reached)
         {
         }
     }

@@ -18,7 +18,7 @@ namespace solveto.tupsu.core.game.entities {
 		private float life;
 		private BoxVertexLayer bubbleLayer;
 
-		public abstract void specialBlockEvent(string str);
+		public abstract void specialBlockEvent(string blockType);
 		
 		/// <summary>
 		/// The block, then its bubble around it, at rest: inner scale
