@@ -15,7 +15,7 @@ namespace solveto.tupsu.core.game.entities
         protected internal GameWorld gameWorld;
         private Json.Object _json;
         private GroupLayer _layer;
-        private BoxVertexLayer vertexLayer2;
+        private BoxVertexLayer boxLayer;
         private float rotation;
         private float prevRotation;
 
@@ -44,8 +44,8 @@ namespace solveto.tupsu.core.game.entities
                 il.setSize(this.width(), this.height());
                 il.setOrigin(this.width() / 2, this.height() / 2);
                 this._layer.add(il);
-                this.vertexLayer2 = new BoxVertexLayer(0, 0, this.width(), this.height());
-                this.vertexLayer2.setPattern(img);
+                this.boxLayer = new BoxVertexLayer(0, 0, this.width(), this.height());
+                this.boxLayer.setPattern(img);
             }
             viewWorld.levelData().entityLayer(this.layerIndex).add(this._layer);
             this.updateLayer();
@@ -129,7 +129,7 @@ namespace solveto.tupsu.core.game.entities
 
         public virtual VertexLayer getLayer()
         {
-            return this.vertexLayer2;
+            return this.boxLayer;
         }
 
         public virtual float getRotation()

@@ -75,12 +75,12 @@ namespace solveto.tupsu.core.game.entities {
 				bool invert_y = json.containsKey ("invert_y");
 
 				foreach (Json.Object jsonShapePoint in jsonShapePoints) {
-					Vec2 a = new Vec2 ((float)jsonShapePoint.getNumber ("x"), (float)jsonShapePoint.getNumber ("y"));
+					Vec2 point = new Vec2 ((float)jsonShapePoint.getNumber ("x"), (float)jsonShapePoint.getNumber ("y"));
 
 					if (invert_y)
-						a.y = 1 - a.y;
+						point.y = 1 - point.y;
 				
-					this.shapePoints.add (a);
+					this.shapePoints.add (point);
 				}
 
 			} catch (System.NullReferenceException e) {

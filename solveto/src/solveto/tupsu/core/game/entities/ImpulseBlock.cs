@@ -17,9 +17,9 @@ namespace solveto.tupsu.core.game.entities {
        public static string TYPE;
        
        /// <summary>
-       /// plist, rect and force are per-block state.
+       /// players, rect and force are per-block state.
        /// </summary>
-       private java.util.List plist;
+       private java.util.List players;
        
        private Rectangle rect;
        
@@ -36,14 +36,14 @@ namespace solveto.tupsu.core.game.entities {
           base.initEntityLayer(viewWorld, json);
           this.rect = new Rectangle(this.x - this.ow / 2, this.y - this.oh / 2, this.ow, this.oh);
           this.force = new Vec2(json.containsKey("fx") ? (float)json.getNumber("fx") : 0, json.containsKey("fy") ? (float)json.getNumber("fy") : -20);
-          this.plist = new java.util.ArrayList();
+          this.players = new java.util.ArrayList();
        }
        
        /// <summary>
        /// A player the block pushes while it is inside the rect.
        /// </summary>
        public virtual void setPlayer(Player playerEntity) {
-          this.plist.add(playerEntity);
+          this.players.add(playerEntity);
        }
        
        public virtual void applyForce(Player playerEntity) {
@@ -61,8 +61,8 @@ namespace solveto.tupsu.core.game.entities {
        }
        
        public override void update(float delta) {
-          for (int i = 0; i < this.plist.size(); i++) {
-             Player p = (Player)this.plist.get(i);
+          for (int i = 0; i < this.players.size(); i++) {
+             Player p = (Player)this.players.get(i);
              Vec2 pos = p.getPBody().getPosition();
              float px = pos.x * PhysWorld.pxInPhysUnit, py = pos.y * PhysWorld.pxInPhysUnit;
              if (px >= this.rect.x1 && px <= this.rect.x2 && py >= this.rect.y1 && py <= this.rect.y2)

@@ -43,7 +43,7 @@ namespace solveto.tupsu.core.game.entities
 		// Physics body backing this block in the world.
 		private Body body;
 
-		private BoxVertexLayer vertexLayer2;
+		private BoxVertexLayer boxLayer;
 
 		static StaticBlock()
 		{
@@ -70,9 +70,9 @@ namespace solveto.tupsu.core.game.entities
 			fd.userData = this;
 			fd.isSensor = json.containsKey("sensor") && json.getBoolean("sensor");
 			this.body.createFixture(fd);
-			this.vertexLayer2 = new BoxVertexLayer(this.x - this.ow / 2, this.y - this.oh / 2, this.ow, this.oh);
+			this.boxLayer = new BoxVertexLayer(this.x - this.ow / 2, this.y - this.oh / 2, this.ow, this.oh);
 			if (json.containsKey("image"))
-				this.vertexLayer2.setPattern(PlayN.assets().getImage(json.getString("image")));
+				this.boxLayer.setPattern(PlayN.assets().getImage(json.getString("image")));
 		}
 
 		public virtual Body getPBody()
@@ -87,7 +87,7 @@ namespace solveto.tupsu.core.game.entities
 
 		public virtual VertexLayer getLayer()
 		{
-			return this.vertexLayer2;
+			return this.boxLayer;
 		}
 
 		/// <summary>Draws the block's textured box, whose points run from the box's top left.</summary>
@@ -95,7 +95,7 @@ namespace solveto.tupsu.core.game.entities
 		{
 			surface.saveTx();
 			surface.translate(this.x - this.ow / 2, this.y - this.oh / 2);
-			this.vertexLayer2.paint(surface);
+			this.boxLayer.paint(surface);
 			surface.restoreTx();
 		}
 	}
