@@ -44,7 +44,7 @@ namespace solveto.tupsu.core.chapter
 		/// <summary>
 		/// Second body kept alongside _body.
 		/// </summary>
-		private Body _point;
+		private Body _anchor;
 
 		/// <summary>
 		/// Creates the egg's bodies in the given world at (x, y) for the given chapter.
@@ -76,11 +76,11 @@ namespace solveto.tupsu.core.chapter
 			org.jbox2d.collision.shapes.CircleShape shape = new org.jbox2d.collision.shapes.CircleShape();
 			shape.m_radius = this._radius / px;
 			this._body.createFixture(shape, 1);
-			BodyDef pointDef = new BodyDef();
-			pointDef.position.set(x / px, (y - 2 * this._radius) / px);
-			this._point = world.createBody(pointDef);
+			BodyDef anchorDef = new BodyDef();
+			anchorDef.position.set(x / px, (y - 2 * this._radius) / px);
+			this._anchor = world.createBody(anchorDef);
 			org.jbox2d.dynamics.joints.DistanceJointDef rope = new org.jbox2d.dynamics.joints.DistanceJointDef();
-			rope.initialize(this._point, this._body, this._point.getPosition(), this._body.getPosition());
+			rope.initialize(this._anchor, this._body, this._anchor.getPosition(), this._body.getPosition());
 			world.createJoint(rope);
 		}
 

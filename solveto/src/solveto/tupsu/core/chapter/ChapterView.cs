@@ -55,7 +55,7 @@ namespace solveto.tupsu.core.chapter {
 			Json.Object jsonWorld = document.getObject ("world");
 
 			// Zero offset, so setToCenter only adds the atom's centerPoint to x and y.
-			Vec2 offsetPlayer = new Vec2 (0, 0);
+			Vec2 zeroOffset = new Vec2 (0, 0);
 
 			this._chapterWorld = new ChapterWorld (
 				(float)jsonWorld.getNumber ("width"), 
@@ -67,10 +67,10 @@ namespace solveto.tupsu.core.chapter {
 
 				if (tupsuObjects.ContainsKey (json.getString ("type"))) {
 
-					BoxAtom me = (BoxAtom)tupsuObjects [json.getString ("type")].newInstance (json, _chapterWorld);
+					BoxAtom box = (BoxAtom)tupsuObjects [json.getString ("type")].newInstance (json, _chapterWorld);
 
-					setToCenter (json, offsetPlayer, me.centerPoint);
-					_chapterWorld.add (me);
+					setToCenter (json, zeroOffset, box.centerPoint);
+					_chapterWorld.add (box);
 				
 				}
 

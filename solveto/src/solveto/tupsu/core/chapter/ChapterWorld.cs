@@ -15,14 +15,14 @@ namespace solveto.tupsu.core.chapter
         public int chapter;
         public int levelCount;
         private readonly Tupsu tupsu;
-        private readonly int player;
+        private readonly int ropes;
         private readonly World world;
         private readonly java.util.List eggs = new java.util.ArrayList();
 
-        public ChapterWorld(float width, float height, Tupsu tupsu, int player)
+        public ChapterWorld(float width, float height, Tupsu tupsu, int ropes)
         {
             this.tupsu = tupsu;
-            this.player = player;
+            this.ropes = ropes;
             this.levelCount = tupsu.countLevels;
             this.worldRect = new Rectangle(0, 0, width, height);
             this.world = new World(new Vec2(0, 10f));
@@ -33,14 +33,14 @@ namespace solveto.tupsu.core.chapter
                 ChapterData.ChapterInfo info = (ChapterData.ChapterInfo)tupsu.chapterData.chapters.get(c);
                 float x = width * (c + 1) / (tupsu.chaptersCount + 1);
                 ChapterEgg egg = new ChapterEgg(this.world, x, height / 2, info);
-                egg.show(this, c, view, player);
+                egg.show(this, c, view, ropes);
                 this.eggs.add(egg);
             }
         }
 
-        public override void add(Atom obj)
+        public override void add(Atom atom)
         {
-            ((BoxAtom)obj).createBody(this.world);
+            ((BoxAtom)atom).createBody(this.world);
         }
 
         public override void update(float delta)

@@ -33,7 +33,7 @@ namespace solveto.tupsu.core.chapter {
         private ImageLayer infoLayer;
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[]{159, 107, 66, 108, 109, 109, 109, 122, 121, 127, 2, 109})]
-        private void addStars(int index, float size) {
+        private void addStar(int index, float size) {
             ImageLayer star = PlayN.graphics().createImageLayer(PlayN.assets().getImage("images/level_star.png"));
             star.setSize(size, size);
             star.setTranslation(index * size, -size);
@@ -59,7 +59,7 @@ namespace solveto.tupsu.core.chapter {
             groupLayer.add(iconLayer);
             starsLayer = PlayN.graphics().createGroupLayer();
             for (int i = 0; i < info.stars; i++) {
-                addStars(i, 24f);
+                addStar(i, 24f);
             }
             groupLayer.add(starsLayer);
             if (!info.locked) {
