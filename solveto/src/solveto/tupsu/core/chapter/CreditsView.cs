@@ -66,7 +66,7 @@ namespace solveto.tupsu.core.chapter {
 				PlayN.assets ().getImage ("resources/error/Endings.jpg"));
 			// Scales the background by screen width over 1024, e.g. a 2048 wide screen gives scale
 			// 2.
-			backgroundGradientLayer.setScale ((float)this._graphics.Fullscreen.width () / 1024f);
+			backgroundGradientLayer.setScale (this._graphics.Fullscreen.width () / 1024f);
 
 			this.layer ().add (backgroundGradientLayer);
 			

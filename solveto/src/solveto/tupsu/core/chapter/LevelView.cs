@@ -114,7 +114,7 @@ namespace solveto.tupsu.core.chapter {
 			// Centres the camera on the icon: grid x times 100 plus 20 plus 10 per description
 			// character, scaled by levelSpace / 400, minus half the view width. E.g. x 2, a 3
 			// character description, levelSpace 400 and view width 800 give 250 - 400 = -150.
-			this.levelData.setCamera (new Rectangle (((float)((LevelIcon)this.icons.get(clickedIndex)).getX () * 100 + 20 + 10 * (float)((LevelIcon)this.icons.get(clickedIndex)).getDescription ().Length) * this.levelSpace / 400 - 0 - this._view.width () / 2, ((float)((LevelIcon)this.icons.get(clickedIndex)).getY () * 100 + 10 * (float)((LevelIcon)this.icons.get(clickedIndex)).getDescription ().Length) * this.levelSpace / 400, this._view.width (), this._view.height ()));
+			this.levelData.setCamera (new Rectangle ((((LevelIcon)this.icons.get(clickedIndex)).getX () * 100 + 20 + 10 * (float)((LevelIcon)this.icons.get(clickedIndex)).getDescription ().Length) * this.levelSpace / 400 - 0 - this._view.width () / 2, (((LevelIcon)this.icons.get(clickedIndex)).getY () * 100 + 10 * (float)((LevelIcon)this.icons.get(clickedIndex)).getDescription ().Length) * this.levelSpace / 400, this._view.width (), this._view.height ()));
 
 			// Vista index here is 8 + chapter, one above the 6 + chapter used in ChapterView.
 			Tupsu.Vista transition = Tupsu.Vista.values () [7 + this.chapter + 1];
@@ -131,7 +131,7 @@ namespace solveto.tupsu.core.chapter {
 
 			// Like viewClick, but the horizontal offset uses the icon score and the vertical one
 			// adds a fixed 80.
-			this.levelData.setCamera (new Rectangle (((float)((LevelIcon)this.icons.get(clickedIndex)).getX () * 100 + 20 + 10 * (float)((LevelIcon)this.icons.get(clickedIndex)).getScore ()) * (float)this.levelSpace / 400f - this._view.width () / 2, ((float)((LevelIcon)this.icons.get(clickedIndex)).getY () * 100 + 80) * (float)this.levelSpace / 400f, this._view.width (), this._view.height ()));
+			this.levelData.setCamera (new Rectangle ((((LevelIcon)this.icons.get(clickedIndex)).getX () * 100 + 20 + 10 * ((LevelIcon)this.icons.get(clickedIndex)).getScore ()) * this.levelSpace / 400f - this._view.width () / 2, (((LevelIcon)this.icons.get(clickedIndex)).getY () * 100 + 80) * this.levelSpace / 400f, this._view.width (), this._view.height ()));
 			
 			// The clicked index is part of the Vista index, so chapter + clickedIndex + 10 must
 			// stay inside Vista.values().

@@ -25,7 +25,7 @@ namespace solveto.tupsu.core.game.entities
 
         public override void initEntityLayer(ViewWorld viewWorld, Json.Object json)
         {
-            this.initEntityLayer(viewWorld, json, (int?)EntityLayers.KEY_LAYER);
+            this.initEntityLayer(viewWorld, json, EntityLayers.KEY_LAYER);
         }
 
         /// <summary>Reads the entity, makes its body and puts its layer in the given level layer.</summary>

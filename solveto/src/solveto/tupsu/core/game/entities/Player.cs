@@ -36,7 +36,7 @@ namespace solveto.tupsu.core.game.entities
             Json.Object json = PlayN.json().createObject().put("x", x).put("y", y).put("w", 32).put("h", 32).put("visible", true)
                 .put("userData", USER_DATA.ToString()).put("image", "images/level/player.png");
             this._level = world.levelData();
-            this.initEntityLayer(world, json, (int?)EntityLayers.PLAYER_LAYER);
+            this.initEntityLayer(world, json, EntityLayers.PLAYER_LAYER);
             CircleShape sense = new CircleShape();
             sense.m_radius = this.width() / 2 / PhysWorld.pxInPhysUnit;
             FixtureDef fd = new FixtureDef();
