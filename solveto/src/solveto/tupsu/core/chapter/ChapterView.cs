@@ -36,9 +36,9 @@ namespace solveto.tupsu.core.chapter {
 			this._tupsu.flow ().play (this._tupsu.TransitionView.transitionTo (transition));
 		}
 
-		internal static void ApplyLevelFile (ChapterView view, string levelFile) {
+		internal static void ApplyLevelFile (ChapterView view, string levelText) {
 
-			view.levelDocumentLoaded (levelFile);
+			view.levelDocumentLoaded (levelText);
 		}
 
 		internal static void ApplyResourceDocument (ChapterView view, Json.Object document) {
@@ -93,9 +93,9 @@ namespace solveto.tupsu.core.chapter {
 			}
 		}
 
-		private void levelDocumentLoaded (string levelFile) {
+		private void levelDocumentLoaded (string levelText) {
 
-			Json.Object document = PlayN.json ().parse (levelFile);
+			Json.Object document = PlayN.json ().parse (levelText);
 			this.parseWorld (document);
 			// Set only after parseWorld returns, so an exception while parsing leaves the flag
 			// false.

@@ -86,9 +86,9 @@ namespace solveto.tupsu.core.chapter {
 
 		}
 
-		internal static void ApplyLevelFile (LevelView view, string levelFile) {
+		internal static void ApplyLevelFile (LevelView view, string levelText) {
 
-			view.levelDocumentLoaded (levelFile);
+			view.levelDocumentLoaded (levelText);
 
 		}
 
@@ -143,10 +143,10 @@ namespace solveto.tupsu.core.chapter {
 
 		}
 
-		private void levelDocumentLoaded (string levelFile) {
+		private void levelDocumentLoaded (string levelText) {
 		
 			this.icons = new java.util.ArrayList ();
-			this.levelData = new LevelDocument (levelFile, this._orthCamera, this.tupsu, this.chaptersCount);
+			this.levelData = new LevelDocument (levelText, this._orthCamera, this.tupsu, this.chaptersCount);
 			this.icons = this.levelData.icons;
 			this.levelData.layer.addListener (new MapDragListener (this.slider));
 			base.layer ().add (this.levelData.layer);
