@@ -15,12 +15,12 @@ namespace solveto.tupsu.core.chapter {
         public List levels;
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[]{159, 136, 162, 9, 173, 104, 104, 127, 13, 135, 110, 127, 7, 127, 2, 127, 2, 127, 2, 127, 33, 227, 69, 104, 136, 101, 255, 6, 72, 238, 36, 236, 94})]
-        public LevelData(int chapter, int levelsPerChaptor) {
+        public LevelData(int chapter, int levelsPerChapter) {
             // A linked list is filled by appending. Level i therefore sits at position i.
             levels = new LinkedList();
-            // Levels are numbered from 0. A levelsPerChaptor of 0 or less leaves the list empty.
+            // Levels are numbered from 0. A levelsPerChapter of 0 or less leaves the list empty.
             // For example, 5 gives levels 0 to 4.
-            for (int i = 0; i < levelsPerChaptor; i++) {
+            for (int i = 0; i < levelsPerChapter; i++) {
                 LevelInfo levelInfo = new LevelInfo(this);
                 levelInfo.chapter = chapter;
                 levelInfo.level = i;

@@ -234,7 +234,7 @@ namespace solveto.tupsu.core.chapter {
 			}
 		}
 
-		public virtual void setTransitiion (int level) {
+		public virtual void setTransition (int level) {
 
 			this.initialTransition = level;
 
