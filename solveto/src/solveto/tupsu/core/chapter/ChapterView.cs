@@ -36,12 +36,12 @@ namespace solveto.tupsu.core.chapter {
 			this._tupsu.flow ().play (this._tupsu.TransitionView.transitionTo (transition));
 		}
 
-		internal static void ApplyLevelFile (ChapterView view, string levelFile) {
+		internal static void ApplyLevelFile (ChapterView view, string levelText) {
 
-			view.levelDocumentLoaded (levelFile);
+			view.levelDocumentLoaded (levelText);
 		}
 
-		internal static void ApplyWorldDocument (ChapterView view, Json.Object document) {
+		internal static void ApplyResourceDocument (ChapterView view, Json.Object document) {
 
 			view.resourceDocumentLoaded (document);
 		}
@@ -55,7 +55,7 @@ namespace solveto.tupsu.core.chapter {
 			Json.Object jsonWorld = document.getObject ("world");
 
 			// Zero offset, so setToCenter only adds the atom's centerPoint to x and y.
-			Vec2 offsetPlayer = new Vec2 (0, 0);
+			Vec2 zeroOffset = new Vec2 (0, 0);
 
 			this._chapterWorld = new ChapterWorld (
 				(float)jsonWorld.getNumber ("width"), 
@@ -67,10 +67,10 @@ namespace solveto.tupsu.core.chapter {
 
 				if (tupsuObjects.ContainsKey (json.getString ("type"))) {
 
-					BoxAtom me = (BoxAtom)tupsuObjects [json.getString ("type")].newInstance (json, _chapterWorld);
+					BoxAtom box = (BoxAtom)tupsuObjects [json.getString ("type")].newInstance (json, _chapterWorld);
 
-					setToCenter (json, offsetPlayer, me.centerPoint);
-					_chapterWorld.add (me);
+					setToCenter (json, zeroOffset, box.centerPoint);
+					_chapterWorld.add (box);
 				
 				}
 
@@ -93,9 +93,9 @@ namespace solveto.tupsu.core.chapter {
 			}
 		}
 
-		private void levelDocumentLoaded (string levelFile) {
+		private void levelDocumentLoaded (string levelText) {
 
-			Json.Object document = PlayN.json ().parse (levelFile);
+			Json.Object document = PlayN.json ().parse (levelText);
 			this.parseWorld (document);
 			// Set only after parseWorld returns, so an exception while parsing leaves the flag
 			// false.

@@ -80,19 +80,19 @@ namespace solveto.tupsu.core.chapter {
 
 		}
 
-		internal static void PlaceIcon (LevelView view, int clickedIndex, float x, float y) {
+		internal static void ClickIcon (LevelView view, int clickedIndex, float x, float y) {
 
 			view.viewClick (clickedIndex, x, y);
 
 		}
 
-		internal static void ApplyFontFamily (LevelView view, string levelFile) {
+		internal static void ApplyLevelFile (LevelView view, string levelText) {
 
-			view.levelDocumentLoaded (levelFile);
+			view.levelDocumentLoaded (levelText);
 
 		}
 
-		internal static void LoadIcons (LevelView view, Json.Object document) {
+		internal static void ApplyResourceDocument (LevelView view, Json.Object document) {
 
 			view.resourceDocumentLoaded (document);
 
@@ -114,7 +114,7 @@ namespace solveto.tupsu.core.chapter {
 			// Centres the camera on the icon: grid x times 100 plus 20 plus 10 per description
 			// character, scaled by levelSpace / 400, minus half the view width. E.g. x 2, a 3
 			// character description, levelSpace 400 and view width 800 give 250 - 400 = -150.
-			this.levelData.setCamera (new Rectangle (((float)((LevelIcon)this.icons.get(clickedIndex)).getX () * 100 + 20 + 10 * (float)((LevelIcon)this.icons.get(clickedIndex)).getDescription ().Length) * this.levelSpace / 400 - 0 - this._view.width () / 2, ((float)((LevelIcon)this.icons.get(clickedIndex)).getY () * 100 + 10 * (float)((LevelIcon)this.icons.get(clickedIndex)).getDescription ().Length) * this.levelSpace / 400, this._view.width (), this._view.height ()));
+			this.levelData.setCamera (new Rectangle ((((LevelIcon)this.icons.get(clickedIndex)).getX () * 100 + 20 + 10 * (float)((LevelIcon)this.icons.get(clickedIndex)).getDescription ().Length) * this.levelSpace / 400 - 0 - this._view.width () / 2, (((LevelIcon)this.icons.get(clickedIndex)).getY () * 100 + 10 * (float)((LevelIcon)this.icons.get(clickedIndex)).getDescription ().Length) * this.levelSpace / 400, this._view.width (), this._view.height ()));
 
 			// Vista index here is 8 + chapter, one above the 6 + chapter used in ChapterView.
 			Tupsu.Vista transition = Tupsu.Vista.values () [7 + this.chapter + 1];
@@ -131,7 +131,7 @@ namespace solveto.tupsu.core.chapter {
 
 			// Like viewClick, but the horizontal offset uses the icon score and the vertical one
 			// adds a fixed 80.
-			this.levelData.setCamera (new Rectangle (((float)((LevelIcon)this.icons.get(clickedIndex)).getX () * 100 + 20 + 10 * (float)((LevelIcon)this.icons.get(clickedIndex)).getScore ()) * (float)this.levelSpace / 400f - this._view.width () / 2, ((float)((LevelIcon)this.icons.get(clickedIndex)).getY () * 100 + 80) * (float)this.levelSpace / 400f, this._view.width (), this._view.height ()));
+			this.levelData.setCamera (new Rectangle ((((LevelIcon)this.icons.get(clickedIndex)).getX () * 100 + 20 + 10 * ((LevelIcon)this.icons.get(clickedIndex)).getScore ()) * this.levelSpace / 400f - this._view.width () / 2, (((LevelIcon)this.icons.get(clickedIndex)).getY () * 100 + 80) * this.levelSpace / 400f, this._view.width (), this._view.height ()));
 			
 			// The clicked index is part of the Vista index, so chapter + clickedIndex + 10 must
 			// stay inside Vista.values().
@@ -143,10 +143,10 @@ namespace solveto.tupsu.core.chapter {
 
 		}
 
-		private void levelDocumentLoaded (string levelFile) {
+		private void levelDocumentLoaded (string levelText) {
 		
 			this.icons = new java.util.ArrayList ();
-			this.levelData = new LevelDocument (levelFile, this._orthCamera, this.tupsu, this.chaptersCount);
+			this.levelData = new LevelDocument (levelText, this._orthCamera, this.tupsu, this.chaptersCount);
 			this.icons = this.levelData.icons;
 			this.levelData.layer.addListener (new MapDragListener (this.slider));
 			base.layer ().add (this.levelData.layer);
@@ -234,7 +234,7 @@ namespace solveto.tupsu.core.chapter {
 			}
 		}
 
-		public virtual void setTransitiion (int level) {
+		public virtual void setTransition (int level) {
 
 			this.initialTransition = level;
 
