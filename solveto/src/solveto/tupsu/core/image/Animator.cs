@@ -6,7 +6,7 @@ namespace solveto.tupsu.core.image
     public static class Animator
     {
         /// <summary>Starts the star effect of a reached finish; the finish interface follows once the level ends.</summary>
-        public static void startStarEffect()
+        public static void showNextLevelDialog()
         {
             RenderState.starEffectOn = true;
         }

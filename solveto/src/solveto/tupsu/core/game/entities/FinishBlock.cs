@@ -29,7 +29,7 @@ namespace solveto.tupsu.core.game.entities {
 				if(other.getAllFixtures().size() > 1){
 					RenderState.alive = true;
 					RenderState.finishReached = true;
-					Animator.startStarEffect();
+					Animator.showNextLevelDialog();
 					finishEvent(true);
 					// Set last, after the event, so the whole sequence runs once per block.
 					finished = true;
