@@ -52,7 +52,7 @@ public class GameMusic : Object
 	}
 
 	[LineNumberTable(187), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
-	internal static void ResetPlayback()
+	internal static void ForgetFailedTrack()
 	{
 		// After a failed load of the track asked for (next): forget it, so that a later start loads
 		// it again; a playing track plays on. done() follows and finds nothing to fade in.
@@ -84,11 +84,11 @@ public class GameMusic : Object
 		97,
 		68
 	}), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
-	internal static void SetMuted(bool b)
+	internal static void LogPaused(bool paused)
 	{
 		// The flag is logged in its string form, "true" or "false", through
 		// java.lang.String.valueOf.
-		LogMessage(java.lang.String.valueOf(b));
+		LogMessage(java.lang.String.valueOf(paused));
 	}
 
 	[LineNumberTable(316), Modifiers(Modifiers.Static | Modifiers.Synthetic)]
@@ -581,7 +581,7 @@ public class GameMusic : Object
 	{
 		// Muting stops the music but keeps its key, so unmuting starts it again.
 		GameMusic.paused = !GameMusic.paused;
-		GameMusic.SetMuted(GameMusic.paused);
+		GameMusic.LogPaused(GameMusic.paused);
 		if (GameMusic.paused)
 		{
 			string key = GameMusic.music;

@@ -62,7 +62,7 @@ namespace solveto.tupsu.core
 		{
 			GameMusic.ReportError("Music failed to load: " + e.Message);
 			if (this.key.Equals(GameMusic.next))
-				GameMusic.ResetPlayback();
+				GameMusic.ForgetFailedTrack();
 			else
 				GameMusic.soundMap.remove(this.key);
 		}
