@@ -106,23 +106,23 @@ namespace solveto.tupsu.core
             // A pattern must be set first, because fillPattern is read without a null check. An
             // ind of 0 stretches the right edge of sxys, and any other ind stretches the bottom
             // edge.
-            float num1 = this.fillPattern.displayWidth();
-            float num2 = this.fillPattern.displayHeight();
+            float patternWidth = this.fillPattern.displayWidth();
+            float patternHeight = this.fillPattern.displayHeight();
             if (ind == 0)
             {
                 this.sxys[2] = (float)((double)this.x1 + (double)this.padding * 2.0 + ((double)this.x2 - (double)this.x1) * (double)count);
                 this.sxys[4] = (float)((double)this.x1 + (double)this.padding * 2.0 + ((double)this.x2 - (double)this.x1) * (double)count);
                 // The pattern's own size times count is added on top. Example: x1 = 12, x2 = 88,
                 // count = 1 and a pattern 32 wide give 12 + 24 + 76 + 32 = 144.
-                this.sxys[2] += count * num1;
-                this.sxys[4] += count * num1;
+                this.sxys[2] += count * patternWidth;
+                this.sxys[4] += count * patternWidth;
             }
             else
             {
                 this.sxys[5] = (float)((double)this.y1 + (double)this.padding * 2.0 + ((double)this.y2 - (double)this.y1) * (double)count);
                 this.sxys[7] = (float)((double)this.y1 + (double)this.padding * 2.0 + ((double)this.y2 - (double)this.y1) * (double)count);
-                this.sxys[5] += count * num2;
-                this.sxys[7] += count * num2;
+                this.sxys[5] += count * patternHeight;
+                this.sxys[7] += count * patternHeight;
             }
         }
 

@@ -70,11 +70,11 @@ namespace solveto.tupsu.core
         /// <summary>
         /// These transform hooks do nothing here. Subclasses that hold real geometry override them.
         /// </summary>
-        public virtual void scale(float f, float g)
+        public virtual void scale(float sx, float sy)
         {
         }
 
-        public virtual void translate(float f, float g)
+        public virtual void translate(float tx, float ty)
         {
         }
 
