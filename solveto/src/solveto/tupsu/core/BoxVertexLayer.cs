@@ -88,9 +88,9 @@ namespace solveto.tupsu.core
         public override void scale(float sx, float sy)
         {
             // Negative factors are clamped to zero.
-            if ((double)sx < 0.0)
+            if (sx < 0.0f)
                 sx = 0.0f;
-            if ((double)sy < 0.0)
+            if (sy < 0.0f)
                 sy = 0.0f;
             // The far edge is x1 + 2 * padding + inset width * factor, measured from x1 rather
             // than the current xys[0]. Example: x1 = 12, x2 = 88, sx = 0.5 gives 12 + 24 + 38 =

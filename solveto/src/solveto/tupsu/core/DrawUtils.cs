@@ -93,7 +93,7 @@ namespace solveto.tupsu.core
         {
             // The length of pst must be a multiple of four, otherwise pst[index + 3] runs past the
             // end.
-            for (int index = 0; (double)index < (double)pst.Length; index += 4)
+            for (int index = 0; index < pst.Length; index += 4)
             {
                 float dirX1 = pst[index + 0];
                 float dirY1 = pst[index + 1];
@@ -124,7 +124,7 @@ namespace solveto.tupsu.core
                 // Except on the last group, the tail extends outward from the third point by the
                 // second pst pair. The last group repeats the third point, so the strip ends in a
                 // triangle of zero width.
-                if ((double)index + 4.0 < (double)pst.Length)
+                if (index + 4 < pst.Length)
                 {
                     this._sxys[12 + index * 12] = x3 + dirX2 * width;
                     this._sxys[13 + index * 12] = y3 + dirY2 * width;

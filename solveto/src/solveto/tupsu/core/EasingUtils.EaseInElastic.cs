@@ -20,9 +20,9 @@ namespace solveto.tupsu.core
             public override float ease(float f)
             {
                 // Swings around 0 with a growing amplitude and ends at exactly 1 (period 0.3).
-                if ((double)f <= 0.0)
+                if (f <= 0.0f)
                     return 0.0f;
-                if ((double)f >= 1.0)
+                if (f >= 1f)
                     return 1f;
                 double t = (double)f - 1.0;
                 return (float)(-System.Math.Pow(2.0, 10.0 * t) * System.Math.Sin((t - 0.075) * 2.0 * System.Math.PI / 0.3));

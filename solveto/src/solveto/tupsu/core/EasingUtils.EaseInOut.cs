@@ -20,7 +20,7 @@ namespace solveto.tupsu.core
             public override float ease(float f)
             {
                 // Quadratic in for the first half, quadratic out for the second; 0.5 maps to 0.5.
-                if ((double)f < 0.5)
+                if (f < 0.5f)
                     return 2f * f * f;
                 return (float)(1.0 - 2.0 * (1.0 - (double)f) * (1.0 - (double)f));
             }

@@ -23,9 +23,9 @@ namespace solveto.tupsu.core
                 // Progress is (time - start) / timeout. Example: start 1, timeout 2 and time 2
                 // give 0.5. Before start nothing happens.
                 float elapsed = (float)((double)time - (double)this.start);
-                if ((double)elapsed < 0.0)
+                if (elapsed < 0.0f)
                     return;
-                if ((double)elapsed >= (double)this.timeout)
+                if (elapsed >= this.timeout)
                 {
                     // Once the elapsed time reaches the timeout, function() is called instead of
                     // update, and the entry then leaves the shared list.

@@ -71,7 +71,7 @@ namespace solveto.tupsu.core
             int index = 0;
             // size() is read again on each pass because a finishing timeout removes itself from
             // the list; the index then stays put so the next entry is not skipped.
-            while ((double)index < (double)EasingUtils.timeouts.size())
+            while (index < EasingUtils.timeouts.size())
             {
                 EasingUtils.EaseTimeout timeout = (EasingUtils.EaseTimeout)EasingUtils.timeouts.get(index);
                 timeout.update(EasingUtils.clock);
