@@ -9,12 +9,12 @@ namespace solveto.tupsu.core
         /// </summary>
         internal sealed class EaseIn : EasingUtils.EaseTimeout
         {
-            internal EasingUtils inEasing;
+            internal EasingUtils easingUtils;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public EaseIn(EasingUtils eu, float start, float timeout, EasingUtils.EasingFunction tf) : base(eu, start, timeout, tf)
             {
-                this.inEasing = eu;
+                this.easingUtils = eu;
             }
 
             public override float ease(float f)

@@ -9,12 +9,12 @@ namespace solveto.tupsu.core
         /// </summary>
         internal sealed class EaseInElastic : EasingUtils.EaseTimeout
         {
-            internal EasingUtils elasticEasing;
+            internal EasingUtils easingUtils;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public EaseInElastic(EasingUtils eu, float start, float timeout, EasingUtils.EasingFunction tf) : base(eu, start, timeout, tf)
             {
-                this.elasticEasing = eu;
+                this.easingUtils = eu;
             }
 
             public override float ease(float f)

@@ -9,12 +9,12 @@ namespace solveto.tupsu.core
         /// </summary>
         internal sealed class EaseInOut : EasingUtils.EaseTimeout
         {
-            internal EasingUtils inOutEasing;
+            internal EasingUtils easingUtils;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public EaseInOut(EasingUtils eu, float start, float timeout, EasingUtils.EasingFunction tf) : base(eu, start, timeout, tf)
             {
-                this.inOutEasing = eu;
+                this.easingUtils = eu;
             }
 
             public override float ease(float f)

@@ -9,12 +9,12 @@ namespace solveto.tupsu.core
         /// </summary>
         internal sealed class EaseLinear : EasingUtils.EaseTimeout
         {
-            internal EasingUtils linearEasing;
+            internal EasingUtils easingUtils;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public EaseLinear(EasingUtils eu, float start, float timeout, EasingUtils.EasingFunction tf) : base(eu, start, timeout, tf)
             {
-                this.linearEasing = eu;
+                this.easingUtils = eu;
             }
 
             public override float ease(float f)

@@ -9,12 +9,12 @@ namespace solveto.tupsu.core
         /// </summary>
         internal sealed class EaseOut : EasingUtils.EaseTimeout
         {
-            internal EasingUtils outEasing;
+            internal EasingUtils easingUtils;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public EaseOut(EasingUtils eu, float start, float timeout, EasingUtils.EasingFunction tf) : base(eu, start, timeout, tf)
             {
-                this.outEasing = eu;
+                this.easingUtils = eu;
             }
 
             public override float ease(float f)

@@ -9,12 +9,12 @@ namespace solveto.tupsu.core
         /// </summary>
         internal sealed class EaseOutBounce : EasingUtils.EaseTimeout
         {
-            internal EasingUtils bounceEasing;
+            internal EasingUtils easingUtils;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public EaseOutBounce(EasingUtils eu, float start, float timeout, EasingUtils.EasingFunction tf) : base(eu, start, timeout, tf)
             {
-                this.bounceEasing = eu;
+                this.easingUtils = eu;
             }
 
             public override float ease(float f)

@@ -9,12 +9,12 @@ namespace solveto.tupsu.core
         /// </summary>
         internal sealed class MyBounce : EasingUtils.EaseTimeout
         {
-            internal EasingUtils bounceOwner;
+            internal EasingUtils easingUtils;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public MyBounce(EasingUtils eu, float start, float timeout, EasingUtils.EasingFunction tf) : base(eu, start, timeout, tf)
             {
-                this.bounceOwner = eu;
+                this.easingUtils = eu;
             }
 
             public override float ease(float f)
