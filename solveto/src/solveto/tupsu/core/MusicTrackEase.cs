@@ -10,9 +10,9 @@ namespace solveto.tupsu.core
         private string musicFile;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal MusicTrackEase(string str)
+        internal MusicTrackEase(string musicFile)
         {
-            this.musicFile = str;
+            this.musicFile = musicFile;
         }
 
         /// <summary>
