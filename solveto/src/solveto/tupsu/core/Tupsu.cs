@@ -177,14 +177,13 @@ namespace solveto.tupsu.core
 
             private View viewFor(Vista vista)
             {
-                int o = vista.ordinal();
-                if (o == 0)
+                if (vista == Vista.LOADING)
                     return new GameLoading();
-                if (o == 2)
+                if (vista == Vista.CREDITS)
                     return new CreditsView(this.tupsu);
-                if (o == 3 || (o >= 6 && o <= 7))
+                if (vista == Vista.LEVELS || vista == Vista.LEVELS_CHAPTER_0 || vista == Vista.LEVELS_CHAPTER_1)
                     return this.tupsu.newLevels();
-                if (o == 4 || o == 5 || (o >= 8 && o <= 10))
+                if (vista == Vista.GAME || vista == Vista.NEXT_LEVEL || vista == Vista.GAME_CHAPTER_0 || vista == Vista.GAME_CHAPTER_1 || vista == Vista.GAME_LEVEL)
                     return new GameView(this.tupsu, this.tupsu.Levels.chapter, this.tupsu.Levels.index);
                 return new ChapterView(this.tupsu);
             }
