@@ -102,7 +102,7 @@ namespace solveto.tupsu.core
             TimerUtils.updateAll(delta / 1000f);
             if (this.current != null)
             {
-                this.current.tick(delta);
+                this.current.fadeLoadingLayer(delta);
                 this.current.update(delta);
             }
         }

@@ -71,7 +71,7 @@ namespace solveto.tupsu.core
             this._layer.add(this.loadingLayer);
         }
 
-        internal void tick(float delta)
+        internal void fadeLoadingLayer(float delta)
         {
             if (this.loadingLayer == null)
                 return;
