@@ -154,7 +154,7 @@ namespace solveto.tupsu.core.game {
                         hint.pos = new Vec2((float)place.getNumber("x"), (float)place.getNumber("y"));
                         hint.radiusSquared = (float)place.getNumber("radius");
                         if (place.containsKey("life")) {
-                            Hint.DecayHint(hint, (float)place.getNumber("life"));
+                            Hint.SetLife(hint, (float)place.getNumber("life"));
                         }
                     }
                     // File names are taken relative to the level document path.
@@ -171,7 +171,7 @@ namespace solveto.tupsu.core.game {
         /// It parses the hint json and loads its images; once they are ready loaded() is called
         /// </summary>
         /// <param name="resource">the main.json of the level's directory</param>
-        private void levelDocumentLoaded(string resource) {
+        private void hintTextLoaded(string resource) {
             // After shutdown the hints are not loaded.
             if (playerEntity == null) {
                 return;
@@ -218,13 +218,13 @@ namespace solveto.tupsu.core.game {
 
         /// <summary>
         /// Static hooks let the separate callback and easing classes reach private members.
-        /// HideHint finishes loading through loaded().
+        /// ImagesLoaded finishes loading through loaded().
         /// </summary>
-        internal static void SetHintText(GameHint gh, string str) {
-            gh.levelDocumentLoaded(str);
+        internal static void HintTextLoaded(GameHint gh, string text) {
+            gh.hintTextLoaded(text);
         }
 
-        internal static void HideHint(GameHint gh) {
+        internal static void ImagesLoaded(GameHint gh) {
             gh.loaded();
         }
 
@@ -280,9 +280,9 @@ namespace solveto.tupsu.core.game {
                 hint.hintImage = image;
             }
 
-            internal static void DecayHint(Hint hint, float f)
+            internal static void SetLife(Hint hint, float life)
             {
-                hint.life = f;
+                hint.life = life;
             }
 
             public void initLayer()
@@ -317,7 +317,7 @@ namespace solveto.tupsu.core.game {
             private Hint(GameHint gh)
             {
                 owner = gh;
-                // A life this large keeps the hide test in update from firing until DecayHint sets
+                // A life this large keeps the hide test in update from firing until SetLife sets
                 // a smaller value.
                 life = 2.1474836E+09f;
             }
@@ -333,7 +333,7 @@ namespace solveto.tupsu.core.game {
         /// </summary>
         public void onSuccess(string resource)
         {
-            GameHint.SetHintText(hintOwner, resource);
+            GameHint.HintTextLoaded(hintOwner, resource);
         }
 
         internal HintLoadCallback(GameHint gh)
@@ -367,7 +367,7 @@ namespace solveto.tupsu.core.game {
 
         public override void done()
         {
-            GameHint.HideHint(hintOwner);
+            GameHint.ImagesLoaded(hintOwner);
         }
 
         public override void error(System.Exception e)
