@@ -97,12 +97,12 @@ namespace solveto.tupsu.core.game {
             }
             else if (currentId < imageList.size() && (imageList.get(currentId) != null)
                      && transition == false && ((Hint)imageList.get(currentId)).pos != null &&
-                     (((Hint)imageList.get(currentId)).radiusSquared + xOffset >=
+                     (((Hint)imageList.get(currentId)).radius + xOffset >=
                       Vec2.dist(playerEntity.layer().transform().tx(),
                                 playerEntity.layer().transform().ty(),
                                 playerEntity.level().tileToPixelPos(((Hint)imageList.get(currentId)).pos).x(),
                                 playerEntity.level().tileToPixelPos(((Hint)imageList.get(currentId)).pos).y()))) {
-                // Shown once the player's layer is within radiusSquared + xOffset pixels of the
+                // Shown once the player's layer is within radius + xOffset pixels of the
                 // hint's tile position, e.g. 100 + 32 = 132. transition is set at once so the next
                 // update does not start it again; the show easing clears it.
                 showbyId(currentId);
@@ -152,7 +152,7 @@ namespace solveto.tupsu.core.game {
                     Json.Object place = places != null ? places.getObject(i) : null;
                     if (place != null) {
                         hint.pos = new Vec2((float)place.getNumber("x"), (float)place.getNumber("y"));
-                        hint.radiusSquared = (float)place.getNumber("radius");
+                        hint.radius = (float)place.getNumber("radius");
                         if (place.containsKey("life")) {
                             Hint.SetLife(hint, (float)place.getNumber("life"));
                         }
@@ -245,7 +245,7 @@ namespace solveto.tupsu.core.game {
 
             private Image hintImage;
 
-            internal float radiusSquared;
+            internal float radius;
 
             public void setAlpha(float a)
             {
