@@ -212,8 +212,8 @@ namespace solveto.tupsu.core.game {
         private void showbyId(int id) {
             currentId = id + 1;
             // Both easings start together with the same duration.
-            EasingUtils.ease(new ShowHintEasing2(this, id), 600f);
-            EasingUtils.ease(new ShowHintFadeEasing(this, id), 600f);
+            EasingUtils.ease(new ShowHintFadeInEasing(this, id), 600f);
+            EasingUtils.ease(new ShowHintUnfoldEasing(this, id), 600f);
         }
 
         /// <summary>
@@ -411,13 +411,13 @@ namespace solveto.tupsu.core.game {
         }
     }
 
-    internal sealed class ShowHintEasing2 : EasingUtils.EasingFunction
+    internal sealed class ShowHintFadeInEasing : EasingUtils.EasingFunction
     {
         internal GameHint hintOwner;
 
         private int hintIndex;
 
-        internal ShowHintEasing2(GameHint gh, int i)
+        internal ShowHintFadeInEasing(GameHint gh, int i)
         {
             hintOwner = gh;
             hintIndex = i;
@@ -438,13 +438,13 @@ namespace solveto.tupsu.core.game {
         }
     }
 
-    internal sealed class ShowHintFadeEasing : EasingUtils.EasingFunction
+    internal sealed class ShowHintUnfoldEasing : EasingUtils.EasingFunction
     {
         internal GameHint hintOwner;
 
         private int hintIndex;
 
-        internal ShowHintFadeEasing(GameHint gh, int i)
+        internal ShowHintUnfoldEasing(GameHint gh, int i)
         {
             hintOwner = gh;
             hintIndex = i;
