@@ -6,18 +6,18 @@ namespace solveto.tupsu.core.game
 	/// Runs once the success view is done: the next-level and back buttons follow after a short
 	/// delay. Any failure is ignored.
 	/// </summary>
-	sealed class FinishViewCallback2 : java.lang.Object, playn.core.util.Callback
+	sealed class ShowFinishButtonsCallback : java.lang.Object, playn.core.util.Callback
 	{
 		internal GameUINew GameUI;
 
-		internal FinishViewCallback2(GameUINew guin)
+		internal ShowFinishButtonsCallback(GameUINew guin)
 		{
 			GameUI = guin;
 		}
 
 		public void onSuccess(java.lang.Void result)
 		{
-			TimerUtils.instance.addTimeoutFunc(0.5f, new BackButtonDelayTimer(GameUI.view));
+			TimerUtils.instance.addTimeoutFunc(0.5f, new ShowFinishButtonsTimer(GameUI.view));
 		}
 
 		public void onFailure(Exception cause)
@@ -49,7 +49,7 @@ namespace solveto.tupsu.core.game
 
 		public void onSuccess(java.lang.Void result)
 		{
-			new GameSuccessStarsView(GameUI.view.gameData).create(GameUI._layer, new FinishViewCallback2(GameUI));
+			new GameSuccessStarsView(GameUI.view.gameData).create(GameUI._layer, new ShowFinishButtonsCallback(GameUI));
 		}
 
 		public void onFailure(Exception cause)

@@ -22,10 +22,10 @@ namespace solveto.tupsu.core.game {
    /// Second timer callback for the back button, kept separate from BackButtonTimer so each can be
    /// scheduled on its own: once the success view is done, the back and next-level buttons show.
    /// </summary>
-   internal sealed class BackButtonDelayTimer : java.lang.Object, TimerUtils.TimerFunction {
+   internal sealed class ShowFinishButtonsTimer : java.lang.Object, TimerUtils.TimerFunction {
       internal GameView View;
 
-      internal BackButtonDelayTimer(GameView view) {
+      internal ShowFinishButtonsTimer(GameView view) {
          this.View = view;
       }
 
