@@ -13,7 +13,7 @@ namespace solveto.tupsu.core.game
 		/// <summary>
 		/// The cancel tap: the last placed item goes back out of the world into its box.
 		/// </summary>
-		internal static void UpdateBoxes(GameInventory gi)
+		internal static void TakeBackItem(GameInventory gi)
 		{
 			gi.destoyCancelLayer();
 			if (gi.placed != null)
@@ -26,9 +26,9 @@ namespace solveto.tupsu.core.game
 			}
 		}
 
-		internal static void PlaceBoxItem(GameInventory gi, playn.core.Json.Object jo, float f1, float f2, ImageLayer box)
+		internal static void PlaceBoxItem(GameInventory gi, playn.core.Json.Object item, float x, float y, ImageLayer box)
 		{
-			gi.addItemToWorld(jo, f1, f2, box);
+			gi.addItemToWorld(item, x, y, box);
 		}
 
 		public virtual void setVisible(bool enable)
@@ -42,7 +42,7 @@ namespace solveto.tupsu.core.game
 			groupLayer.setVisible(visible);
 		}
 
-		internal static void ShowBoxLayer(GameInventory gi)
+		internal static void ShowCancelLayer(GameInventory gi)
 		{
 			gi.showCancelLayer();
 		}
@@ -89,7 +89,7 @@ namespace solveto.tupsu.core.game
 		/// </summary>
 		private void addItemToWorld(playn.core.Json.Object item, float x, float y, ImageLayer box)
 		{
-			GameInventory.ShowBoxLayer(this);
+			GameInventory.ShowCancelLayer(this);
 			this.placed = this.view.world.placeItem(item, x, y);
 			this.placedBox = box;
 			box.setVisible(false);
@@ -256,7 +256,7 @@ namespace solveto.tupsu.core.game
 
 			public override void onPointerEnd(Pointer.Event @event)
 			{
-				GameInventory.UpdateBoxes(this.inventory);
+				GameInventory.TakeBackItem(this.inventory);
 				GameUIDrapes gameUIDrapes = Global.gameUIDrapes;
 				if (gameUIDrapes != null)
 				{
