@@ -7,7 +7,7 @@ namespace solveto.tupsu.core.game
 {
 	public class GameSuccessStarsView : global::java.lang.Object
 	{
-		internal static void PlayStarsSequence(GameSuccessStarsView gssv, Callback c, GroupLayer gl)
+		internal static void PlayLevelUp(GameSuccessStarsView gssv, Callback c, GroupLayer gl)
 		{
 			gssv.levelUpAnimation(c, gl);
 		}

@@ -17,7 +17,7 @@ namespace solveto.tupsu.core.game
 
 		public void onSuccess(global::java.lang.Void result)
 		{
-			GameSuccessStarsView.PlayStarsSequence(this.successView, this.callback, this.mainLayer);
+			GameSuccessStarsView.PlayLevelUp(this.successView, this.callback, this.mainLayer);
 		}
 
 		internal StarsSuccessCallback(GameSuccessStarsView gssv, Callback c, GroupLayer gl)
