@@ -52,7 +52,7 @@ namespace solveto.tupsu.core.game {
    /// Subclass of GameEggShell that overrides hatchPlayerEvent to get the position where the player
    /// appears.
    /// </summary>
-   internal sealed class LevelStartEndHandler : GameEggShell {
+   internal sealed class LevelEggShell : GameEggShell {
       internal GameWorld World;
 
       public static void InitStatics() {
@@ -62,7 +62,7 @@ namespace solveto.tupsu.core.game {
          this.World.hatch(new Vec2(pos.x, pos.y));
       }
 
-      static LevelStartEndHandler() {
+      static LevelEggShell() {
       }
    }
 
@@ -150,7 +150,7 @@ namespace solveto.tupsu.core.game {
    /// Player subclass that overrides reverseGravityByPlayer and finishEvent for the world it
    /// belongs to.
    /// </summary>
-   internal sealed class ShowTupsuPlayer : solveto.tupsu.core.game.entities.Player {
+   internal sealed class LevelPlayer : solveto.tupsu.core.game.entities.Player {
       internal GameWorld World;
 
       public static void InitStatics() {
@@ -165,7 +165,7 @@ namespace solveto.tupsu.core.game {
          this.World.endLevel(value);
       }
 
-      static ShowTupsuPlayer() {
+      static LevelPlayer() {
       }
    }
 

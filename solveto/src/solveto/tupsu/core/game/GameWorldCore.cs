@@ -73,7 +73,7 @@ namespace solveto.tupsu.core.game
                 : t == FinishBlock.TYPE ? new LevelFinishBlock { View = this.view }
                 : t == SpecialBlock.TYPE ? new LevelSpecialBlock { View = this.view }
                 : t == Blob.TYPE ? new Blob() : t == "box" ? new DynamicBlock()
-                : t == "EGG" ? (Entity)new LevelStartEndHandler { World = this } : null;
+                : t == "EGG" ? (Entity)new LevelEggShell { World = this } : null;
             if (e != null)
             {
                 if (e is PhysicsEntity.HasContactListener)
@@ -151,7 +151,7 @@ namespace solveto.tupsu.core.game
         {
             if (this.level == null || this.player != null)
                 return;
-            ShowTupsuPlayer p = new ShowTupsuPlayer();
+            LevelPlayer p = new LevelPlayer();
             p.World = this;
             p.create(this, this.portal != null ? this.portal.x : this.worldRect.w / 2, this.portal != null ? this.portal.y : 0);
             p.setRopes(this.view.tupsu.Levels.userRopesCount);
