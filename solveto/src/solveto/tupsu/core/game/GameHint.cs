@@ -158,7 +158,7 @@ namespace solveto.tupsu.core.game {
                         }
                     }
                     // File names are taken relative to the level document path.
-                    Image image = PlayN.assets().getImage(playerEntity.level().levelDocument + file);
+                    Image image = PlayN.assets().getImage(playerEntity.level().folder + file);
                     Hint.SetHintImage(hint, image);
                     // Every image is added to the watcher before watcher.start() is called.
                     assetWatcher.add(image);

@@ -16,7 +16,7 @@ namespace solveto.tupsu.core.game
         public static float MAX_Y_AXIS = 1024;
         public GroupLayer layer;
         /// <summary>The folder of the level file; image names in it are relative to it.</summary>
-        public string levelDocument;
+        public string folder;
         internal Json.Object document;
         private World _world;
         private readonly java.util.List entities = new java.util.ArrayList();
@@ -40,7 +40,7 @@ namespace solveto.tupsu.core.game
         public LevelDocument(string docText, Rectangle orthCamera, Tupsu tupsu, int chaptersCount) : this(docText)
         {
             LevelView view = tupsu.Levels;
-            this.levelDocument = "data/chapter" + view.chapter + "/level0/";
+            this.folder = "data/chapter" + view.chapter + "/level0/";
             this.layers[0].add(PlayN.graphics().createImageLayer(PlayN.assets().getImage(this.document.getString("image"))));
             java.util.List progress = tupsu.levelData[view.chapter].levels;
             Json.Array objects = this.document.getArray("objects");
@@ -56,7 +56,7 @@ namespace solveto.tupsu.core.game
         /// <summary>A playable level in the given folder, with its world; gravity comes from the file.</summary>
         public LevelDocument(string folder, string docText) : this(docText)
         {
-            this.levelDocument = folder;
+            this.folder = folder;
             float g = this.document.containsKey("gravity") ? (float)this.document.getNumber("gravity") : 10f;
             this._world = new World(new Vec2(0, g));
         }
