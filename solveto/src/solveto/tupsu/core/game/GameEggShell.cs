@@ -105,7 +105,7 @@ namespace solveto.tupsu.core.game {
         public virtual void contact(PhysicsEntity other, Contact c) {
             // Only bodies whose user data equals 6 or 11 break the shell. Anything else, including
             // null user data, returns here and leaves it intact.
-            if (!Integer.valueOf(6).equals(other.getPBody().getUserData())
+            if (!Integer.valueOf(Player.USER_DATA).equals(other.getPBody().getUserData())
                 && !Integer.valueOf(11).equals(other.getPBody().getUserData())) {
                 return;
             }
