@@ -157,7 +157,7 @@ namespace solveto.tupsu.core.game
 		public void onSuccess(string resource)
 		{
 			View.tupsu.Levels.index = View.levelIndex + 1;
-			View.tupsu.flow().play(View.tupsu.TransitionView.transitionTo(Tupsu.Vista.values()[8 + View.chapter]));
+			View.tupsu.flow().play(View.tupsu.TransitionView.transitionTo(Tupsu.Vista.values()[Tupsu.Vista.GAME_CHAPTER_0.ordinal() + View.chapter]));
 		}
 
 		/// <summary>

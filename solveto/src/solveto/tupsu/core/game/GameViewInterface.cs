@@ -116,7 +116,7 @@ namespace solveto.tupsu.core.game
             else if (this.chapter + 1 < this.tupsu.chaptersCount)
             {
                 this.tupsu.Levels.setChapter(this.chapter + 1);
-                this.tupsu.flow().play(this.tupsu.TransitionView.transitionTo(Tupsu.Vista.values()[6 + this.chapter + 1]));
+                this.tupsu.flow().play(this.tupsu.TransitionView.transitionTo(Tupsu.Vista.values()[Tupsu.Vista.LEVELS_CHAPTER_0.ordinal() + this.chapter + 1]));
             }
             else
                 this.tupsu.flow().play(this.tupsu.TransitionView.transitionTo(Tupsu.Vista.CREDITS));
@@ -125,7 +125,7 @@ namespace solveto.tupsu.core.game
         internal void backToMap()
         {
             this.tupsu.Levels.setChapter(this.chapter);
-            this.tupsu.flow().play(this.tupsu.TransitionView.transitionTo(Tupsu.Vista.values()[6 + this.chapter]));
+            this.tupsu.flow().play(this.tupsu.TransitionView.transitionTo(Tupsu.Vista.values()[Tupsu.Vista.LEVELS_CHAPTER_0.ordinal() + this.chapter]));
         }
     }
 }

@@ -58,7 +58,7 @@ namespace solveto.tupsu.core.game
         /// <summary>The level is lost: it starts again (the level map still holds its index).</summary>
         internal void restartLevel()
         {
-            this.tupsu.flow().play(this.tupsu.TransitionView.transitionTo(Tupsu.Vista.values()[8 + this.chapter]));
+            this.tupsu.flow().play(this.tupsu.TransitionView.transitionTo(Tupsu.Vista.values()[Tupsu.Vista.GAME_CHAPTER_0.ordinal() + this.chapter]));
         }
 
         public override void update(float delta)
