@@ -29,9 +29,9 @@ namespace solveto.tupsu.core.game
 		public virtual void create(GroupLayer mainLayer)
 		{
 			Image star = CoreRes.resources.getImage("world/gameoverStars/star");
-			float num = star.width() * 3f + 4f * (float)Global.width * 0.01f;
+			float starsWidth = star.width() * 3f + 4f * Global.width * 0.01f;
 			this.layer = PlayN.graphics().createImageLayer(CoreRes.resources.getImage("images/alternativeStars"));
-			this.layer.setX(((float)Global.width - num) / 2f);
+			this.layer.setX((Global.width - starsWidth) / 2f);
 			this.layer.setAlpha(0f);
 			this.layer.setDepth(1f);
 			mainLayer.add(this.layer);
