@@ -51,7 +51,7 @@ namespace solveto.tupsu.core.game
 		/// Lays out box i in a grid of `boxes` columns; with boxes = 4, i = 5 lands in row 1,
 		/// column 1. Uses whatever `boxLayer` currently holds, so the caller must set it first.
 		/// </summary>
-		private void addBoxes(int i, playn.core.Json.Object item, GroupLayer inventory, int boxes)
+		private void addBox(int i, playn.core.Json.Object item, GroupLayer inventory, int boxes)
 		{
 			int row = i / boxes;
 			int column = i % boxes;
@@ -155,7 +155,7 @@ namespace solveto.tupsu.core.game
 			{
 				playn.core.Json.Object item = inventory.getObject(i);
 				this.boxLayer = PlayN.graphics().createImageLayer(CoreRes.resources.getImage("world/boxes/" + item.getString("type")));
-				this.addBoxes(i, item, groupLayer, boxes);
+				this.addBox(i, item, groupLayer, boxes);
 			}
 			int maxSize = this.gameData.getLevel().getMaxInventorySize();
 			// Fills the remaining slots with lock images; when the inventory already reaches the
@@ -163,7 +163,7 @@ namespace solveto.tupsu.core.game
 			for (int i = count; i < maxSize; i++)
 			{
 				this.boxLayer = PlayN.graphics().createImageLayer(CoreRes.resources.getImage("world/boxes/lock"));
-				this.addBoxes(i, null, groupLayer, boxes);
+				this.addBox(i, null, groupLayer, boxes);
 			}
 			// Anchors the row so its bottom sits one margin above the screen bottom.
 			groupLayer.setTranslation(0f, (float)Global.height - this.boxSize - this.margin);
