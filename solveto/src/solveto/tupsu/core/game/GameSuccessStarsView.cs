@@ -12,9 +12,9 @@ namespace solveto.tupsu.core.game
 			gssv.levelUpAnimation(c, gl);
 		}
 
-		internal static void PopupStarsOnCanvas(GameSuccessStarsView gssv, Canvas c1, Callback c2)
+		internal static void PopupStarsOnCanvas(GameSuccessStarsView gssv, Canvas canvas, Callback callback)
 		{
-			gssv.popupStarsAnimation(c1, c2);
+			gssv.popupStarsAnimation(canvas, callback);
 		}
 
 		/// <summary>

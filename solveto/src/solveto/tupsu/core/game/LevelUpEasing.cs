@@ -17,13 +17,13 @@ namespace solveto.tupsu.core.game
 
 		private float to;
 
-		internal LevelUpEasing(GameSuccessStarsView gssv, Callback c, ImageLayer il, float f1, float f2)
+		internal LevelUpEasing(GameSuccessStarsView gssv, Callback c, ImageLayer il, float from, float to)
 		{
 			this.levelUpView = gssv;
 			this.callback = c;
 			this.bar = il;
-			this.from = f1;
-			this.to = f2;
+			this.from = from;
+			this.to = to;
 		}
 
 		/// <summary>

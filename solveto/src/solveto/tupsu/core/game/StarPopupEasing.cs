@@ -27,14 +27,14 @@ namespace solveto.tupsu.core.game
 
 		internal bool started;
 
-		internal StarPopupEasing(GameSuccessStarsView gssv, Canvas c1, Callback c2, ImageLayer il, float f1, float f2, TextLayout tl)
+		internal StarPopupEasing(GameSuccessStarsView gssv, Canvas canvas, Callback callback, ImageLayer il, float x, float y, TextLayout tl)
 		{
 			this.starsView = gssv;
-			this.canvas = c1;
-			this.callback = c2;
+			this.canvas = canvas;
+			this.callback = callback;
 			this.star = il;
-			this.x = f1;
-			this.y = f2;
+			this.x = x;
+			this.y = y;
 			this.text = tl;
 			this.started = false;
 		}
