@@ -199,17 +199,17 @@ namespace solveto.tupsu.core.game
 	sealed class NextLevelIconEasing : java.lang.Object, EasingUtils.EasingFunction
 	{
 		internal GameView View;
-		private playn.core.GroupLayer firstLayer;
-		private playn.core.GroupLayer secondLayer;
+		private playn.core.GroupLayer nextButton;
+		private playn.core.GroupLayer backButton;
 
 		/// <summary>
 		/// Keeps both layers so the easing update can act on them as a pair.
 		/// </summary>
-		internal NextLevelIconEasing(GameView gv, playn.core.GroupLayer gl1, playn.core.GroupLayer gl2)
+		internal NextLevelIconEasing(GameView gv, playn.core.GroupLayer next, playn.core.GroupLayer back)
 		{
 			View = gv;
-			firstLayer = gl1;
-			secondLayer = gl2;
+			nextButton = next;
+			backButton = back;
 		}
 
 		/// <summary>
@@ -218,8 +218,8 @@ namespace solveto.tupsu.core.game
 		/// </summary>
 		public void function()
 		{
-			firstLayer.addListener(new TapListener(View.nextLevel));
-			secondLayer.addListener(new TapListener(() => TimerUtils.instance.addTimeoutFunc(0.1f, new BackButtonTimer(View))));
+			nextButton.addListener(new TapListener(View.nextLevel));
+			backButton.addListener(new TapListener(() => TimerUtils.instance.addTimeoutFunc(0.1f, new BackButtonTimer(View))));
 		}
 
 		/// <summary>
@@ -227,8 +227,8 @@ namespace solveto.tupsu.core.game
 		/// </summary>
 		public void update(float ease)
 		{
-			firstLayer.setAlpha(ease);
-			secondLayer.setAlpha(ease);
+			nextButton.setAlpha(ease);
+			backButton.setAlpha(ease);
 		}
 	}
 
