@@ -14,9 +14,9 @@ namespace solveto.tupsu.core.game
 
 		public override void click()
 		{
-			// camera tells whether the cover view shows; each tap flips it.
-			camera = !camera;
-			if (camera)
+			// covered tells whether the cover view shows; each tap flips it.
+			covered = !covered;
+			if (covered)
 			{
 				Owner.showCoverView(new ShowUIElementsCallback(Owner));
 			}
@@ -28,6 +28,6 @@ namespace solveto.tupsu.core.game
 
 		internal GameUINew Owner;
 
-		private bool camera;
+		private bool covered;
 	}
 }
