@@ -11,9 +11,9 @@ namespace solveto.tupsu.core.game
 	{
 		internal BackButtonTimerFunction Timer;
 
-		internal BackButtonResultCallback(BackButtonTimerFunction gv)
+		internal BackButtonResultCallback(BackButtonTimerFunction timer)
 		{
-			Timer = gv;
+			Timer = timer;
 		}
 
 		public void onSuccess(java.lang.Void result)
@@ -236,9 +236,9 @@ namespace solveto.tupsu.core.game
 	{
 		internal BackButtonTimer Task;
 
-		internal ViewTransitionCallback(BackButtonTimer gv)
+		internal ViewTransitionCallback(BackButtonTimer timer)
 		{
-			Task = gv;
+			Task = timer;
 		}
 
 		/// <summary>
