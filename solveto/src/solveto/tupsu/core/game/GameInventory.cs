@@ -15,7 +15,7 @@ namespace solveto.tupsu.core.game
 		/// </summary>
 		internal static void TakeBackItem(GameInventory gi)
 		{
-			gi.destoyCancelLayer();
+			gi.destroyCancelLayer();
 			if (gi.placed != null)
 			{
 				gi.view.world.removeItem(gi.placed);
@@ -71,7 +71,7 @@ namespace solveto.tupsu.core.game
 			EasingUtils.easeOnce(Animate.easeOut, boxLayer, 0.5f, new InventoryBoxAnimation(this, boxLayer));
 		}
 
-		private void destoyCancelLayer()
+		private void destroyCancelLayer()
 		{
 			if (this.cancelLayer == null)
 			{
@@ -111,7 +111,7 @@ namespace solveto.tupsu.core.game
 		/// </summary>
 		private void showCancelLayer()
 		{
-			this.destoyCancelLayer();
+			this.destroyCancelLayer();
 			ImageLayer cancelLayer = PlayN.graphics().createImageLayer(CoreRes.resources.getImage("world/boxes/cancel"));
 			cancelLayer.setSize(this.cancelSize, this.cancelSize);
 			// Negative y puts the button above the box row, since it is positioned inside the
@@ -184,7 +184,7 @@ namespace solveto.tupsu.core.game
 		/// </summary>
 		public virtual void shutdown()
 		{
-			this.destoyCancelLayer();
+			this.destroyCancelLayer();
 			if (this.groupLayer != null)
 			{
 				this.groupLayer.destroy();
