@@ -21,7 +21,7 @@ namespace solveto.tupsu.core.game {
         /// Called from contact() only when the touching entity is a Player, and receives that
         /// player's body position.
         /// </summary>
-        abstract public void hatchPlayerEvent(Vec2 v);
+        abstract public void hatchPlayerEvent(Vec2 pos);
 
         /// <summary>
         /// Is the egg in the level (fading in) or hatched (fading out).
@@ -85,8 +85,8 @@ namespace solveto.tupsu.core.game {
             ges.destroyObject();
         }
 
-        internal static void SetShellAlpha(GameEggShell ges, float f) {
-            ges.alpha = f;
+        internal static void SetShellAlpha(GameEggShell ges, float alpha) {
+            ges.alpha = alpha;
         }
 
         /// <summary>

@@ -262,9 +262,9 @@ namespace solveto.tupsu.core.game {
                 imageLayer.setVisible(visible);
             }
 
-            internal static void SetHintAlpha(Hint hint, float f)
+            internal static void SetHintAlpha(Hint hint, float alpha)
             {
-                hint.setAlpha(f);
+                hint.setAlpha(alpha);
             }
 
             /// <summary>
