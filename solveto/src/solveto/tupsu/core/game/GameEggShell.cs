@@ -136,8 +136,7 @@ namespace solveto.tupsu.core.game {
 
             Json.Object jsonObject = json(); // edit json
             // An "alpha" object in the shell's data gets target 0 and time 600.
-            bool result = jsonObject.getObject("alpha") != null;
-            if (result) {
+            if (jsonObject.getObject("alpha") != null) {
                 jsonObject.getObject("alpha").put("target", new Float(0));
                 jsonObject.getObject("alpha").put("time", new Float(600));
             }

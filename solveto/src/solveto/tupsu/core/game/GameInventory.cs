@@ -38,8 +38,7 @@ namespace solveto.tupsu.core.game
 			{
 				return;
 			}
-			bool visible = enable;
-			groupLayer.setVisible(visible);
+			groupLayer.setVisible(enable);
 		}
 
 		internal static void ShowCancelLayer(GameInventory gi)
