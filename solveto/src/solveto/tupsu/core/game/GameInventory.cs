@@ -54,8 +54,8 @@ namespace solveto.tupsu.core.game
 		{
 			int row = i / boxes;
 			int column = i % boxes;
-			float x = this.margin + (float)column * (this.boxSize + this.padding);
-			float y = (float)Global.height * 0.025f + (float)row * (this.boxSize + this.padding);
+			float x = this.margin + column * (this.boxSize + this.padding);
+			float y = Global.height * 0.025f + row * (this.boxSize + this.padding);
 			ImageLayer boxLayer = this.boxLayer;
 			// Origin at the centre so the ease scales the box about its middle; the translation
 			// adds half a box to compensate.
@@ -131,8 +131,8 @@ namespace solveto.tupsu.core.game
 		/// </summary>
 		public GameInventory(GameData gameData)
 		{
-			this.boxSize = (float)Global.width * 0.19f;
-			this.padding = (float)Global.width * 0.005f;
+			this.boxSize = Global.width * 0.19f;
+			this.padding = Global.width * 0.005f;
 			this.margin = this.padding + this.boxSize * 0.1f;
 			this.cancelSize = this.boxSize * 1.2f;
 			this.gameData = gameData;
@@ -165,7 +165,7 @@ namespace solveto.tupsu.core.game
 				this.addBox(i, null, groupLayer, boxes);
 			}
 			// Anchors the row so its bottom sits one margin above the screen bottom.
-			groupLayer.setTranslation(0f, (float)Global.height - this.boxSize - this.margin);
+			groupLayer.setTranslation(0f, Global.height - this.boxSize - this.margin);
 			mainLayer.add(groupLayer);
 			// On the level where slots are revealed, an arrow points at the inventory.
 			if (this.gameData.getCurrentLevelNum() == (int)this.gameData.getExtras().getNumber("slots_reveal_lvl"))

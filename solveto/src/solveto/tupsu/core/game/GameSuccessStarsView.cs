@@ -29,23 +29,23 @@ namespace solveto.tupsu.core.game
 				return;
 			}
 			Image star = CoreRes.resources.getImage("world/gameoverStars/star");
-			float spacing = (float)Global.width * 0.01f;
+			float spacing = Global.width * 0.01f;
 			// Centres three stars with two gaps regardless of how many are shown.
-			float start = ((float)Global.width - (star.width() * 3f + 2f * spacing)) / 2f;
+			float start = (Global.width - (star.width() * 3f + 2f * spacing)) / 2f;
 			TextLayout expText = PlayN.graphics().layoutText("+" + this.userExp, this.textFormat);
 			for (int i = 0; i < this.starsToShow; i++)
 			{
 				ImageLayer starLayer = PlayN.graphics().createImageLayer(star);
 				starLayer.setAlpha(0f);
-				starLayer.setTranslation(start + (float)i * (star.width() + spacing), 0f);
+				starLayer.setTranslation(start + i * (star.width() + spacing), 0f);
 				this.starGroupLayer.add(starLayer);
 				// Durations are staggered as 0.5, 0.75 and 1.0 seconds, so the stars appear one
 				// after another.
-				float duration = 0.25f + (float)(i + 1) * 0.25f;
+				float duration = 0.25f + (i + 1) * 0.25f;
 				Callback last = (i == this.starsToShow - 1) ? callback : null;
 				// Experience text is drawn one star height plus a small offset below the star row,
 				// at the first star's x.
-				EasingUtils.easeOnce(Animate.easeOut, starLayer, duration, new StarPopupEasing(this, expImageCanvas, last, starLayer, start, star.height() + (float)(2 * Global.height) / 350f, expText));
+				EasingUtils.easeOnce(Animate.easeOut, starLayer, duration, new StarPopupEasing(this, expImageCanvas, last, starLayer, start, star.height() + 2 * Global.height / 350f, expText));
 			}
 			SoundUtils.playSound(CoreRes.resources.getImmutableSound("sounds/star_animation"), 1f);
 		}
@@ -53,9 +53,9 @@ namespace solveto.tupsu.core.game
 		private void showLvlUpAnimation(Callback callback, GroupLayer mainLayer)
 		{
 			// The bar spans 75% of the width, starting at 12.5%, so it is centred.
-			float barWidth = (float)Global.width - 0.25f * (float)Global.width;
+			float barWidth = Global.width - 0.25f * Global.width;
 			GroupLayer barGroup = PlayN.graphics().createGroupLayer();
-			barGroup.setTranslation((float)Global.width * 0.125f, (float)Global.height * 0.12f);
+			barGroup.setTranslation(Global.width * 0.125f, Global.height * 0.12f);
 			mainLayer.add(barGroup);
 			ImageLayer background = PlayN.graphics().createImageLayer(CoreRes.resources.getImage("images/up_progressbar"));
 			background.setWidth(barWidth);
@@ -106,11 +106,11 @@ namespace solveto.tupsu.core.game
 			{
 				gameUI.clear();
 			}
-			CanvasImage expImage = PlayN.graphics().createImage((float)Global.width, (float)Global.height * 0.1f);
+			CanvasImage expImage = PlayN.graphics().createImage(Global.width, Global.height * 0.1f);
 			Canvas expImageCanvas = expImage.canvas();
 			expImageCanvas.setFillColor(unchecked((int)0xFFFFFFFF));
 			TextLayout starsText = PlayN.graphics().layoutText(this.gameData.getLevel().getMaxStars() + "/3", this.textFormat);
-			expImageCanvas.fillText(starsText, (float)Global.width * 0.99f - starsText.width(), (float)Global.height * 0.005f);
+			expImageCanvas.fillText(starsText, Global.width * 0.99f - starsText.width(), Global.height * 0.005f);
 			this.starGroupLayer.add(PlayN.graphics().createImageLayer(expImage));
 			mainLayer.add(this.starGroupLayer);
 			this.popupStarsAnimation(expImageCanvas, new StarsSuccessCallback(this, callback, mainLayer));
