@@ -51,7 +51,7 @@ namespace solveto.tupsu.core.game {
    /// <summary>
    /// Subclass of GameWorld that overrides endEvent so the view hears when the world finishes.
    /// </summary>
-   internal sealed class InitEndEventHandler : GameWorld {
+   internal sealed class LevelWorld : GameWorld {
       internal GameView View;
 
       /// <summary>

@@ -46,7 +46,7 @@ namespace solveto.tupsu.core.game
         /// <summary>Builds the world of the level file, takes the screen's touches for it, then the interface.</summary>
         internal void levelLoaded(string text)
         {
-            InitEndEventHandler w = new InitEndEventHandler();
+            LevelWorld w = new LevelWorld();
             w.View = this;
             this.world = w;
             this.layer().add(w.layer());
