@@ -11,10 +11,10 @@ namespace solveto.tupsu.core.game
 
 		private Callback callback;
 
-		internal DrapeCloseAnimation(GameUIDrapes guid, Callback c)
+		internal DrapeCloseAnimation(GameUIDrapes drapes, Callback callback)
 		{
-			this.drapes = guid;
-			this.callback = c;
+			this.drapes = drapes;
+			this.callback = callback;
 		}
 
 		public void function()
