@@ -21,7 +21,7 @@ namespace solveto.tupsu.core.game {
         /// Called from contact() only when the touching entity is a Player, and receives that
         /// player's body position.
         /// </summary>
-        abstract public void hatchPlayerEvent(Vec2 v);
+        abstract public void hatchPlayerEvent(Vec2 pos);
 
         /// <summary>
         /// Is the egg in the level (fading in) or hatched (fading out).
@@ -85,8 +85,8 @@ namespace solveto.tupsu.core.game {
             ges.destroyObject();
         }
 
-        internal static void SetShellAlpha(GameEggShell ges, float f) {
-            ges.alpha = f;
+        internal static void SetShellAlpha(GameEggShell ges, float alpha) {
+            ges.alpha = alpha;
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace solveto.tupsu.core.game {
         public virtual void contact(PhysicsEntity other, Contact c) {
             // Only bodies whose user data equals 6 or 11 break the shell. Anything else, including
             // null user data, returns here and leaves it intact.
-            if (!Integer.valueOf(6).equals(other.getPBody().getUserData())
+            if (!Integer.valueOf(Player.USER_DATA).equals(other.getPBody().getUserData())
                 && !Integer.valueOf(11).equals(other.getPBody().getUserData())) {
                 return;
             }
@@ -136,8 +136,7 @@ namespace solveto.tupsu.core.game {
 
             Json.Object jsonObject = json(); // edit json
             // An "alpha" object in the shell's data gets target 0 and time 600.
-            bool result = jsonObject.getObject("alpha") != null;
-            if (result) {
+            if (jsonObject.getObject("alpha") != null) {
                 jsonObject.getObject("alpha").put("target", new Float(0));
                 jsonObject.getObject("alpha").put("time", new Float(600));
             }

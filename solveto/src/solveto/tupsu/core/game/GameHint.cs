@@ -97,12 +97,12 @@ namespace solveto.tupsu.core.game {
             }
             else if (currentId < imageList.size() && (imageList.get(currentId) != null)
                      && transition == false && ((Hint)imageList.get(currentId)).pos != null &&
-                     (((Hint)imageList.get(currentId)).radiusSquared + xOffset >=
+                     (((Hint)imageList.get(currentId)).radius + xOffset >=
                       Vec2.dist(playerEntity.layer().transform().tx(),
                                 playerEntity.layer().transform().ty(),
                                 playerEntity.level().tileToPixelPos(((Hint)imageList.get(currentId)).pos).x(),
                                 playerEntity.level().tileToPixelPos(((Hint)imageList.get(currentId)).pos).y()))) {
-                // Shown once the player's layer is within radiusSquared + xOffset pixels of the
+                // Shown once the player's layer is within radius + xOffset pixels of the
                 // hint's tile position, e.g. 100 + 32 = 132. transition is set at once so the next
                 // update does not start it again; the show easing clears it.
                 showbyId(currentId);
@@ -152,13 +152,13 @@ namespace solveto.tupsu.core.game {
                     Json.Object place = places != null ? places.getObject(i) : null;
                     if (place != null) {
                         hint.pos = new Vec2((float)place.getNumber("x"), (float)place.getNumber("y"));
-                        hint.radiusSquared = (float)place.getNumber("radius");
+                        hint.radius = (float)place.getNumber("radius");
                         if (place.containsKey("life")) {
-                            Hint.DecayHint(hint, (float)place.getNumber("life"));
+                            Hint.SetLife(hint, (float)place.getNumber("life"));
                         }
                     }
                     // File names are taken relative to the level document path.
-                    Image image = PlayN.assets().getImage(playerEntity.level().levelDocument + file);
+                    Image image = PlayN.assets().getImage(playerEntity.level().folder + file);
                     Hint.SetHintImage(hint, image);
                     // Every image is added to the watcher before watcher.start() is called.
                     assetWatcher.add(image);
@@ -171,7 +171,7 @@ namespace solveto.tupsu.core.game {
         /// It parses the hint json and loads its images; once they are ready loaded() is called
         /// </summary>
         /// <param name="resource">the main.json of the level's directory</param>
-        private void levelDocumentLoaded(string resource) {
+        private void hintTextLoaded(string resource) {
             // After shutdown the hints are not loaded.
             if (playerEntity == null) {
                 return;
@@ -212,19 +212,19 @@ namespace solveto.tupsu.core.game {
         private void showbyId(int id) {
             currentId = id + 1;
             // Both easings start together with the same duration.
-            EasingUtils.ease(new ShowHintEasing2(this, id), 600f);
-            EasingUtils.ease(new ShowHintFadeEasing(this, id), 600f);
+            EasingUtils.ease(new ShowHintFadeInEasing(this, id), 600f);
+            EasingUtils.ease(new ShowHintUnfoldEasing(this, id), 600f);
         }
 
         /// <summary>
         /// Static hooks let the separate callback and easing classes reach private members.
-        /// HideHint finishes loading through loaded().
+        /// ImagesLoaded finishes loading through loaded().
         /// </summary>
-        internal static void SetHintText(GameHint gh, string str) {
-            gh.levelDocumentLoaded(str);
+        internal static void HintTextLoaded(GameHint gh, string text) {
+            gh.hintTextLoaded(text);
         }
 
-        internal static void HideHint(GameHint gh) {
+        internal static void ImagesLoaded(GameHint gh) {
             gh.loaded();
         }
 
@@ -245,7 +245,7 @@ namespace solveto.tupsu.core.game {
 
             private Image hintImage;
 
-            internal float radiusSquared;
+            internal float radius;
 
             public void setAlpha(float a)
             {
@@ -262,9 +262,9 @@ namespace solveto.tupsu.core.game {
                 imageLayer.setVisible(visible);
             }
 
-            internal static void SetHintAlpha(Hint hint, float f)
+            internal static void SetHintAlpha(Hint hint, float alpha)
             {
-                hint.setAlpha(f);
+                hint.setAlpha(alpha);
             }
 
             /// <summary>
@@ -280,9 +280,9 @@ namespace solveto.tupsu.core.game {
                 hint.hintImage = image;
             }
 
-            internal static void DecayHint(Hint hint, float f)
+            internal static void SetLife(Hint hint, float life)
             {
-                hint.life = f;
+                hint.life = life;
             }
 
             public void initLayer()
@@ -317,7 +317,7 @@ namespace solveto.tupsu.core.game {
             private Hint(GameHint gh)
             {
                 owner = gh;
-                // A life this large keeps the hide test in update from firing until DecayHint sets
+                // A life this large keeps the hide test in update from firing until SetLife sets
                 // a smaller value.
                 life = 2.1474836E+09f;
             }
@@ -333,7 +333,7 @@ namespace solveto.tupsu.core.game {
         /// </summary>
         public void onSuccess(string resource)
         {
-            GameHint.SetHintText(hintOwner, resource);
+            GameHint.HintTextLoaded(hintOwner, resource);
         }
 
         internal HintLoadCallback(GameHint gh)
@@ -367,7 +367,7 @@ namespace solveto.tupsu.core.game {
 
         public override void done()
         {
-            GameHint.HideHint(hintOwner);
+            GameHint.ImagesLoaded(hintOwner);
         }
 
         public override void error(System.Exception e)
@@ -411,13 +411,13 @@ namespace solveto.tupsu.core.game {
         }
     }
 
-    internal sealed class ShowHintEasing2 : EasingUtils.EasingFunction
+    internal sealed class ShowHintFadeInEasing : EasingUtils.EasingFunction
     {
         internal GameHint hintOwner;
 
         private int hintIndex;
 
-        internal ShowHintEasing2(GameHint gh, int i)
+        internal ShowHintFadeInEasing(GameHint gh, int i)
         {
             hintOwner = gh;
             hintIndex = i;
@@ -438,13 +438,13 @@ namespace solveto.tupsu.core.game {
         }
     }
 
-    internal sealed class ShowHintFadeEasing : EasingUtils.EasingFunction
+    internal sealed class ShowHintUnfoldEasing : EasingUtils.EasingFunction
     {
         internal GameHint hintOwner;
 
         private int hintIndex;
 
-        internal ShowHintFadeEasing(GameHint gh, int i)
+        internal ShowHintUnfoldEasing(GameHint gh, int i)
         {
             hintOwner = gh;
             hintIndex = i;

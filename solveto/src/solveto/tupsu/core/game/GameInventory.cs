@@ -13,9 +13,9 @@ namespace solveto.tupsu.core.game
 		/// <summary>
 		/// The cancel tap: the last placed item goes back out of the world into its box.
 		/// </summary>
-		internal static void UpdateBoxes(GameInventory gi)
+		internal static void TakeBackItem(GameInventory gi)
 		{
-			gi.destoyCancelLayer();
+			gi.destroyCancelLayer();
 			if (gi.placed != null)
 			{
 				gi.view.world.removeItem(gi.placed);
@@ -26,9 +26,9 @@ namespace solveto.tupsu.core.game
 			}
 		}
 
-		internal static void PlaceBoxItem(GameInventory gi, playn.core.Json.Object jo, float f1, float f2, ImageLayer box)
+		internal static void PlaceBoxItem(GameInventory gi, playn.core.Json.Object item, float x, float y, ImageLayer box)
 		{
-			gi.addItemToWorld(jo, f1, f2, box);
+			gi.addItemToWorld(item, x, y, box);
 		}
 
 		public virtual void setVisible(bool enable)
@@ -38,11 +38,10 @@ namespace solveto.tupsu.core.game
 			{
 				return;
 			}
-			bool visible = enable;
-			groupLayer.setVisible(visible);
+			groupLayer.setVisible(enable);
 		}
 
-		internal static void ShowBoxLayer(GameInventory gi)
+		internal static void ShowCancelLayer(GameInventory gi)
 		{
 			gi.showCancelLayer();
 		}
@@ -51,12 +50,12 @@ namespace solveto.tupsu.core.game
 		/// Lays out box i in a grid of `boxes` columns; with boxes = 4, i = 5 lands in row 1,
 		/// column 1. Uses whatever `boxLayer` currently holds, so the caller must set it first.
 		/// </summary>
-		private void addBoxes(int i, playn.core.Json.Object item, GroupLayer inventory, int boxes)
+		private void addBox(int i, playn.core.Json.Object item, GroupLayer inventory, int boxes)
 		{
 			int row = i / boxes;
 			int column = i % boxes;
-			float x = this.margin + (float)column * (this.boxSize + this.padding);
-			float y = (float)Global.height * 0.025f + (float)row * (this.boxSize + this.padding);
+			float x = this.margin + column * (this.boxSize + this.padding);
+			float y = Global.height * 0.025f + row * (this.boxSize + this.padding);
 			ImageLayer boxLayer = this.boxLayer;
 			// Origin at the centre so the ease scales the box about its middle; the translation
 			// adds half a box to compensate.
@@ -71,7 +70,7 @@ namespace solveto.tupsu.core.game
 			EasingUtils.easeOnce(Animate.easeOut, boxLayer, 0.5f, new InventoryBoxAnimation(this, boxLayer));
 		}
 
-		private void destoyCancelLayer()
+		private void destroyCancelLayer()
 		{
 			if (this.cancelLayer == null)
 			{
@@ -89,7 +88,7 @@ namespace solveto.tupsu.core.game
 		/// </summary>
 		private void addItemToWorld(playn.core.Json.Object item, float x, float y, ImageLayer box)
 		{
-			GameInventory.ShowBoxLayer(this);
+			GameInventory.ShowCancelLayer(this);
 			this.placed = this.view.world.placeItem(item, x, y);
 			this.placedBox = box;
 			box.setVisible(false);
@@ -111,7 +110,7 @@ namespace solveto.tupsu.core.game
 		/// </summary>
 		private void showCancelLayer()
 		{
-			this.destoyCancelLayer();
+			this.destroyCancelLayer();
 			ImageLayer cancelLayer = PlayN.graphics().createImageLayer(CoreRes.resources.getImage("world/boxes/cancel"));
 			cancelLayer.setSize(this.cancelSize, this.cancelSize);
 			// Negative y puts the button above the box row, since it is positioned inside the
@@ -132,8 +131,8 @@ namespace solveto.tupsu.core.game
 		/// </summary>
 		public GameInventory(GameData gameData)
 		{
-			this.boxSize = (float)Global.width * 0.19f;
-			this.padding = (float)Global.width * 0.005f;
+			this.boxSize = Global.width * 0.19f;
+			this.padding = Global.width * 0.005f;
 			this.margin = this.padding + this.boxSize * 0.1f;
 			this.cancelSize = this.boxSize * 1.2f;
 			this.gameData = gameData;
@@ -155,7 +154,7 @@ namespace solveto.tupsu.core.game
 			{
 				playn.core.Json.Object item = inventory.getObject(i);
 				this.boxLayer = PlayN.graphics().createImageLayer(CoreRes.resources.getImage("world/boxes/" + item.getString("type")));
-				this.addBoxes(i, item, groupLayer, boxes);
+				this.addBox(i, item, groupLayer, boxes);
 			}
 			int maxSize = this.gameData.getLevel().getMaxInventorySize();
 			// Fills the remaining slots with lock images; when the inventory already reaches the
@@ -163,10 +162,10 @@ namespace solveto.tupsu.core.game
 			for (int i = count; i < maxSize; i++)
 			{
 				this.boxLayer = PlayN.graphics().createImageLayer(CoreRes.resources.getImage("world/boxes/lock"));
-				this.addBoxes(i, null, groupLayer, boxes);
+				this.addBox(i, null, groupLayer, boxes);
 			}
 			// Anchors the row so its bottom sits one margin above the screen bottom.
-			groupLayer.setTranslation(0f, (float)Global.height - this.boxSize - this.margin);
+			groupLayer.setTranslation(0f, Global.height - this.boxSize - this.margin);
 			mainLayer.add(groupLayer);
 			// On the level where slots are revealed, an arrow points at the inventory.
 			if (this.gameData.getCurrentLevelNum() == (int)this.gameData.getExtras().getNumber("slots_reveal_lvl"))
@@ -184,7 +183,7 @@ namespace solveto.tupsu.core.game
 		/// </summary>
 		public virtual void shutdown()
 		{
-			this.destoyCancelLayer();
+			this.destroyCancelLayer();
 			if (this.groupLayer != null)
 			{
 				this.groupLayer.destroy();
@@ -256,7 +255,7 @@ namespace solveto.tupsu.core.game
 
 			public override void onPointerEnd(Pointer.Event @event)
 			{
-				GameInventory.UpdateBoxes(this.inventory);
+				GameInventory.TakeBackItem(this.inventory);
 				GameUIDrapes gameUIDrapes = Global.gameUIDrapes;
 				if (gameUIDrapes != null)
 				{

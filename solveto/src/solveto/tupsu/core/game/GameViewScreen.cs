@@ -46,7 +46,7 @@ namespace solveto.tupsu.core.game
         /// <summary>Builds the world of the level file, takes the screen's touches for it, then the interface.</summary>
         internal void levelLoaded(string text)
         {
-            InitEndEventHandler w = new InitEndEventHandler();
+            LevelWorld w = new LevelWorld();
             w.View = this;
             this.world = w;
             this.layer().add(w.layer());
@@ -58,7 +58,7 @@ namespace solveto.tupsu.core.game
         /// <summary>The level is lost: it starts again (the level map still holds its index).</summary>
         internal void restartLevel()
         {
-            this.tupsu.flow().play(this.tupsu.TransitionView.transitionTo(Tupsu.Vista.values()[8 + this.chapter]));
+            this.tupsu.flow().play(this.tupsu.TransitionView.transitionTo(Tupsu.Vista.values()[Tupsu.Vista.GAME_CHAPTER_0.ordinal() + this.chapter]));
         }
 
         public override void update(float delta)
