@@ -114,7 +114,7 @@ namespace org.jbox2d.common
             return this;
         }
 
-        public Vec2 AddLocal(Vec2 v)
+        public Vec2 addLocal(Vec2 v)
         {
             this.x += v.x;
             this.y += v.y;

@@ -47,7 +47,7 @@ namespace solveto.tupsu.core
             this.pos.y = 0.0f;
             this.pos.rotateAboutLocal(beta + this.angleOffset, Vec2.zero);
             this.offset.set(this.pos);
-            this.pos.AddLocal(origin);
+            this.pos.addLocal(origin);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

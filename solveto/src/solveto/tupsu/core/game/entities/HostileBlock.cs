@@ -89,7 +89,7 @@ namespace solveto.tupsu.core.game.entities {
             float reach = (this.eyeW - this.irisW) / 2;
             this.lookatNext.set(dist > 0 ? px / dist * reach : 0, dist > 0 ? py / dist * reach : 0);
             this.lookVec.set(this.lookatNext.x - this.lookat.x, this.lookatNext.y - this.lookat.y);
-            this.lookat.AddLocal(this.lookVec.mulLocal(System.Math.Min(1f, delta / 100f)));
+            this.lookat.addLocal(this.lookVec.mulLocal(System.Math.Min(1f, delta / 100f)));
             if (RenderState.alive && !RenderState.finishReached
                 && System.Math.Abs(px) <= (this.ow + this.player.width()) / 2 + 2
                 && System.Math.Abs(py) <= (this.oh + this.player.height()) / 2 + 2) {
