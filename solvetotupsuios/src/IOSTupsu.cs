@@ -20,9 +20,9 @@ namespace solveto.tupsu.ios
         /// These overrides hand the work to the device: its browser, and a tweet sheet presented
         /// from vc.
         /// </summary>
-        public override void openUrl(string str)
+        public override void openUrl(string url)
         {
-            UIApplication.SharedApplication.OpenUrl(new MonoTouch.Foundation.NSUrl(str));
+            UIApplication.SharedApplication.OpenUrl(new MonoTouch.Foundation.NSUrl(url));
         }
 
         public override void openTwitterUrl(string levelname)

@@ -27,7 +27,7 @@ namespace solveto.tupsu.core
             this.TransitionView = new Transition(this);
         }
 
-        public abstract void openUrl(string str);
+        public abstract void openUrl(string url);
 
         public abstract void openTwitterUrl(string levelname);
 

@@ -50,8 +50,8 @@ namespace org.jbox2d.dynamics.contacts {
         /// previous pair.
         /// </summary>
         public virtual void init(Fixture fA, Fixture fB) {
-            // A fresh contact starts enabled and marked for
-            // filtering, with no touching, island or bullet bit.
+            // A fresh contact starts enabled and marked for filtering, with no touching, island or
+            // bullet bit.
             this.m_flags = ENABLED_FLAG | FILTER_FLAG;
             this.m_fixtureA = fA;
             this.m_fixtureB = fB;

@@ -116,7 +116,7 @@ namespace solveto.tupsu.core.chapter {
 			// character description, levelSpace 400 and view width 800 give 250 - 400 = -150.
 			this.levelData.setCamera (new Rectangle ((((LevelIcon)this.icons.get(clickedIndex)).getX () * 100 + 20 + 10 * (float)((LevelIcon)this.icons.get(clickedIndex)).getDescription ().Length) * this.levelSpace / 400 - 0 - this._view.width () / 2, (((LevelIcon)this.icons.get(clickedIndex)).getY () * 100 + 10 * (float)((LevelIcon)this.icons.get(clickedIndex)).getDescription ().Length) * this.levelSpace / 400, this._view.width (), this._view.height ()));
 
-			// Vista index here is 8 + chapter, one above the 6 + chapter used in ChapterView.
+			// Vista index here is 8 + chapter, two above the 6 + chapter used in ChapterView.
 			Tupsu.Vista transition = Tupsu.Vista.values () [7 + this.chapter + 1];
 			this.tupsu.flow ().play (this.tupsu.TransitionView.transitionTo (transition));
 
@@ -156,7 +156,7 @@ namespace solveto.tupsu.core.chapter {
 		private void userSelects (int level) {
 			this.alreadySelected = true;
 			this.index = level;
-			this.tupsu.flow ().play (this.tupsu.TransitionView.transitionTo (Tupsu.Vista.values () [8 + this.chapter]));
+			this.tupsu.flow ().play (this.tupsu.TransitionView.transitionTo (Tupsu.Vista.values () [Tupsu.Vista.GAME_CHAPTER_0.ordinal () + this.chapter]));
 		}
 
 		public override void init () {

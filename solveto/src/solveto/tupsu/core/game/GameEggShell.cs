@@ -173,7 +173,7 @@ namespace solveto.tupsu.core.game {
         /// <param name="json">the json object</param>
         public override void initEntityLayer(ViewWorld viewWorld, Json.Object json) {
             _viewWorld = viewWorld;
-            initEntityLayer(viewWorld, json, (int?)EntityLayers.KEY_LAYER);
+            initEntityLayer(viewWorld, json, EntityLayers.KEY_LAYER);
             this.isBorn = true;
 
             // A missing image_l or image_r entry leaves that image null.

@@ -157,7 +157,7 @@ namespace solveto.tupsu.core.game {
                             Hint.SetLife(hint, (float)place.getNumber("life"));
                         }
                     }
-                    // File names are taken relative to the level document path.
+                    // File names are taken relative to the level's folder.
                     Image image = PlayN.assets().getImage(playerEntity.level().folder + file);
                     Hint.SetHintImage(hint, image);
                     // Every image is added to the watcher before watcher.start() is called.

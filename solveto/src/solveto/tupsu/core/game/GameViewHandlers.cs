@@ -19,8 +19,8 @@ namespace solveto.tupsu.core.game {
    }
 
    /// <summary>
-   /// Second timer callback for the back button, kept separate from BackButtonTimer so each can be
-   /// scheduled on its own: once the success view is done, the back and next-level buttons show.
+   /// Timer callback that holds the owning GameView: once the success view is done, the back and
+   /// next-level buttons show.
    /// </summary>
    internal sealed class ShowFinishButtonsTimer : java.lang.Object, TimerUtils.TimerFunction {
       internal GameView View;
