@@ -319,7 +319,7 @@ namespace solveto.tupsu.core.game {
                 owner = gh;
                 // A life this large keeps the hide test in update from firing until SetLife sets
                 // a smaller value.
-                life = 2.1474836E+09f;
+                life = int.MaxValue;
             }
         }
     }
